@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace qualelia.Utility {
+    /// <summary>
+    ///  Used to avoid running programs when the user is idle.
+    /// </summary>
+    public class IdleTimer {
+        [StructLayout(LayoutKind.Sequential)]
+        struct LASTINPUTINFO {
+            [MarshalAs(UnmanagedType.U4)]
+            public int cbSize;
+            [MarshalAs(UnmanagedType.U4)]
+            public int dwTime;
+            public static readonly int SizeOf = Marshal.SizeOf(typeof(LASTINPUTINFO));
+        }
+
+        [DllImport("user32.dll")]
+        private static extern bool GetLastInputInfo(out LASTINPUTINFO plii);
+        /// <summary>
+        /// Returns how many seconds your system was idle.
+        /// </summary>
+        public static int GetIdleSeconds() {
+            int idleTime = 0;
+            LASTINPUTINFO lastInputInfo = new LASTINPUTINFO();
+            // GetLastInputInfo requires cbSize to be set to the struct size before the call.
+            lastInputInfo.cbSize = LASTINPUTINFO.SizeOf;
+            lastInputInfo.dwTime = 0;
+
+            int envTicks = System.Environment.TickCount;
+
+            if (GetLastInputInfo(out lastInputInfo)) {
+                int lastInputTick = lastInputInfo.dwTime;
+                // Both values are milliseconds since startup in an int, so the difference stays
+                // correct after TickCount wraps. If the call fails, zero is returned.
+                idleTime = envTicks - lastInputTick;
+            }
+            // Integer division truncates, so 1999 ms reads as 1 second.
+            return idleTime / 1000;
+        }
+    }
+}

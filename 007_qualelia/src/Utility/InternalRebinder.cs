@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+using System.Reflection;
+
+
+namespace qualelia.Utility
+{
+    internal sealed class InternalRebinder : SerializationBinder
+    {
+        /// <summary>
+        /// Resolves the type from the names given in the stream; the executing assembly's name is
+        /// read but not used.
+        /// </summary>
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type resultType = null;
+            Assembly currentAssembly = Assembly.GetExecutingAssembly();
+            string currentAssemblyName = currentAssembly.FullName;
+
+            resultType = Type.GetType(String.Format("{0}, {1}",
+                typeName, assemblyName));
+            return resultType; 
+        }
+    }
+}
