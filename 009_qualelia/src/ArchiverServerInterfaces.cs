@@ -14,10 +14,13 @@ namespace qualelia
     [FlagsAttribute]
     public enum ArchiverEventFlag
     {
+        None = 0,
         ArchiverStarted = 0x1,
         ArchiverStopped = 0x2,
         ConfigChanged = 0x4,
-        All = (ArchiverStarted | ArchiverStopped | ConfigChanged)
+        All = (ArchiverStarted | ArchiverStopped | ConfigChanged),
+        Started = ArchiverStarted,
+        Stopped = ArchiverStopped
     }
 
     #endregion

@@ -22,6 +22,8 @@ namespace qualelia
         /// </summary>
         AllNonAdmin = 0x7fffffff & ~SaveLayoutOnServer,
         Admin = AllNonAdmin,
+        All = 0x7fffffff,
+        Local = SaveLayoutOnServer,
     }
 
     public interface IPdaServerFiles

@@ -42,6 +42,7 @@ namespace qualelia
     [Flags]
     public enum PdaServerManagerEventFlag
     {
+        None = 0,
         Start = 1,
         Stop = 2,
         Shutdown = 4,
@@ -51,7 +52,11 @@ namespace qualelia
         /// When adding an event, include it here too, or clients that subscribe with All will miss
         /// it.
         /// </summary>
-        All = Start | Stop | Shutdown | MessageLogged | AutoRestart
+        All = Start | Stop | Shutdown | MessageLogged | AutoRestart,
+        ReceiveStart = Start,
+        ReceiveStop = Stop,
+        ReceiveShutDown = Shutdown,
+        AutoRestartStatusChanged = AutoRestart
     }
 
     public interface IPdaServerManager

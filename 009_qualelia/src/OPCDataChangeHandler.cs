@@ -24,6 +24,8 @@ namespace qualelia
         /// Indicates, that OPCDataChange event will be forwarded
         /// </summary>
         DataChange = 0x02,
+        ShutdownEvent = Shutdown,
+        DataChangeEvent = DataChange,
     }
 
     /// <summary>

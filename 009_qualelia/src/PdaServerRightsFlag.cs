@@ -26,5 +26,6 @@ namespace qualelia
         /// All 31 positive bits, so rights added later are granted automatically.
         /// </summary>
         Admin = 0x7fffffff,
+        MaximumServerRights = Admin,
     }
 }

@@ -18,6 +18,7 @@ namespace qualelia
         Warning,
         /// <summary>Error</summary>
         Error,
+        Undefined,
     }
 
 }

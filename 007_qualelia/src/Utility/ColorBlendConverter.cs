@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace qualelia.Utility
 {
-    internal class ColorBlendConverter
+    public class ColorBlendConverter
     {
         public static string ConvertToString(ColorBlend blend)
         {

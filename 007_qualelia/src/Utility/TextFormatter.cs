@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace qualelia.Utility
 {
-    internal class TextFormatter
+    public class TextFormatter
     {
         #region TextFormatter
 

@@ -12,7 +12,7 @@ namespace qualelia.Utility
 	public class XmlHelper
 	{
 		// static NumberFormatInfo requires a dot as decimal separator
-		private static NumberFormatInfo numberFormat;
+		internal static NumberFormatInfo numberFormat;
 
 		/// <summary>
 		/// Fixed format so doubles always use "." whatever the thread culture. Example: 1234.5 is

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace qualelia.Utility
 {
-    class CloneHelper
+    public class CloneHelper
     {
         /// <summary>
         /// A single formatter is shared by all calls. The whole object graph must be serializable

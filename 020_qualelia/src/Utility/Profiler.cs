@@ -12,7 +12,7 @@ namespace qualelia.Utility
     /// from the HKEY_CURRENT_USER tree.
     /// If the section is empty, the subkey is only "Software\qualelia\qualeliaPda"
     /// </summary>
-    class Profiler
+    public class Profiler
     {
         /// <summary>
         /// Shared invariant format that always uses "." as the decimal separator, so doubles

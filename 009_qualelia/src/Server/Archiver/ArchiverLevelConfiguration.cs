@@ -614,13 +614,13 @@ namespace qualelia.Server.Archiver
 		public static readonly SignalId NeverEnable = new SignalId(UInt64.MaxValue-1);
 		
 		
-		protected qualelia.IoConfiguration.SignalId l_in;
-		protected qualelia.IoConfiguration.SignalId l_out;
-		protected qualelia.IoConfiguration.SignalId coilId;
-		protected qualelia.IoConfiguration.SignalId enable;
+		protected qualelia.SignalId l_in;
+		protected qualelia.SignalId l_out;
+		protected qualelia.SignalId coilId;
+		protected qualelia.SignalId enable;
 		protected int estimatedElongation;
 		
-		public qualelia.IoConfiguration.SignalId L_In 
+		public qualelia.SignalId L_In 
 		{ 
 			get 
 			{ 
@@ -632,7 +632,7 @@ namespace qualelia.Server.Archiver
 			} 
 		}
 
-		public qualelia.IoConfiguration.SignalId L_Out 
+		public qualelia.SignalId L_Out 
 		{ 
 			get 
 			{ 
@@ -644,7 +644,7 @@ namespace qualelia.Server.Archiver
 			} 
 		}
 
-		public qualelia.IoConfiguration.SignalId CoilId 
+		public qualelia.SignalId CoilId 
 		{ 
 			get 
 			{ 
@@ -656,7 +656,7 @@ namespace qualelia.Server.Archiver
 			} 
 		}
 
-		public qualelia.IoConfiguration.SignalId Enable
+		public qualelia.SignalId Enable
 		{ 
 			get 
 			{ 

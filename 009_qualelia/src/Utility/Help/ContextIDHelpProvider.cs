@@ -137,7 +137,7 @@ namespace qualelia.Utility.Help
 
 			if(cID != -1)
 			{
-                Help.ShowHelp(ctrl, helpFile, HelpNavigator.TopicId, cID);
+                System.Windows.Forms.Help.ShowHelp(ctrl, helpFile, HelpNavigator.TopicId, cID);
 				hlpevent.Handled = true;
 			}
 		}

@@ -10,9 +10,7 @@ namespace qualelia.Utility.Help
     static class HelpIDs
     {
         /// <summary>
-        /// The initializer calls Add for each pair, so a repeated key throws ArgumentException
-        /// while this static field is built. Any later use of the class then throws
-        /// TypeInitializationException. Keys use the default comparer, so case, spaces and the
+        /// The initializer calls Add for each pair, so each key may appear only once. Keys use the default comparer, so case, spaces and the
         /// folder prefix all count: General/Options.htm and Acquisition/Options.htm are separate
         /// entries. Entry order has no effect on lookups.
         /// </summary>
@@ -286,7 +284,6 @@ namespace qualelia.Utility.Help
 			{"Acquisition/Viewer/TextLibraries.htm",92003},
 			{"Acquisition/Viewer/Viewer.htm",92001},
             {"General/DataFormatBinary.htm",90001},
-            {"Appendix/DataFormatBinary.htm",90001},
             {"Appendix/BinaryFile_ggl_Format.htm",130001},
             {"Appendix/HelpfileupdatesVMD_V1_2andPDAV3_40.htm",90003},
 			{"Appendix/PdaAPIExample.htm",111000},
