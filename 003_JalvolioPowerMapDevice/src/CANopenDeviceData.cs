@@ -97,6 +97,9 @@ namespace Jalvolio.PowerMap.Device
 				catch {}
 				f.CopyTo(this.sFileName+".bak", true);
 			}
+			// The device file itself is written back as DCF from the XML structure.
+			convertXML2INI = new ConvertXML2INI(sFileName, deviceXmlDoc);
+			convertXML2INI.Convert();
 
 		}
 

@@ -27,7 +27,7 @@ namespace Jalvolio.PowerMap.Device
         /// <summary>
         /// helper function to convert in EDS
         /// </summary>
-        private void Convert()
+        public void Convert()
         {
             // Call order fixes the order of the streamed sections in the "1" file:
             // DynamicChannels, then deviceCommissioning, then the object sections. IniFile
@@ -48,6 +48,7 @@ namespace Jalvolio.PowerMap.Device
             // Closing flushes the stream; both temporary files must be complete before they are
             // merged.
             m_BufferStream.Close();
+            MergeTemporityFiles();
             Trace.WriteLine("Endtime XML->INI: " + DateTime.Now.ToString());
         }
         /// <summary>

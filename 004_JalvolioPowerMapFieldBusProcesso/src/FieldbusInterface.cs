@@ -1,9 +1,5 @@
 using System.Collections;
 
-using DeviceSerialize;
-using PMCData;
-using SettingsLib;
-
 namespace Jalvolio.PowerMap.FieldBusProcessor
 {
     #region delegates

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using DeviceSerialize;
 using Jalvolio.PowerMap.FieldBusProcessor;
 
 namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
@@ -75,7 +74,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 
                 // Clears the old variables first, so variables removed from the description do not
                 // remain in the database.
-                RemoveAllNetworkVariables(elem.GetInternalIndex());
+                network.RemoveAllNetworkVariables(elem.GetInternalIndex());
 
                 int nvCount = (int)eplConfig.GetNetworkVarCount();
                 ArrayList arL = (ArrayList)eplConfig.GetNetworkVars();
@@ -187,7 +186,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 							string dataType		   = eplConfig.GetAttributeValue(mainIndex, "dataType");
 
 							string[] values = new string[4] {mainIndex, name, accessType, dataType};
-							SetPDOMapObject(currentDataInfoElement.GetInternalIndex(), mapObjectIndices[m].ToString(), entry, values, isRxPDOMappingObjects);
+							network.SetPDOMapObject(currentDataInfoElement.GetInternalIndex(), mapObjectIndices[m].ToString(), entry, values, isRxPDOMappingObjects);
 						}
 					}
 				}

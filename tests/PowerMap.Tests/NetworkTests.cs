@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using Jalvolio.PowerMap;
+using Jalvolio.PowerMap.FieldBusProcessor;
+using Jalvolio.PowerMap.FieldBusProcessor.CANopen;
+using Xunit;
+
+namespace PowerMap.Tests
+{
+	public class NetworkTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), "pm" + Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+
+		public NetworkTests() { Directory.CreateDirectory(dir + "src"); }
+		public void Dispose() { Directory.Delete(dir, true); }
+
+		FieldBusNetwork Open(string pmc)
+		{
+			FieldBusNetwork net = new FieldBusNetwork();
+			net.WorkingPath = dir;
+			net.SetErrorMessageList(new ErrorMessageList());
+			Assert.Equal("", net.LoadNetwork(pmc));
+			return net;
+		}
+
+		/// <summary>
+		/// Puts a device file where the network reads it (WorkingPath + "$net$\" + name, as the
+		/// code builds it) and adds it as the tree does.
+		/// </summary>
+		int Add(FieldBusNetwork net, string name, string eds)
+		{
+			Directory.CreateDirectory(dir + "$line$");
+			File.WriteAllText(dir + "$line$\\" + name + ".eds", eds);
+			File.WriteAllText(dir + "src/" + name + ".eds", eds);
+			return net.AddNode(dir + "src/" + name + ".eds", true);
+		}
+
+		FieldBusNetwork NewNetwork()
+		{
+			string pmc = dir + "line.pmc";
+			Assert.Equal("", new FieldBusNetwork().NewNetwork(pmc, "CANopen"));
+			return Open(pmc);
+		}
+
+		[Fact]
+		public void NetworkIsBuiltSavedAndReloaded()
+		{
+			FieldBusNetwork net = NewNetwork();
+			net.SetNetworkID(3);
+			int a = Add(net, "ioA", DeviceTests.Eds("ioA", "5"));
+			int b = Add(net, "ioB", DeviceTests.Eds("ioB", "5"));
+			Assert.Equal(5, net.GetDeviceIDByInternalID(a));
+			Assert.Equal(1, net.GetDeviceIDByInternalID(b));
+			net.ChangeDeviceNumber(b, 9);
+			net.ChangeMaster(a, -1, true);
+			net.SetConTxPDOToRxPDOMapIndex(a, "1800", b, "1600");
+			Assert.True(net.SaveNetwork(Defines.eSaveReason.saveAll));
+
+			FieldBusNetwork loaded = Open(dir + "line.pmc");
+			Assert.Equal("line", loaded.GetNetworkName());
+			Assert.Equal(3, loaded.GetNetworkID());
+			Assert.Equal(2, loaded.GetDataInfoCount());
+			Assert.Equal(a, loaded.GetInternalIDByDeviceID(5));
+			Assert.Equal(9, loaded.GetFieldBusDataInfoAt(b).GetDeviceNodeID());
+			Assert.True(((DataInfoElement)loaded.GetFieldBusDataInfoAt(a)).IsMaster());
+			Assert.Equal(b, loaded.GetConInternalNodeIdByPDO(a, "1800", true));
+			Assert.Equal("1A00", loaded.GetConPDOMapIndexByPDO(b, "1400", false));
+			Assert.Equal(new object[] { "1A00" }, loaded.GetPDOMapMainIndices(a, false).ToArray());
+			Assert.Equal("Digital inputs", loaded.GetPDOMapParameter(a, "1A00sub1", "IO_Name"));
+			Assert.Equal(1, loaded.ExistTxPDOCOBIdInNetwork("0x189"));
+		}
+
+		[Fact]
+		public void SyntaxCheckFindsDuplicateCobIdAndPassesCleanNetwork()
+		{
+			FieldBusNetwork net = NewNetwork();
+			Add(net, "ioA", DeviceTests.Eds("ioA", "5"));
+			Add(net, "ioB", DeviceTests.Eds("ioB", "6"));
+			net.SetErrorMessageList(new ErrorMessageList());
+			new CANopenSyntaxcheck(net, -1).CheckSyntax();
+			Assert.Equal(0, net.GetErrorMessageList().ErrorMessageCount);
+
+			Add(net, "ioC", DeviceTests.Eds("ioC", "7").Replace("$NODEID+0x180", "0x185"));
+			net.SetErrorMessageList(new ErrorMessageList());
+			new CANopenSyntaxcheck(net, -1).CheckSyntax();
+			Assert.Equal(2, net.GetErrorMessageList().ErrorMessageCount);
+			Assert.Contains("Device ioC: COB-ID 0x185 is already used by device ioA.", net.GetErrorMessageList().ToArray());
+		}
+
+		[Fact]
+		public void MissingNetworkFileReportsErrorAndKeepsDefaults()
+		{
+			FieldBusNetwork net = new FieldBusNetwork();
+			Assert.NotEqual("", net.LoadNetwork(dir + "none.pmc"));
+			Assert.Equal("500", net.GetBaudrate());
+			Assert.Equal(3, net.GetSynchronization().Length);
+		}
+
+		[Fact]
+		public void DefinesFollowCANopenRules()
+		{
+			Assert.Equal(0x185, Defines.EvaluateFormula("$NODEID+0x180", 5));
+			Assert.Equal("1A01", Defines.CalculateMappIndexFromCommIndex("1801"));
+			Assert.Equal("1400", Defines.CalculateCommIndexFromMappIndex("1600"));
+			Assert.False(Defines.IsCOBIdActive("0x80000185"));
+			Assert.True(Defines.IsCOBIdReserved("0x605"));
+			Assert.False(Defines.IsCOBIdReserved("0x185"));
+			Assert.Equal("UDINT", Defines.ConvertDataTypeToReadable("7"));
+			Assert.Equal("0x0007", Defines.ConvertIECStringTypeToCANopenDataType("UDINT"));
+		}
+	}
+}
