@@ -229,9 +229,9 @@ namespace qualelia.qualeliaLogic.IEC.Parser
             // with the declaration separator.
             StructSpec        = @"\s*" + @"" + IecKeyword.Struct + @"" + @"\s+(?{0}" + StructElemDecl + @")\s*" + IecKeyword.SepDecl + @"\s*((?{0}" + StructElemDecl + @")\s*" + IecKeyword.SepDecl + @")*" + @"\s*" + @"" + IecKeyword.EndStruct + @"" + @"\s*";
 
-            // Declarations are taken lazily up to each separator. At least one whitespace
-            // character must come before the end keyword.
-            DataTypeDeclSect  = @"\s*" + @"" + IecKeyword.Type + @"" + @"\s+((?{0}" + @"[\s\S]+?" + @")" + IecKeyword.SepDecl + @"\s*)+?\s+" + @"" + IecKeyword.EndType + @"" + @"\s*";
+            // Declarations are taken lazily up to each separator; a structure declaration runs on
+            // to its end keyword. At least one whitespace character must come before the end keyword.
+            DataTypeDeclSect  = @"\s*" + @"" + IecKeyword.Type + @"" + @"\s+((?{0}" + @"[^" + IecKeyword.SepDecl + @"]*?\b" + IecKeyword.Struct + @"\s[\s\S]+?\b" + IecKeyword.EndStruct + @"|[\s\S]+?" + @")" + IecKeyword.SepDecl + @"\s*)+?\s+" + @"" + IecKeyword.EndType + @"" + @"\s*";
             // The type body is greedy and takes everything after the first type separator.
             DataTypeDecl      = @"\s*(?{0}" + Identifier + @")\s*" + IecKeyword.SepType + @"\s*(?{1}" + @"[\s\S]+" + @")\s*";
 
