@@ -538,7 +538,7 @@ namespace Interop.CXPROJDATALib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
 
@@ -621,7 +621,7 @@ namespace Interop.CXPROJDATALib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
 
@@ -756,7 +756,7 @@ namespace Interop.CXPROJDATALib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
 

@@ -182,13 +182,14 @@ namespace LanguageSwitch
         {
             string productInstallDir=GetInstallDir("OpenPCS", "");
             // Quoted so that an install directory with spaces stays one file name. The directory
-            // value is concatenated directly, so it must end with a path separator.
+            // value is concatenated directly, so it must end with a path separator. Mono quotes the
+            // name itself, so outside Windows the quotes are taken off again.
             string fileToExecute="\""+productInstallDir+"RegisterOpenPCS.bat\"";
 
             m_SWLogFile.WriteLine("(" + DateTime.Now.ToString() + ") Fileinfo: " + fileToExecute);
 
             Process process = new Process();
-            process.StartInfo.FileName = fileToExecute;
+            process.StartInfo.FileName = Path.DirectorySeparatorChar == '\\' ? fileToExecute : fileToExecute.Trim('"');
             process.Start();
             m_SWLogFile.WriteLine("starting: " + process.StartInfo.FileName);
             // Blocks until the registration script ends. Its exit code is not checked, so success

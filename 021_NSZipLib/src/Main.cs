@@ -94,6 +94,14 @@ namespace NSZipLib
       return string.Empty;
     }
 
+    // The WPF message box sits in its own method, so DecompressFile itself needs no WPF assembly
+    // until the box is shown.
+    private static void ShowError(string sMsg, string sTitle)
+    {
+      MessageBoxButton oButton = MessageBoxButton.OK;
+      MessageBox.Show(sMsg, sTitle, oButton, MessageBoxImage.Error);
+    }
+
     public int DecompressFile(string subPath, string prjVarFileName, string zipExt, string password)
     {
       string sSubDirectory = Path.Combine(subPath, prjVarFileName);
@@ -103,7 +111,6 @@ namespace NSZipLib
       string sZipFileNamePath = Path.Combine(subPath, sZipFileName);
       DirectoryInfo clsSubDirectory = new DirectoryInfo(sSubDirectory);
       string sMsg;
-      MessageBoxButton oButton = MessageBoxButton.OK;
       string sTitle;
 
       // Check whether the subdirectory exist or not
@@ -112,7 +119,7 @@ namespace NSZipLib
       {
         sMsg = string.Format(Resources.String_Msg_Subdirectory_Exist, prjVarFileName);
         sTitle = Resources.String_Title_Error;
-        MessageBox.Show(sMsg, sTitle, oButton, MessageBoxImage.Error);
+        ShowError(sMsg, sTitle);
         // Return codes: 0 on success, 1 when extraction fails, 2 when the folder already has
         // content.
         return 2;
