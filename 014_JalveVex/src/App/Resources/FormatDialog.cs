@@ -45,6 +45,37 @@ namespace App.Resources
 		private object[] dateFormats;
 		private bool updating;
 
+		internal FormatDialog()
+		{
+			InitializeComponent();
+			this.sampleNumber	= 1234.5678m;
+			this.negativeNumber	= -1234.5678m;
+			this.sampleDate		= DateTime.Now;
+			this.dateFormats	= Patterns('d', 'D');
+			this.timeFormats	= Patterns('t', 'T');
+		}
+
+		/// <summary>
+		/// {display name, format} pairs of the culture's patterns; the pattern serves as its own name.
+		/// </summary>
+		private static object[] Patterns(params char[] kinds)
+		{
+			System.Collections.ArrayList names = new System.Collections.ArrayList();
+			System.Collections.ArrayList entries = new System.Collections.ArrayList();
+			foreach(char kind in kinds)
+			{
+				foreach(string pattern in DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns(kind))
+				{
+					if(!names.Contains(pattern))
+					{
+						names.Add(pattern);
+						entries.Add(new string[]{pattern, pattern});
+					}
+				}
+			}
+			return entries.ToArray();
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )

@@ -380,7 +380,7 @@ namespace App.Resources
 			gridItem.Rows.Items.Clear();
 			if (node!=null)
 			{
-				if (node.Value is System.Collections.IEnumerable)
+				if (node.Value is System.Collections.IEnumerable && !(node.Value is string))
 				{
 					System.Collections.IEnumerable coll = node.Value as System.Collections.IEnumerable;
 					foreach(object obj in coll)

@@ -68,7 +68,7 @@ namespace JalveVex.Windows.Forms.Design
 		{
 			object[] vals = null;
 			Type[] types0 = null;
-			if (!node.HasChildren)
+			if (node.HasChildren)
 			{
 				Node[] chld = new Node[node.Items.Count];
 				node.Items.CopyTo(chld,0);
