@@ -3,14 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using qualeliaStringTable;
 
 using qualelia;
 using qualelia.Client;
 using qualelia.IoConfiguration;
 using qualelia.Utility.Controls.Tree;
 using qualelia.Client.View;
-using qualelia.Utility.Controls.TreeEx;
 
 namespace qualelia.Client
 {

@@ -40,7 +40,7 @@ namespace qualelia.Client
         private ResourceManager CreateResourceManager()
         {
             Assembly ass = Assembly.GetAssembly(typeof(GenuineExceptionLocalizer));
-            return new ResourceManager("qualelia.Client.ServerClasses.qualeliaPDA.GenuineExceptions", ass);
+            return new ResourceManager("qualelia.Client.GenuineExceptions", ass);
         }
 
         #endregion

@@ -47,9 +47,8 @@ namespace qualelia.Client
 			return time;
 		}
 
-		[DllImport("kernel32.dll")]
-		extern static int QueryPerformanceFrequency(out UInt64 x);
-		[DllImport("kernel32.dll")]
-		extern static int QueryPerformanceCounter(out UInt64 x);
+		// Stopwatch reads the same performance counter and also runs where kernel32 is absent.
+		static int QueryPerformanceFrequency(out UInt64 x) { x = (UInt64)System.Diagnostics.Stopwatch.Frequency; return 1; }
+		static int QueryPerformanceCounter(out UInt64 x) { x = (UInt64)System.Diagnostics.Stopwatch.GetTimestamp(); return 1; }
 	}
 }

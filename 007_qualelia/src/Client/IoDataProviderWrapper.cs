@@ -10,7 +10,6 @@ using qualelia.IoConfiguration;
 using qualelia.Logging;
 
 using Belikov.GenuineChannels.Connection;
-using Belikov.GenuineChannels.Messaging;
 using Belikov.GenuineChannels.Security;
 using System.Runtime.Remoting.Channels;
 

@@ -8,9 +8,7 @@ using System.Net;
 using System.IO;
 using System.Windows.Forms;
 using System.Text;
-using IBAFILESLib;
 using PadtOnlineServerLib;
-using qualeliaLogicServerInterface;
 using qualelia.Logging;
 using qualelia.Utility;
 using IoData = System.Array[];
@@ -619,7 +617,7 @@ namespace qualelia.Client
 				// Times are shifted by serverDiff and then scaled by clockreso. With serverDiff 0,
 				// a raw value of 1007 becomes 10070.
 				offsetSampRead = (Int64)((tsLow - serverDiff) * clockreso);
-				ioData.timeRange = new TimeRange((Int64)((totalpos - serverDiff) * clockreso),
+				ioData.timeRange = new libData.TimeRange((Int64)((totalpos - serverDiff) * clockreso),
 								 (Int64)((tsHigh - serverDiff) * clockreso));
 				qualeliaLogger.Log(Level.Debug, "qualeliaLogic: " + ioData.timeRange + ", " + nrSamps);
 				if (newIoDataEvent != null)

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
 using Crownwood.DotNetMagic.Controls;
-using qualelia.Data;
 using qualelia.Client.View;
 using qualelia.Client.Data;
 using Localizer = qualelia.Utility.Localizer;

@@ -14,6 +14,7 @@ using qualelia.Client.View;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
+using SignalTreeFilter = qualelia.Client.View.ChannelTreeFilter;
 
 namespace qualelia.Client
 {

@@ -4,8 +4,6 @@ namespace qualelia.Client
     using Belikov.GenuineChannels.Connection;
     using Belikov.GenuineChannels.DotNetRemotingLayer;
     using Belikov.GenuineChannels.GenuineTcp;
-    using Belikov.GenuineChannels.Logging;
-    using Belikov.GenuineChannels.Utilities;
     using qualelia.Logging;
     using System;
     using System.Collections;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using qualelia.Utility;
 using qualelia.Logging;
-using qualelia.SignalCtrl;
 using qualelia.IoConfiguration;
 using qualelia.Client.Events;
 using IBAFILESLib;

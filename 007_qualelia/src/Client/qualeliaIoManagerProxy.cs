@@ -9,7 +9,6 @@ using qualelia.IoConfiguration;
 using Belikov.GenuineChannels.Security;
 using qualelia.Logging;
 
-using Belikov.GenuineChannels.Exceptions;
 using Belikov.GenuineChannels;
 
 namespace qualelia.Client
@@ -323,7 +322,7 @@ namespace qualelia.Client
             } 
             catch (Exception ex)
             {
-                qualeliaLogger.Log(ex);
+                qualeliaLogger.Log(Level.Exception, ex);
             }
             return false;
         }

@@ -7,8 +7,6 @@ using Belikov.GenuineChannels;
 using Belikov.GenuineChannels.Security;
 
 using qualelia.Logging;
-using qualelia.Processing;
-using qualelia.Processing.Rpc;
 using qualelia.Client.Events;
 using qualelia.Client.Data;
 using qualelia.Utility;

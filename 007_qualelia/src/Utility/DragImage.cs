@@ -214,7 +214,14 @@ namespace qualelia.Utility
             // so that drag operation can continue even if
             // the mouse leave's the app's window during
             // a drag operation
-            b = ImageList_BeginDrag(dragList.Handle, 0, hotspot.X, hotspot.Y);
+            try
+            {
+                b = ImageList_BeginDrag(dragList.Handle, 0, hotspot.X, hotspot.Y);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                // no comctl32 here (e.g. Mono): the drag goes on without the image
+            }
 
             //see if we were successful in our attempt to start a drag operation
             if (b != 0)

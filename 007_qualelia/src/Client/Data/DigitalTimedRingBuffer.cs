@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using qualelia.Data;
-using qualelia.Exceptions;
 using qualelia.Logging;
 
 namespace qualelia.Client.Data
@@ -45,7 +43,7 @@ namespace qualelia.Client.Data
             }
         }
 
-		public override qualelia.TimeRange AvailableTimeRange
+		public override TimeRange AvailableTimeRange
 		{
             get
             {
@@ -81,7 +79,7 @@ namespace qualelia.Client.Data
             lastTimeIndex = -1;
 		}//contructor
 
-		public override void Insert(byte[] newData, qualelia.TimeRange range)
+		public override void Insert(byte[] newData, TimeRange range)
 		{
 			lock(cloneLock)
 			{

@@ -11,7 +11,6 @@ using qualelia.Client.View;
 using qualelia.Client.Data;
 using System.Windows.Forms;
 
-using qualeliaLogic;
 
 
 namespace qualelia.Client.Data
@@ -753,7 +752,7 @@ namespace qualelia.Client.Data
             SignalId id0 = new SignalId(1, 1, false);
 
             AnalogCompressedRingBuffer acrb = new AnalogCompressedRingBuffer(id0.ToString(), 10000, 5, store);
-            acrb.Insert(data, new qualelia.TimeRange(10, TimeSpan.FromMilliseconds(10)));
+            acrb.Insert(data, new TimeRange(10, TimeSpan.FromMilliseconds(10)));
 
             TimeRange range = new TimeRange(10, TimeSpan.FromMilliseconds(5));
             IChannelDataIterator iter = acrb.Read(ref range);
@@ -767,7 +766,7 @@ namespace qualelia.Client.Data
             while (!iter.IsEob())
                 iter.NextX(x += 10000);
 
-            acrb.Insert(data, new qualelia.TimeRange(100010, TimeSpan.FromMilliseconds(10)));
+            acrb.Insert(data, new TimeRange(100010, TimeSpan.FromMilliseconds(10)));
             range = new TimeRange(10, TimeSpan.FromMilliseconds(15));
             iter = acrb.Read(ref range);
             while (!iter.IsEob())
@@ -786,7 +785,7 @@ namespace qualelia.Client.Data
             while (!iter.IsEob())
                 iter.Next();
 
-            acrb.Insert(data, new qualelia.TimeRange(250010, TimeSpan.FromMilliseconds(10)));
+            acrb.Insert(data, new TimeRange(250010, TimeSpan.FromMilliseconds(10)));
 
             SignalId id1 = new SignalId(1, 1, true);
             data = new byte[1 * 4];
@@ -806,7 +805,7 @@ namespace qualelia.Client.Data
             }
 
             DigitalCompressedRingBuffer dcrb = new DigitalCompressedRingBuffer(id1.ToString(), 10000, 5, store);
-            dcrb.Insert(data, new qualelia.TimeRange(10, TimeSpan.FromMilliseconds(10)));
+            dcrb.Insert(data, new TimeRange(10, TimeSpan.FromMilliseconds(10)));
 
             range = new TimeRange(10, TimeSpan.FromMilliseconds(5));
             iter = dcrb.Read(ref range);
@@ -820,7 +819,7 @@ namespace qualelia.Client.Data
             while (!iter.IsEob())
                 iter.NextX(x += 10000);
 
-            dcrb.Insert(data, new qualelia.TimeRange(100010, TimeSpan.FromMilliseconds(10)));
+            dcrb.Insert(data, new TimeRange(100010, TimeSpan.FromMilliseconds(10)));
             range = new TimeRange(10, TimeSpan.FromMilliseconds(15));
             iter = dcrb.Read(ref range);
             while (!iter.IsEob())

@@ -8,7 +8,7 @@ namespace qualelia.Client.Data
 	/// nextTime as the end. Times given to and returned from readers are client times converted
 	/// through timeSync.
 	/// </summary>
-	internal abstract class RingBuffer : qualeliaAnalyzer.IChannelData
+	internal abstract class RingBuffer : IChannelData
 	{
 		protected int timebase; // 100 ns
 		protected long origin; // 100 ns  // first valid time of ringBuffer
@@ -35,7 +35,7 @@ namespace qualelia.Client.Data
 		/// <param name="requestedRange">The wanted time</param>
 		/// <returns>the data iterator that can read the data read from this ringbuffer. 
 		/// requestedRange end reflects the end up to which data is read</returns>
-		public abstract qualeliaAnalyzer.IChannelDataIterator Read(ref qualelia.TimeRange requestedRange);
+		public abstract IChannelDataIterator Read(ref TimeRange requestedRange);
 		public virtual int Timebase { get{ return timebase; } }
 		/// <summary>
 		/// The range is stored in server time and returned in client time.
@@ -206,7 +206,7 @@ namespace qualelia.Client.Data
 
 		#region Adapting Read functions
 
-		public override qualeliaAnalyzer.IChannelDataIterator Read(ref qualelia.TimeRange requestedRange)
+		public override IChannelDataIterator Read(ref TimeRange requestedRange)
 		{
 			requestedRange.Intersect(AvailableTimeRange);
 			if( requestedRange.IsEmpty)
@@ -367,7 +367,7 @@ namespace qualelia.Client.Data
 		/// Walks record by record, using currentCount as the position within the current record.
 		/// Iteration ends once currentX reaches bounds.End.
 		/// </summary>
-		internal class AnalogCompressedRingBufferIterator : qualeliaAnalyzer.IChannelDataIterator
+		internal class AnalogCompressedRingBufferIterator : IChannelDataIterator
 		{
 			protected AnalogCompressedRingBuffer ringBuffer;
 			protected long currentX; //client time

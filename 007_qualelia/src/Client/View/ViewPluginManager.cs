@@ -7,18 +7,10 @@ using System.Reflection;
 using System.Diagnostics;
 using IAXProperties;
 using qualelia.Client.Data;
-using qualelia.Data;
-using qualelia.Plugins;
 using qualelia.Utility;
-using qualelia.XML;
-using QualeliaAnalyzer;
 using qualelia.Logging;
-using qualelia.Client.Signals;
 using qualelia.IoConfiguration;
 
-using qualelia.QualeliaLogicServerInterface;
-using qualelia.QualeliaLogicServerInterface.Client;
-using qualelia.MemoryMappedFile;
 
 namespace qualelia.Client.View
 {

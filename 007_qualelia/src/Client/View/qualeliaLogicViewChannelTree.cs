@@ -98,7 +98,7 @@ namespace qualelia.Client.View
 			}
 		}
 
-		public qualelia.Controls.ChannelTreeFilter Filter
+		public ChannelTreeFilter Filter
 		{
 			get
 			{

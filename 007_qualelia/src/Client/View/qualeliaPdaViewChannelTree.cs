@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using qualelia.Client.Data;
-using qualelia.Data;
 using qualelia.IoConfiguration;
 
 namespace qualelia.Client.View

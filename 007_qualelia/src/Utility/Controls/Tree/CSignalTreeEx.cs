@@ -5,14 +5,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using qualeliaAnalyzer;
-using qualelia.Processing;
 using qualelia.IoConfiguration;
 using qualelia.Logging;
 
 
 using Crownwood.DotNetMagic.Controls;
 using CheckState = Crownwood.DotNetMagic.Controls.CheckState;
+using SignalTreeFilter = qualelia.Client.View.ChannelTreeFilter;
 
 namespace qualelia.Utility.Controls.Tree
 {

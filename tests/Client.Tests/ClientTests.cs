@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Crownwood.DotNetMagic.Controls;
+using qualelia;
+using qualelia.Client;
+using qualelia.Client.Data;
+using qualelia.Client.View;
+using Xunit;
+using TabControl = Crownwood.DotNetMagic.Controls.TabControl;
+
+namespace Client.Tests
+{
+    public class ClientTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "qlclient-" + Guid.NewGuid().ToString("N"));
+        Mainfrm frm;
+
+        public ClientTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose()
+        {
+            if (frm != null && !frm.IsDisposed) frm.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        Mainfrm NewWindow()
+        {
+            frm = new Mainfrm(false, new[] { "-settings", dir });
+            frm.AutoConnect = false;
+            return frm;
+        }
+
+        static string FirstViewType()
+        {
+            ViewInfo[] views = ViewPluginManager.Instance.GetViews();
+            return views.Length > 0 ? views[0].Type : null;
+        }
+
+        [Fact]
+        public void WindowStartsWithPluginsTreeAndRecorderArea()
+        {
+            NewWindow();
+            string plugins = Path.Combine(Path.GetDirectoryName(typeof(Mainfrm).Assembly.Location), "Plugins");
+            bool pluginFiles = Directory.GetFiles(plugins, "View.*.dll").Length > 0;
+            Assert.Equal(pluginFiles, ViewPluginManager.Instance.GetViews().Length > 0);
+            Assert.Same(frm, ViewPluginManager.Instance.frm);
+            Assert.IsType<SignalTreeSearchControl>(frm.DockManager.Contents[0].Control);
+            Assert.Same(frm, frm.RecorderControl.Parent);
+            frm.Show();
+            Assert.True(frm.ShowSignalTree);
+            frm.Close();
+            // Closing saves the configuration and the layouts into the settings folder.
+            Assert.True(File.Exists(Path.Combine(dir, "ClientConfiguration.xml")));
+            Assert.True(File.Exists(Path.Combine(dir, "Layouts.xml")));
+        }
+
+        [Fact]
+        public void LayoutsAddSwitchSaveLoadRoundTrip()
+        {
+            NewWindow();
+            LayoutCollection layouts = frm.layouts;
+            Layout first = layouts.CurrentLayout;
+            string type = FirstViewType();
+            if (type != null)
+                frm.RecorderControl.AddView(type);
+            Layout second = layouts.AddLayout();
+            layouts.CurrentLayout = second;
+            Assert.Equal("layout 2", second.Name);
+            // The first layout was captured when switching away; the new one starts empty.
+            Assert.Contains("<TabbedGroups", first.CachedLayout);
+            Assert.Empty(frm.RecorderControl.Views);
+            string file = Path.Combine(dir, "layouts.xml");
+            layouts.SaveToFile(file);
+
+            layouts.LoadFromFile(file);
+            Assert.Equal(new[] { "layout 1", "layout 2" }, layouts.List.Cast<Layout>().Select(l => l.Name));
+            Assert.Equal("layout 2", layouts.GetSelectedLayout().Name);
+            layouts.CurrentLayout = layouts.GetLayout("layout 1");
+            Assert.Equal(type == null ? 0 : 1, frm.RecorderControl.Views.Count);
+            if (type != null)
+                Assert.Contains("<View Type=\"" + type + "\"", layouts.GetLayout("layout 1").CachedLayout);
+        }
+
+        [Fact]
+        public void RecorderViewsAddRenameCloseLock()
+        {
+            NewWindow();
+            string type = FirstViewType();
+            if (type == null)
+            {
+                // No plugin built: an unknown view type is refused with the localized message.
+                Exception ex = Assert.ThrowsAny<Exception>(() => ViewPluginManager.Instance.CreateView("NoSuchView"));
+                Assert.Equal("Unknown view type 'NoSuchView'.", ex.Message);
+                return;
+            }
+            frm.Show();
+            RecorderContainer rc = frm.RecorderControl;
+            IView view = rc.AddView(type);
+            Assert.Same(view, rc.CurrentView);
+
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is RenameRecorderForm)
+                    {
+                        answer.Stop();
+                        ((RenameRecorderForm)f).RecorderName = "Renamed";
+                        f.DialogResult = DialogResult.OK;
+                    }
+            };
+            answer.Start();
+            typeof(RecorderContainer).GetMethod("OnViewRename", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rc, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Renamed", view.ViewName);
+
+            TabControl tc = (TabControl)rc.tabbedGroups1.ActiveLeaf.GroupControl;
+            MethodInfo close = typeof(TabControl).GetMethod("RequestClose", BindingFlags.NonPublic | BindingFlags.Instance);
+            rc.Locked = true;
+            Assert.True(view.Locked);
+            close.Invoke(tc, null);
+            Assert.Single(rc.Views);
+            rc.Locked = false;
+            close.Invoke(tc, null);
+            Assert.Empty(rc.Views);
+            Assert.Null(rc.tabbedGroups1.FirstLeaf());
+        }
+
+        [Fact]
+        public void ActiveXCallsReachMainfrm()
+        {
+            using (qualelia.Client.ActiveX ax = new qualelia.Client.ActiveX())
+            {
+                IAXProperties props = ax;
+                Mainfrm inner = (Mainfrm)typeof(qualelia.Client.ActiveX).GetField("frm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ax);
+                frm = inner;
+                Assert.False(inner.TopLevel);
+                props.SaveOnExit = false;
+                props.LayoutLock = true;
+                props.ShowIconLoad = false;
+                props.DefaultMode = "Oscilloscope";
+                props.ConnectionString = "127.0.0.1:9999";
+                Assert.True(inner.RecorderControl.Locked);
+                Assert.False(inner.ShowIconLoad);
+                Assert.Equal("Oscilloscope", RecorderContainer.DefaultViewType);
+                Assert.Equal("127.0.0.1", inner.clientconfig.serverInfos[0].Address);
+                Assert.Equal(9999, inner.clientconfig.serverInfos[0].PortNr);
+                Assert.False(props.Connected);
+                props.DefaultMode = "TrendGraph";
+            }
+        }
+
+        [Fact]
+        public void ClientConfigurationRoundTripBuildsServers()
+        {
+            string file = Path.Combine(dir, "cfg.xml");
+            string data = Path.Combine(dir, "x.dat");
+            ClientConfiguration config = new ClientConfiguration();
+            config.serverInfos[0] = new ServerInfo(data, 0, typeof(qualeliaServer).Assembly.GetType("qualelia.Client.qualeliaFilesServer"));
+            config.serverInfos[0].UserName = "op";
+            config.serverInfos[0].Password = "secret";
+            config.AutoReconnect = false;
+            config.MinimizeToTray = true;
+            config.Save(file);
+            Assert.DoesNotContain("secret", File.ReadAllText(file));
+
+            ClientConfiguration loaded = ClientConfiguration.Load(file);
+            Assert.Equal(data, loaded.serverInfos[0].Address);
+            Assert.Equal("secret", loaded.serverInfos[0].Password);
+            Assert.False(loaded.AutoReconnect);
+            Assert.True(loaded.MinimizeToTray);
+            Assert.Equal("qualeliaFilesServer", loaded.Servers[0].GetType().Name);
+            Assert.Equal(data, loaded.Servers[0].ServerName);
+            // A missing file gives one PDA server on this machine.
+            Assert.IsType<qualeliaServer>(ClientConfiguration.Load(Path.Combine(dir, "none.xml")).Servers[0]);
+        }
+
+        class SameClock : ITimeSynchronizer
+        {
+            public TimeRange ClientToServer(TimeRange t) { return t; }
+            public long ClientToServer(long t) { return t; }
+            public DateTime ClientToServer(DateTime t) { return t; }
+            public TimeRange ServerToClient(TimeRange t) { return t; }
+            public long ServerToClient(long t) { return t; }
+            public DateTime ServerToClient(DateTime t) { return t; }
+        }
+
+        [Fact]
+        public unsafe void CompressedRingBufferDropsOldestRecordsWhenFull()
+        {
+            // 4 records of 10 samples each at timebase 100 into a ring of 3: the oldest record
+            // is overwritten and the available range starts one record later.
+            AnalogCompressedRingBuffer rb = new AnalogCompressedRingBuffer("0:0", 100, 3, new SameClock());
+            byte[] bytes = new byte[4 * 5];
+            fixed (byte* p = bytes)
+                for (int i = 0; i < 4; i++)
+                    ((RealData*)p)[i] = new RealData(i, 10);
+            rb.Insert(bytes, new TimeRange(1000, 5000));
+            Assert.Equal(2000, rb.AvailableTimeRange.Begin);
+            Assert.Equal(1f, rb.GetValue(2000));
+            Assert.Equal(3f, rb.GetValue(4990));
+            Assert.True(float.IsNaN(rb.GetValue(1500)));
+        }
+    }
+}
