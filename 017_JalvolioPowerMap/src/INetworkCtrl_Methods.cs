@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Drawing.Printing;
 
 using System.Windows.Forms;
-using ReportPrinting;
+using Jalvolio.PowerMap.ReportPrinting;
 
 namespace Jalvolio.PowerMap 
 {

@@ -1430,8 +1430,8 @@ namespace Jalvolio.PowerMap
 		//rightclick >> Import new ProCANopen project
         private void menuImportProCANopen_Click(object sender, System.EventArgs e)
         {
-			System.Windows.Forms.Design.FolderNameEditor dialog = new System.Windows.Forms.Design.FolderNameEditor();
-			string projectPath = (string)dialog.EditValue(null, null);
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			string projectPath = dialog.ShowDialog(this) == DialogResult.OK ? dialog.SelectedPath : null;
 			if (projectPath != null)
 			{
 				// A folder counts as a project only if it contains pco.ini.
@@ -2345,7 +2345,7 @@ namespace Jalvolio.PowerMap
 				// index picks the file. Folder read failures are caught and leave the list
 				// shorter.
 				FileInfo file = (FileInfo)deviceFiles[dlg.getSelectedIndex()];
-				string newDir = searchPath[0] + "\\" + fieldBusData[activeNetwork].GetNetworkName();
+				string newDir = searchPath[0] + GetSelectedNetworkName();
 				string newFileName = newDir + "\\" + file.Name;	
 				string oldFileName = file.FullName;
 	
@@ -2363,13 +2363,9 @@ namespace Jalvolio.PowerMap
 				} 
 
 				string physicalName = newFileName.Substring(newFileName.LastIndexOf("\\")+1 , newFileName.LastIndexOf(".") - newFileName.LastIndexOf("\\") - 1);
-                int nIndex=fieldBusData[activeNetwork].AddNode(((FileInfo)deviceFiles[dlg.getSelectedIndex()]).FullName,true);			// everytime the file is copied
+                // AddNode raises the update event that puts the device node under its network.
+                int nIndex=fieldBusData[activeNetwork].AddNode(newFileName,true);			// everytime the file is copied
                                                                                                         // an such it must be saved
-                PMTreeNode treeNode = new PMTreeNode(physicalName);
-				treeNode.ImageIndex = (int) eNodeTypes.CANopenNetwork;
-				treeNode.SelectedImageIndex = (int) eNodeTypes.CANopenNetwork;
-				treeNode.SetIndex(nIndex);
-				topnode.Nodes.Add(treeNode);
 			}
 		}		
 

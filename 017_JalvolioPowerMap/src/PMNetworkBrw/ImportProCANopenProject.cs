@@ -29,30 +29,11 @@ namespace Jalvolio.PowerMap.PMNetworkBrw
 		private static string INI_ATTR_LINE				= "Line";
 
 		/// <summary>
-		/// Warper for WIN32-API INI access.
+		/// Wrapper for INI access, reading the file through the managed IniFile.
 		/// </summary>
 		private class IniFileWrapper
 		{
-			/// <summary>
-			/// Standard System32 DLL call.
-			/// </summary>
-			[DllImport("kernel32.dll")]
-			private static extern int GetPrivateProfileString(string lpAppName,     // points to section name
-				string lpKeyName,                                                   // points to key name
-				string lpDefault,                                                   // points to default string
-				StringBuilder lpReturnedString,                                     // points to destination buffer
-				int nSize,                                                          // size of destination buffer
-				string lpFileName);                                                 // points to initialization filename
-
-			/// <summary>
-			/// Standard System32 DLL call.
-			/// </summary>
-			[DllImport("kernel32.dll")]
-			private static extern bool WritePrivateProfileString(string lpAppName,
-				string lpKeyName,
-				string lpString,
-				string lpFileName);
-
+			private Jalvolio.PowerMap.Device.IniFile iniFile;
 			private string filename;
 			/// <summary>
 			/// INI filename property.
@@ -72,6 +53,7 @@ namespace Jalvolio.PowerMap.PMNetworkBrw
 			public IniFileWrapper(string filename)
 			{
 				this.filename = filename;
+				this.iniFile = new Jalvolio.PowerMap.Device.IniFile(filename);
 			}
 
 			/// <summary>
@@ -82,17 +64,11 @@ namespace Jalvolio.PowerMap.PMNetworkBrw
 			/// <returns>IF found the value - overwise null.</returns>
 			public string GetIniValue( string section, string key )
 			{
-				// Values longer than 49 characters are silently truncated by
-				// GetPrivateProfileString to fit the 50-char buffer.
-				StringBuilder temp = new StringBuilder();
-				temp.Capacity = 50;
-				string nullReturnedString = "";
-				// A zero return means the key is missing or its value is empty, so both cases come
-				// back as null rather than "".
-				if (GetPrivateProfileString(section,key, nullReturnedString, temp,
-					temp.Capacity,filename) != 0)
+				string value = iniFile.GetIniValue(section, key);
+				// A missing key and an empty value both come back as null rather than "".
+				if (value != null && value.Length != 0)
 				{
-					return temp.ToString();
+					return value;
 				}
 
 				return null;
@@ -107,7 +83,7 @@ namespace Jalvolio.PowerMap.PMNetworkBrw
 			/// <returns>IF set - true, overwise false.</returns>
 			public bool WriteIniValue(string section, string key, string value)
 			{
-				return WritePrivateProfileString( section, key, value, filename );
+				return iniFile.WriteIniValue(section, key, value) && iniFile.WriteBufferedIniFile();
 			}
 		}
 
