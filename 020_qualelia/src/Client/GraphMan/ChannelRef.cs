@@ -394,18 +394,18 @@ namespace qualelia.Client.GraphMan
                     scale = null;
                     // A manual scale is taken from a clone. In both cases only its X and Y are
                     // copied into a fresh scale of the manager's kind.
-                    if (preferredYAsis.ScaleMode == ScaleMode.Manual)
+                    if (preferredYAsis.ScaleMode == ScaleModeEnum.Manual)
                         scale = (Scale)preferredYAsis.ManualScale.Clone();
                     else
                         scale = preferredYAsis.Zoomed;
                 }
 
-                YAxis yAxis;
+                YAxis newYAxis;
                 if (manager is GraphManager)
-				    yAxis = new YAxis(newGraph, (Scale)(scale == null? new ScaleDouble(minY, maxY) : new ScaleDouble(scale.X, scale.Y)));
+				    newYAxis = new YAxis(newGraph, (Scale)(scale == null? new ScaleDouble(minY, maxY) : new ScaleDouble(scale.X, scale.Y)));
                 else
-                    yAxis = new YAxisScope(newGraph, (Scale)(scale == null ? new ScaleDoubleScope(minY, maxY) : new ScaleDoubleScope(scale.X, scale.Y)));
-				yAxis.AddChannel(this, -1);
+                    newYAxis = new YAxisScope(newGraph, (Scale)(scale == null ? new ScaleDoubleScope(minY, maxY) : new ScaleDoubleScope(scale.X, scale.Y)));
+				newYAxis.AddChannel(this, -1);
 			}
 			//case 2) Graph
             else if (dropOver is IBaseGraph)

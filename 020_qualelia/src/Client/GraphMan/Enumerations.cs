@@ -31,7 +31,8 @@ namespace qualelia.Client.GraphMan
     {
         Auto = 0,
         Always,
-        Never
+        Never,
+        Off = Never
     }
 
     public enum TriggerModes
@@ -58,6 +59,7 @@ namespace qualelia.Client.GraphMan
         Auto,
         DynamicAuto,
         DynamicAutoIncrOnly,
+        User
     }
 
     public enum ZoomDirection

@@ -3,12 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using qualelia.Client.GraphMan;
-using DevExpress.XtraEditors;
 using qualelia.Client.View;
 using qualelia.Client.GraphMan.Interfaces;
 using qualelia.Client.Data;
 using qualelia.Client.Win32;
-using qualelia.Plugins;
 using System.Drawing.Drawing2D;
 
 namespace qualelia.Client.GraphMan
@@ -306,6 +304,14 @@ namespace qualelia.Client.GraphMan
                     dx = 0; dy = -deltaPixels; break;
             }
 
+            // Outside Windows there is no ScrollWindowEx: the plot is repainted instead of scrolled.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                Invalidate(rectInner);
+                if (rectBars.Width > 0)
+                    Invalidate(rectBars);
+                return;
+            }
             RECT rect = (RECT)rectInner;
             RECT clipRect = rect;
             RECT updateRect = rect;

@@ -134,13 +134,13 @@ namespace qualelia.Client.GraphMan
             {
                 case LayoutType.RightToLeft:
                 case LayoutType.BottomToTop:
-                    legendLocation = new Point(graph.content.Left + InnerOffset, graph.content.Top + InnerOffset);
+                    legendLocation = new Point(((Control)graph.content).Left + InnerOffset, ((Control)graph.content).Top + InnerOffset);
                     break;
                 case LayoutType.LeftToRight:
-                    legendLocation = new Point(graph.content.Right - InnerOffset - this.Width, graph.content.Top + InnerOffset);
+                    legendLocation = new Point(((Control)graph.content).Right - InnerOffset - this.Width, ((Control)graph.content).Top + InnerOffset);
                     break;
                 case LayoutType.TopToBottom:
-                    legendLocation = new Point(graph.content.Left + InnerOffset, graph.content.Bottom - InnerOffset - this.Height);
+                    legendLocation = new Point(((Control)graph.content).Left + InnerOffset, ((Control)graph.content).Bottom - InnerOffset - this.Height);
                     break; 
             }
             Rectangle barsRectangle = graph.rectBars;
@@ -207,6 +207,9 @@ namespace qualelia.Client.GraphMan
             Point SetLegendLocation = ((Control)graph.manager).PointToScreen(legendLocation);
 
             //Move and resize legend on screen
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                this.Bounds = new Rectangle(SetLegendLocation, rectLegendScreen.Size);
+            else
             User32.SetWindowPos(this.Handle, IntPtr.Zero,
                 SetLegendLocation.X, SetLegendLocation.Y,
                 rectLegendScreen.Width, rectLegendScreen.Height, 
@@ -338,6 +341,7 @@ namespace qualelia.Client.GraphMan
                 if (this.bTransparent)
                 {
                     //Include WS_EX_LAYERED
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                     User32.SetWindowLong(this.Handle, User32.GWL_EXSTYLE,
                         User32.GetWindowLong(this.Handle, User32.GWL_EXSTYLE) | WS_EX_LAYERED);
                     this.TransparencyKey = TransparentColor;
@@ -345,6 +349,7 @@ namespace qualelia.Client.GraphMan
                 else
                 {
                     //Exclude WS_EX_LAYERED
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                     User32.SetWindowLong(this.Handle, User32.GWL_EXSTYLE,
                     User32.GetWindowLong(this.Handle, User32.GWL_EXSTYLE) & ~WS_EX_LAYERED);
                 }
@@ -480,7 +485,7 @@ namespace qualelia.Client.GraphMan
                     // The dragged signal's line is thickened during the drag and restored
                     // afterwards, so the width change must stay paired around DoDragDrop.
                     channelRef.PenWidth = channelRef.PenWidth + 1;
-                    this.graph.content.Refresh();
+                    ((Control)this.graph.content).Refresh();
                 }
 
                 GraphManDragObject dragObject2 = new GraphManDragObject(dragObject as IDragDropObject);
@@ -503,7 +508,7 @@ namespace qualelia.Client.GraphMan
                 {
                     channelRef.PenWidth = channelRef.PenWidth - 1;
                     if (graph.content != null)
-                        graph.content.Invalidate();
+                        ((Control)graph.content).Invalidate();
                 }
 
                 manager.OnEndDrag();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using qualelia.Client.View;
 using qualelia.Client.GraphMan.Interfaces;
-using qualelia.Client.Interfaces;
 
 namespace qualelia.Client.GraphMan
 {

@@ -584,6 +584,16 @@ namespace qualelia.Client.GraphMan
 		}
 
 		/// <summary>
+		/// Outside Windows the scroll bars send no WM_HSCROLL/WM_VSCROLL; the Scroll event stands in.
+		/// </summary>
+		protected override void OnScroll(ScrollEventArgs se)
+		{
+			base.OnScroll(se);
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+				OnScroll();
+		}
+
+		/// <summary>
 		/// The point is given in client coordinates and converted to content coordinates. A graph
 		/// is hit on its body or, when it draws one, on its x axis strip. It returns null when no
 		/// graph is hit.
@@ -799,7 +809,7 @@ namespace qualelia.Client.GraphMan
 					DoLayout();
 
 					// After the relayout the resized graph is scrolled back into view.
-					this.ScrollControlIntoView(this.sizingGraph.content);
+					this.ScrollControlIntoView((Control)this.sizingGraph.content);
 					OnScroll();
 					this.sizingGraph = null;
 				}
@@ -1493,7 +1503,7 @@ namespace qualelia.Client.GraphMan
 
 			if (this.ScrollBarsVisible)
 			{
-				this.ScrollControlIntoView(selY.content);
+				this.ScrollControlIntoView((Control)selY.content);
 				this.OnScroll();
 			}
 			ResumeRealTime();
@@ -1703,7 +1713,7 @@ namespace qualelia.Client.GraphMan
 
             string strLayoutType;
             
-            strLayoutType = Utility.XmlHelper.LoadElementString(viewNode, "Orientation", 
+            strLayoutType = qualelia.Utility.XmlHelper.LoadElementString(viewNode, "Orientation", 
                 (fileVersion < 4) ? "RightToLeft" : "0");
             // Files before version 4 store the LayoutType name. Later files store the number, cast
             // directly, so the enum values must keep the order 0..3 used in SaveToXml.
@@ -1712,37 +1722,37 @@ namespace qualelia.Client.GraphMan
             else
                 Config.LayoutType = (LayoutType)int.Parse(strLayoutType);
 
-            Config.ShowDigitalOnTop = Utility.XmlHelper.LoadElementBool(viewNode, "ShowDigitalOnTop", false);
+            Config.ShowDigitalOnTop = qualelia.Utility.XmlHelper.LoadElementBool(viewNode, "ShowDigitalOnTop", false);
 
-            Config.DrawMode = Utility.XmlHelper.LoadElementBool(viewNode, "Smoothing", false) ? 
+            Config.DrawMode = qualelia.Utility.XmlHelper.LoadElementBool(viewNode, "Smoothing", false) ? 
                               HighQuality : HighSpeed;
-            Config.ShowValuesInLegend = Utility.XmlHelper.LoadElementBool(viewNode, "ShowValuesInLegend", true);
-            Config.TransparentLegends = Utility.XmlHelper.LoadElementBool(viewNode, "TransparentLegends", true);
-            Config.UpdateTime = TimeSpan.FromMilliseconds(Utility.XmlHelper.LoadElementDouble(viewNode, "UpdateTime", 
+            Config.ShowValuesInLegend = qualelia.Utility.XmlHelper.LoadElementBool(viewNode, "ShowValuesInLegend", true);
+            Config.TransparentLegends = qualelia.Utility.XmlHelper.LoadElementBool(viewNode, "TransparentLegends", true);
+            Config.UpdateTime = TimeSpan.FromMilliseconds(qualelia.Utility.XmlHelper.LoadElementDouble(viewNode, "UpdateTime", 
                 Preferences.GraphMan.UpdateTime.TotalMilliseconds));
-            Config.ShowSignalBars = Utility.XmlHelper.LoadElementBool(viewNode, "ShowSignalBars", false);
+            Config.ShowSignalBars = qualelia.Utility.XmlHelper.LoadElementBool(viewNode, "ShowSignalBars", false);
 
             System.Xml.XmlNode gdiNode = viewNode["GDI"];
-            Config.BackgroundColor = Utility.XmlHelper.LoadElementColor(gdiNode, "BackgroundColor", Config.BackgroundColor);
-            Config.BackColor = Utility.ColorBlendConverter.ConvertFromString(Utility.XmlHelper.LoadElementString(gdiNode, "GraphColor"));
-            Config.GridColor = Utility.XmlHelper.LoadElementColor(gdiNode, "GridColor", Config.GridColor);
-            Config.AxisColor = Utility.XmlHelper.LoadElementColor(gdiNode, "AxisColor", Config.AxisColor);
+            Config.BackgroundColor = qualelia.Utility.XmlHelper.LoadElementColor(gdiNode, "BackgroundColor", Config.BackgroundColor);
+            Config.BackColor = qualelia.Utility.ColorBlendConverter.ConvertFromString(qualelia.Utility.XmlHelper.LoadElementString(gdiNode, "GraphColor"));
+            Config.GridColor = qualelia.Utility.XmlHelper.LoadElementColor(gdiNode, "GridColor", Config.GridColor);
+            Config.AxisColor = qualelia.Utility.XmlHelper.LoadElementColor(gdiNode, "AxisColor", Config.AxisColor);
             for (int i = 0; i < Preferences.GraphMan.NrSignalColors; i++)
             {
-                Config.SignalColors[i] = Utility.XmlHelper.LoadElementColor(gdiNode, "SignalColor_" + i.ToString(), Config.SignalColors[i]);
+                Config.SignalColors[i] = qualelia.Utility.XmlHelper.LoadElementColor(gdiNode, "SignalColor_" + i.ToString(), Config.SignalColors[i]);
             }
             FontConverter cv = new FontConverter();
             // Files before version 5 stored the fonts in the writer's culture, so they are read
             // back that way.
             if (fileVersion < 5)
             {
-                Config.AxisFont = (Font)cv.ConvertFromString(Utility.XmlHelper.LoadElementString(gdiNode, "AxisFont"));
-                Config.LegendFont = (Font)cv.ConvertFromString(Utility.XmlHelper.LoadElementString(gdiNode, "LegendFont"));
+                Config.AxisFont = (Font)cv.ConvertFromString(qualelia.Utility.XmlHelper.LoadElementString(gdiNode, "AxisFont"));
+                Config.LegendFont = (Font)cv.ConvertFromString(qualelia.Utility.XmlHelper.LoadElementString(gdiNode, "LegendFont"));
             }
             else
             {
-                Config.AxisFont = (Font)cv.ConvertFromInvariantString(Utility.XmlHelper.LoadElementString(gdiNode, "AxisFont"));
-                Config.LegendFont = (Font)cv.ConvertFromInvariantString(Utility.XmlHelper.LoadElementString(gdiNode, "LegendFont"));
+                Config.AxisFont = (Font)cv.ConvertFromInvariantString(qualelia.Utility.XmlHelper.LoadElementString(gdiNode, "AxisFont"));
+                Config.LegendFont = (Font)cv.ConvertFromInvariantString(qualelia.Utility.XmlHelper.LoadElementString(gdiNode, "LegendFont"));
             }
 
             System.Xml.XmlNode graphNodes = viewNode.SelectSingleNode("Graphs");
@@ -2078,7 +2088,7 @@ namespace qualelia.Client.GraphMan
         /// </summary>
         private void idleTimer_Tick(object sender, EventArgs e)
         {
-            int seconds = Utility.IdleTimer.GetIdleSeconds();
+            int seconds = qualelia.Utility.IdleTimer.GetIdleSeconds();
             if (seconds > Preferences.GraphMan.MaxIdleTime.TotalSeconds)
                 Realtime = true;
         }

@@ -8,16 +8,12 @@ using System.Xml;
 using qualelia;
 using qualelia.Logging;
 using qualelia.Utility;
-using qualelia.Data;
 using qualelia.Client;
 using qualelia.Client.View;
 using qualelia.Client.Data;
 using qualelia.Client.GraphMan.Interfaces;
 using PointD = qualelia.Utility.Matrix.PointD;
 using Matrix = qualelia.Utility.Matrix.Matrix;
-using qualelia.Ctrl;
-using qualelia.Dm;
-using qualelia.Plugins;
 
 namespace qualelia.Client.GraphMan
 {

@@ -1425,7 +1425,7 @@ namespace qualelia.Client.GraphMan
             // Column 2 holds the ChannelRef. For an invalid channel, the text is painted normally
             // and an error icon is placed 3 pixels after it, centred vertically. RowIndex >= 0
             // skips the header.
-            if (e.ColumnIndex == 2 && e.RowIndex >= 0 && !((ChannelRef) e.Value).Valid)
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0 && e.Value is ChannelRef && !((ChannelRef) e.Value).Valid)
             {
                 e.Handled = true;
                 e.PaintBackground(e.CellBounds, false);

@@ -140,7 +140,7 @@ namespace qualelia.Client.GraphMan
 				{
 					PointF[] npoints = points.ToArray();
 					// for performance reasons, for everything but high quality, use GDI
-					if(!(g.SmoothingMode == GraphManager.HighQuality))
+					if(!(g.SmoothingMode == GraphManager.HighQuality) && Environment.OSVersion.Platform == PlatformID.Win32NT)
 					{
 						Win32.POINT[] wpoints = new Win32.POINT[npoints.Length];
 						for(int i = 0; i < wpoints.Length; i++)

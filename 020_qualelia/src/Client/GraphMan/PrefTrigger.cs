@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using qualelia.Data;
 
 using qualelia.Utility;
 using qualelia.Client.GraphMan.Interfaces;

@@ -149,8 +149,8 @@ namespace qualelia.Client.GraphMan
 
 		public static ScaleDoubleScope LoadFromXml(XmlNode axisNode)
 		{
-			double min = Utility.XmlHelper.LoadElementDouble(axisNode, "Min", -1);
-			double max = Utility.XmlHelper.LoadElementDouble(axisNode, "Max", 1);
+			double min = qualelia.Utility.XmlHelper.LoadElementDouble(axisNode, "Min", -1);
+			double max = qualelia.Utility.XmlHelper.LoadElementDouble(axisNode, "Max", 1);
 			// Loaded limits are made symmetric in the same way. The defaults give -1 to 1.
 			double fMin = (Math.Max(Math.Abs(min), Math.Abs(max))) * -1;
 			double fMax = (Math.Max(Math.Abs(min), Math.Abs(max)));

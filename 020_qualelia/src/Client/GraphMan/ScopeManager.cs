@@ -12,7 +12,6 @@ using qualelia.Client.GraphMan.Properties;
 
 using Timer = System.Windows.Forms.Timer;
 using qualelia.Client.Data;
-using DevExpress.XtraEditors;
 using qualelia.Utility;
 using qualelia.Logging;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-using qualelia.Drawing.Interfaces;
 using qualelia.Client.GraphMan.Interfaces;
 
 namespace qualelia.Client.GraphMan
@@ -96,7 +95,6 @@ namespace qualelia.Client.GraphMan
                             yADigi.AddChannels(arDigi, -1);
                         }
                         
-                        double fullRange = g.xAxis.Range;
                         foreach (ChannelRef addCh in ar)
                         {
                             YAxis yA = new YAxis(g, new ScaleDouble(0, 1));
@@ -135,7 +133,6 @@ namespace qualelia.Client.GraphMan
                     }
                     else
                     {
-                        double fullRange = g.xAxis.Range;
                         foreach (ChannelRef addCh in ar)
                         {
                             YAxis yA = new YAxis(g, new ScaleDouble(0, 1));

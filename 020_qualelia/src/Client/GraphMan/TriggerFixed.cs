@@ -10,7 +10,7 @@ namespace qualelia.Client.GraphMan
     /// <summary>
     /// Drag-and-drop target that moves the manager's trigger onto a dropped channel.
     /// </summary>
-    internal class TriggerSelector : qualelia.Utility.IDragDropObject
+    internal class TriggerSelector : IDragDropObject
     {
         private ChannelRef channel = null;
         private YAxisScope axis;
@@ -32,8 +32,8 @@ namespace qualelia.Client.GraphMan
             axis = triggerAxis;
             // This needs triggerAxis and its graph's manager to be non-null. The channel stays
             // null while no trigger is set.
-            if (axis.graph.manager.Trigger != null)
-                channel = axis.graph.manager.Trigger.Channel;
+            if (((ScopeManager)axis.graph.manager).Trigger != null)
+                channel = ((ScopeManager)axis.graph.manager).Trigger.Channel;
         }
 
         public void OnDrop(object dropOver, int position, Point dropPoint)
@@ -42,17 +42,17 @@ namespace qualelia.Client.GraphMan
             {
                 // The manager must already hold a trigger, because a drop only moves it to another
                 // channel.
-                ChannelRef oldChan = axis.manager.Trigger.Channel;
+                ChannelRef oldChan = ((ScopeManager)axis.manager).Trigger.Channel;
                 ChannelRef newChan = (ChannelRef)dropOver;
                 if (oldChan != newChan)
                 {
-                    axis.manager.Trigger.Channel = newChan;
+                    ((ScopeManager)axis.manager).Trigger.Channel = newChan;
                     // The axis follows the new channel's y-axis before the marker is repositioned
                     // and the legend is redrawn.
-                    axis = (YAxisScope)axis.manager.Trigger.Channel.yAxis;
-                    channel = axis.manager.Trigger.Channel;
-                    axis.graph.triggerMarker.PositionTriggerMarker();
-                    axis.graph.legend.Invalidate(); // Making sure the legend is refreshed
+                    axis = (YAxisScope)((ScopeManager)axis.manager).Trigger.Channel.yAxis;
+                    channel = ((ScopeManager)axis.manager).Trigger.Channel;
+                    ((GraphScope)axis.graph).triggerMarker.PositionTriggerMarker();
+                    ((System.Windows.Forms.Control)axis.graph.legend).Invalidate(); // Making sure the legend is refreshed
                 }
             }
         }

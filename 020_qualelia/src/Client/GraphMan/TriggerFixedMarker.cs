@@ -36,7 +36,7 @@ namespace qualelia.Client.GraphMan
 			this.graph = graph;
 			// The marker draws itself only while graph.content exists, which is why OnPaint and
 			// the yPixel clamp check for it.
-			if (graph.content != null) graph.content.Controls.Add(this);
+			if (graph.content != null) ((Control)graph.content).Controls.Add(this);
 			this.xpixel = graph.manager.isLayoutHorizontal ? graph.rectInner.Width / 2 - this.internalWidth / 2 : graph.rectInner.Height / 2 - this.internalHeight / 2;
 			if (((ScopeManager)this.graph.manager).Trigger != null && ((ScopeManager)this.graph.manager).Trigger.Channel != null)
 			{
@@ -184,7 +184,7 @@ namespace qualelia.Client.GraphMan
 					}
 				}	
 				// The legend repaints on every position change.
-				graph.legend.Invalidate();
+				((Control)graph.legend).Invalidate();
 			}
 		}
 
@@ -196,7 +196,7 @@ namespace qualelia.Client.GraphMan
 		public void PositionTriggerMarker()
 		{
 			Graphics cg = this.CreateGraphics();
-			Graphics g = this.graph.gdi;
+			Graphics g = cg;
 			StringFormat format = new StringFormat();
 			format.Alignment = StringAlignment.Near;
 			format.LineAlignment = StringAlignment.Near;
@@ -236,14 +236,14 @@ namespace qualelia.Client.GraphMan
 			// Resetting to (0,0) makes the first move after a click more likely to pass the 10 px
 			// test and refresh the tooltip.
 			lastMovePos = new Point();
-			graph.manager.Focus();
+			((Control)graph.manager).Focus();
 		}
 		
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			this.bDragging = false;
 			this.movecall = 0;
-			graph.manager.Focus();
+			((Control)graph.manager).Focus();
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
@@ -256,7 +256,7 @@ namespace qualelia.Client.GraphMan
 
 				// The mouse point is local to this small control. Going through screen coordinates
 				// converts it into the manager's client space, where rectInner is defined.
-				this.yPixel = graph.manager.PointToClient(p).Y;
+				this.yPixel = ((Control)graph.manager).PointToClient(p).Y;
 
 				((ScopeManager)graph.manager).Trigger.Value = (float)((ScopeManager)graph.manager).Trigger.Channel.yAxis.PixelToScale(graph.rectInner.Bottom - this.ypixel);
 			}

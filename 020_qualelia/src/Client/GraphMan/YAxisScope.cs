@@ -75,7 +75,7 @@ namespace qualelia.Client.GraphMan
             // The zoom history is reset to a single entry holding the manual range.
             scaleStack.Clear();
             scaleStack.Add(manualScale.Clone());
-            Graphics graphics = manager.CreateGraphics();
+            Graphics graphics = ((System.Windows.Forms.Control)manager).CreateGraphics();
             layout.OnLayout(graphics, ZoomedScale);
             graphics.Dispose();
         }

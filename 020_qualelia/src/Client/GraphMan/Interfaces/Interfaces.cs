@@ -1,7 +1,6 @@
 namespace qualelia.Client.GraphMan.Interfaces
 {
     #region Imports
-    using qualelia.Client.Controls;
     using qualelia.Client.Data;
     using qualelia.Client.View;
     using System;
@@ -29,7 +28,8 @@ namespace qualelia.Client.GraphMan.Interfaces
         RightToLeft,
         TopToBottom,
         BottomToTop,
-        Scope
+        Scope,
+        Horizontal = RightToLeft
     };
   
     #region Interface declarations

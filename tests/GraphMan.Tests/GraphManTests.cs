@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using qualelia.Client.GraphMan;
+using qualelia.Client.View;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GraphMan.Tests
+{
+    public class GraphManTests
+    {
+        internal static FakeHost Host = new FakeHost();
+        internal static GraphManViewPlugin Plugin = new GraphManViewPlugin();
+
+        public GraphManTests()
+        {
+            // The client test hands the plugin the client's own host; each test puts the fake back.
+            Plugin.SetHost(Host);
+        }
+
+        internal static string Save(IView view)
+        {
+            StringWriter sw = new StringWriter();
+            XmlTextWriter w = new XmlTextWriter(sw);
+            view.SaveToXml(w);
+            w.Flush();
+            return sw.ToString();
+        }
+
+        internal static Form Show(IView view)
+        {
+            Form form = new Form();
+            form.ClientSize = new System.Drawing.Size(600, 400);
+            view.MainControl.Dock = DockStyle.Fill;
+            form.Controls.Add(view.MainControl);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void ClientLoadsPluginWithBothViewTypes()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(GraphManTests).Assembly.CodeBase).LocalPath);
+            while (!Directory.Exists(Path.Combine(dir, "007_qualelia")))
+                dir = Path.GetDirectoryName(dir);
+            string exe = Path.Combine(dir, "007_qualelia", "bin", "Debug", "qualeliaLab.exe");
+            Assert.True(File.Exists(Path.Combine(dir, "007_qualelia", "bin", "Debug", "Plugins", "View.GraphMan.dll")));
+            ViewInfo[] views;
+            if (!File.Exists(exe))
+            {
+                // Without a built client, the plugin is found the way the client finds it.
+                ViewPluginClassAttribute attr = (ViewPluginClassAttribute)Assembly.LoadFrom(Path.Combine(dir, "007_qualelia", "bin", "Debug", "Plugins", "View.GraphMan.dll"))
+                    .GetCustomAttributes(typeof(ViewPluginClassAttribute), false)[0];
+                views = ((IViewPlugin)Activator.CreateInstance(attr.PluginType)).GetViews();
+            }
+            else
+            {
+            Type manager = Assembly.LoadFrom(exe).GetType("qualelia.Client.View.ViewPluginManager", true);
+            object instance = manager.GetProperty("Instance").GetValue(null, null);
+            manager.GetMethod("LoadPlugins").Invoke(instance, null);
+            views = (ViewInfo[])manager.GetMethod("GetViews").Invoke(instance, null);
+            }
+            Assert.Contains(views, v => v.Type == "TrendGraph");
+            Assert.Contains(views, v => v.Type == "Oscilloscope");
+        }
+
+        [Fact]
+        public void TrendGraphLayoutRoundTrips()
+        {
+            IView view = Plugin.CreateView("TrendGraph");
+            IView copy = Plugin.CreateView("TrendGraph");
+            using (Form form = Show(view))
+            {
+                view.AddChannel("sine");
+                view.AddChannel("bit");
+                view.DoLayout();
+                string xml = Save(view);
+
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(xml);
+                Assert.Equal("2", doc.SelectSingleNode("/Recorder/Graphs/@Count").Value);
+                Assert.Equal(2, doc.SelectNodes("//Channel").Count);
+
+                form.Controls.Add(copy.MainControl);
+                copy.LoadFromXml(new XmlTextReader(new StringReader(xml)));
+                Assert.Equal(xml, Save(copy));
+
+                List<string> channels = new List<string>();
+                Plugin.GetChannels(doc, channels);
+                Assert.Equal(new[] { "sine", "bit" }, channels);
+                copy.Dispose();
+                view.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PreferencesSaveToRegistryAndLoadBack()
+        {
+            IViewPreferences prefs = Plugin.GetPreferences();
+            PrefTimeAxis saved = Preferences.TimeAxis.Clone();
+            try
+            {
+                Preferences.TimeAxis.Seconds = 42;
+                prefs.LoadPreferences();
+                Assert.Equal(2, prefs.Nodes.Count);
+                prefs.SavePreferences();
+                PrefTimeAxis loaded = new PrefTimeAxis("Preferences\\TimeAxis", false);
+                loaded.LoadFromRegistry();
+                Assert.Equal(42, loaded.Seconds, 3);
+            }
+            finally
+            {
+                Preferences.TimeAxis = saved;
+                Preferences.SaveToRegistry();
+                prefs.Dispose();
+            }
+        }
+    }
+}

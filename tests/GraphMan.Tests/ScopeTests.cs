@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Forms;
+using qualelia.Client.GraphMan;
+using Xunit;
+
+namespace GraphMan.Tests
+{
+    public class ScopeTests
+    {
+        public ScopeTests()
+        {
+            GraphManTests.Plugin.SetHost(GraphManTests.Host);
+        }
+
+        [Fact]
+        public void FixedTriggerFindsTheRisingEdge()
+        {
+            FakeHost host = GraphManTests.Host;
+            long edge = host.Now - TimeSpan.FromSeconds(1).Ticks;
+            host.Signals["edge"] = t => t < edge ? 0 : 10;
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("edge");
+                GraphScope graph = (GraphScope)scope.graphs[0];
+                ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
+                TriggerFixed trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+                long at;
+                Assert.True(trigger.FindX(edge - TimeSpan.FromSeconds(2).Ticks, host.Now, out at));
+                Assert.InRange(at, edge - host.Timebase, edge + host.Timebase);
+                trigger.Slope = TriggerSlopeTypes.Falling;
+                Assert.False(trigger.FindX(edge - TimeSpan.FromSeconds(2).Ticks, host.Now, out at));
+                scope.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ScopeCursorsMeasureTheTimeBetweenThem()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("sine");
+                scope.AdvanceTime(new DateTime(GraphManTests.Host.Now));
+                scope.DoLayout();
+                Application.DoEvents();
+                GraphScope graph = (GraphScope)scope.graphs[0];
+                ScopeMarker x1 = graph.getMarker("X1"), x2 = graph.getMarker("X2");
+                x1.xPixel = graph.rectInner.Left + 10;
+                x2.xPixel = graph.rectInner.Left + 10;
+                Assert.Equal("X2-X1: [00:00.000]", graph.GetMarkerTimeDiff());
+                x2.xPixel = graph.rectInner.Right - 10;
+                Assert.NotEqual("X2-X1: [00:00.000]", graph.GetMarkerTimeDiff());
+                scope.Dispose();
+            }
+        }
+    }
+}
