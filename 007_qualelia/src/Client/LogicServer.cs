@@ -1140,7 +1140,7 @@ namespace qualelia.Client
 		{
 			try
 			{
-                Type.GetTypeFromProgID("jalvolio.PadtOnlineServer.1", true);
+                if (Type.GetType("Mono.Runtime") == null) Type.GetTypeFromProgID("jalvolio.PadtOnlineServer.1", true);
                 srv = new PadtOnlineServerClass();
 				if (srv == null)
 				{
@@ -1193,20 +1193,20 @@ namespace qualelia.Client
 				if (histSession != null)
 				{
                     histSession.ClearRange();
-					Marshal.ReleaseComObject(histSession);
+					if (Marshal.IsComObject(histSession)) Marshal.ReleaseComObject(histSession);
 				}
 				if (varsession != null)
 				{
-					Marshal.ReleaseComObject(varsession);
+					if (Marshal.IsComObject(varsession)) Marshal.ReleaseComObject(varsession);
 				}
 				if (srvsession != null)
 				{
 					srvsession.SetNotifyWindow(0);
-					Marshal.ReleaseComObject(srvsession);
+					if (Marshal.IsComObject(srvsession)) Marshal.ReleaseComObject(srvsession);
 				}
 				if (srv != null)
 				{
-					Marshal.ReleaseComObject(srv);
+					if (Marshal.IsComObject(srv)) Marshal.ReleaseComObject(srv);
 				}
 				srv = null;
 				srvsession = null;

@@ -1,3 +1,5 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Client.Tests")]
+[assembly: InternalsVisibleTo("ClientSources.Tests")]
+[assembly: InternalsVisibleTo("ClientConnect.Tests")]

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using qualelia.Client;
+using qualelia.Client.Data;
+using qualelia.Client.View;
+using qualelia.IoConfiguration;
+using Xunit;
+
+namespace ClientSources.Tests
+{
+    // The client's two local data sources: a recorded data file played back (IBAFILESLib stand-in)
+    // and a local logic runtime session (PadtOnlineServerLib stand-in).
+    public class ClientSourcesTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "qlsources-" + Guid.NewGuid().ToString("N"));
+        Mainfrm frm;
+
+        public ClientSourcesTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose()
+        {
+            if (frm != null && !frm.IsDisposed) frm.Dispose();
+            Environment.SetEnvironmentVariable("PADT_ONLINE_SESSIONS", null);
+            Directory.Delete(dir, true);
+        }
+
+        Mainfrm NewWindow()
+        {
+            frm = new Mainfrm(false, new[] { "-settings", dir });
+            frm.AutoConnect = false;
+            return frm;
+        }
+
+        static bool PumpUntil(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+            return done();
+        }
+
+        static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        // The channel's buffered samples, checked to come in time order.
+        static List<float> Values(IChannelInfo info)
+        {
+            TimeRange range = info.Data.AvailableTimeRange;
+            List<float> values = new List<float>();
+            long x = long.MinValue;
+            for (IChannelDataIterator it = info.Data.Read(ref range); it != null && !it.IsEob(); it.Next())
+            {
+                Assert.True(it.CurrentX >= x);
+                x = it.CurrentX;
+                values.Add(it.CurrentValue);
+            }
+            return values;
+        }
+
+        [Fact]
+        public void ChosenFilePlaysItsSamplesIntoTheDataStoreInTimeOrder()
+        {
+            float[] samples = Enumerable.Range(0, 40).Select(i => i * 0.5f).ToArray();
+            string file = Path.Combine(dir, "run.dat");
+            File.WriteAllLines(file, new[] { "clk=0.001", "frames=2000", "Module_name_0=Press", "[0:1]", "name=Pressure", "unit=bar",
+                "$PDA_Tbase=0.01", "samples=" + string.Join(" ", samples.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture))) });
+            NewWindow();
+            using (FileSelectionForm dlg = new FileSelectionForm(frm.clientconfig, null))
+            {
+                dlg.Controls["txtFile"].Text = file;
+                Call(dlg, "btApply_Click", dlg, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            }
+            // What the main window does once the dialog says OK.
+            Call(frm, "ApplyServerChange");
+            IServer server = frm.clientconfig.Servers[0];
+            Assert.IsType<qualeliaFilesServer>(server);
+            Assert.True(server.Connected);
+            CModule module = server.IoConfiguration.Modules.Single();
+            CSignal signal = module.Analog.Single(s => s.Valid);
+            Assert.Equal(new object[] { "Press", "Pressure", "bar", 100000 }, new object[] { module.Name, signal.Name, signal.Unit, signal.Timebase });
+
+            IViewHost host = ViewPluginManager.Instance.ViewHost;
+            Assert.IsType<qualeliaFilesViewHost>(host);
+            IChannelInfo info = host.DataProvider.AddReferences(new[] { "0:1" })[0];
+            Assert.True(info.Valid);
+            Assert.True(PumpUntil(() => Values(info).Count >= samples.Length));
+            Assert.Equal(samples, Values(info));
+        }
+
+        [Fact]
+        public void AttachedRuntimeSessionFillsSignalTreeAndDeliversChangingValues()
+        {
+            string sessions = Path.Combine(dir, "sessions.txt");
+            File.WriteAllLines(sessions, new[] { "Line1 1 REAL Main.Level", "Line1 1 BOOL Main.Pump", "Line2 3 INT Other.Count" });
+            Environment.SetEnvironmentVariable("PADT_ONLINE_SESSIONS", sessions);
+            ClientConfiguration config = new ClientConfiguration();
+            config.serverInfos[0].SrvType = typeof(LogicServer).ToString();
+            config.serverInfos[0].Address = "localhost#Line1";
+            config.Save(Path.Combine(dir, "ClientConfiguration.xml"));
+            NewWindow();
+            LogicServer server = (LogicServer)frm.clientconfig.Servers[0];
+            List<string> names = new List<string>();
+            server.GetSessionNames(ref names);
+            Assert.Equal(new[] { "Line1", "Line2" }, names);
+
+            frm.ConnectToServers();
+            SignalTreeSearchControl tree = (SignalTreeSearchControl)frm.DockManager.Contents[0].Control;
+            Assert.True(PumpUntil(() => tree.Config != null && tree.Config.Modules != null));
+            CModule module = tree.Config.Modules.Single();
+            Assert.Equal("Main", module.Name);
+            Assert.Equal("REAL#Main.Level", ((CSignalLogic)module.Analog.Single()).SignalName);
+            Assert.Equal("BOOL#Main.Pump", ((CSignalLogic)module.Digital.Single()).SignalName);
+
+            IViewHost host = ViewPluginManager.Instance.ViewHost;
+            Assert.IsType<qualeliaLogicViewHost>(host);
+            IChannelInfo info = host.DataProvider.AddReferences(new[] { "REAL#Main.Level" })[0];
+            Assert.True(info.Valid);
+            Assert.True(PumpUntil(() => Values(info).Distinct().Count() >= 3));
+        }
+
+        [Fact]
+        public void MissingFileAndUnknownSessionAreRefused()
+        {
+            NewWindow();
+            string missing = Path.Combine(dir, "missing.dat");
+            using (FileSelectionForm dlg = new FileSelectionForm(frm.clientconfig, null))
+            {
+                dlg.Controls["txtFile"].Text = missing;
+                Call(dlg, "btApply_Click", dlg, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, dlg.DialogResult);
+            }
+            Assert.NotEqual(missing, frm.clientconfig.serverInfos[0].Address);
+            Assert.False(new qualeliaFilesServer(missing, 0).Connect(null, false));
+
+            string sessions = Path.Combine(dir, "sessions.txt");
+            File.WriteAllLines(sessions, new[] { "Line1 1 REAL Main.Level" });
+            Environment.SetEnvironmentVariable("PADT_ONLINE_SESSIONS", sessions);
+            StringWriter log = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(log);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                LogicServer server = new LogicServer("localhost#Line9", 0);
+                Assert.False(server.Connect(null, false));
+                Assert.False(server.Connected);
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            Assert.Contains("Couldn't get online-session instance", log.ToString());
+        }
+    }
+}
