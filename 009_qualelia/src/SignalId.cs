@@ -85,12 +85,12 @@ namespace qualelia
         }
 
         /// <summary>
-        /// Like Parse(s, out ok), but ok is only true when the id is of the requested kind.
+        /// Like Parse(s, out ok), but a digital id is only accepted when digital is true.
         /// </summary>
         public static SignalId Parse(string s, out bool ok, bool digital)
         {
             SignalId result = Parse(s, out ok);
-            if (ok && result.Digital != digital)
+            if (ok && result.Digital && !digital)
                 ok = false;
             return result;
         }

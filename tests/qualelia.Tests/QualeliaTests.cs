@@ -84,6 +84,8 @@ public class QualeliaTests
 
         bool ok;
         SignalId.Parse("3:12", out ok, true);
+        Assert.True(ok);
+        SignalId.Parse("3.12", out ok, false);
         Assert.False(ok);
         SignalId.Parse("3-12", out ok);
         Assert.False(ok);
