@@ -89,6 +89,15 @@ namespace SDK_AXLib {
         EvviriaReaderSDK, 
         _DEvviriaReaderSDKEvents_Event
     {
+        [DispId(1)] public virtual extern string FilePath { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)] public virtual extern string Title { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(3)] public virtual extern string Author { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(4)] public virtual extern int PageCount { get; set; }
+        [DispId(5)] public virtual extern int CurPage { get; set; }
+        [DispId(6)] public virtual extern short Rotate { get; set; }
+        [DispId(7)] public virtual extern int Zoomlevel { get; set; }
+        [DispId(8)] public virtual extern ViewerTool CurrentTool { get; set; }
+
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(9)]
         public virtual extern void SetZoomLevel(int zoom_level);
@@ -228,6 +237,15 @@ namespace SDK_AXLib {
     [ComImport]
     public interface _DEvviriaReaderSDK
     {
+        [DispId(1)] string FilePath { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)] string Title { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(3)] string Author { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(4)] int PageCount { get; set; }
+        [DispId(5)] int CurPage { get; set; }
+        [DispId(6)] short Rotate { get; set; }
+        [DispId(7)] int Zoomlevel { get; set; }
+        [DispId(8)] ViewerTool CurrentTool { get; set; }
+
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(9)]
         void SetZoomLevel(int zoom_level);

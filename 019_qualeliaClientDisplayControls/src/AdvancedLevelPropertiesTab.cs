@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using qualelia.Utility;
-using qualelia.Plugins;
-using qualelia.Client.DisplayControls.Logic;
 
 namespace qualelia.Client.DisplayControls
 {

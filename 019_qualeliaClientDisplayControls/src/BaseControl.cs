@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using PerpetuumSoft.Instrumentation.Model;
-using PerpetuumSoft.Instrumentation.Model.Specialized;
 
 namespace qualelia.Client.DisplayControls
 {

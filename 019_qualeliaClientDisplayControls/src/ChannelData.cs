@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using SDK_AXLib;
-using qualelia.Data;
 using Microsoft.Win32;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
@@ -11,7 +10,6 @@ using PerpetuumSoft.Charts.Windows.Forms;
 using PerpetuumSoft.Instrumentation.Windows.Forms;
 using qualelia.Utility;
 using qualelia.Utility.Controls;
-using qualelia.Utility.Controls.Grid;
 using PerpetuumSoft.Instrumentation.Model;
 
 namespace qualelia.Client.DisplayControls

@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using qualelia.Client.Data;
-using qualelia.Client.DataInterface;
 using qualelia.Utility;
 using System.Runtime.Serialization;
-using qualelia.Client.Framework;
 using qualelia.Utility.Controls;
 
 namespace qualelia.Client.DisplayControls

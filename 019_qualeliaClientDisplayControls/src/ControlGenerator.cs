@@ -9,19 +9,13 @@ using System.Collections.Generic;
 using Microsoft.CSharp;
 
 using PerpetuumSoft.Charts;
-using PerpetuumSoft.Charts.Components;
-using PerpetuumSoft.Charts.Design;
 using PerpetuumSoft.Charts.Windows.Forms;
 using PerpetuumSoft.Framework;
-using PerpetuumSoft.Framework.Diagram.Design;
 using PerpetuumSoft.Framework.Drawing;
-using PerpetuumSoft.Framework.Drawing.Drawing2D;
 using PerpetuumSoft.Framework.Model;
-using PerpetuumSoft.Framework.Windows.Forms;
 using PerpetuumSoft.Instrumentation;
 using PerpetuumSoft.Instrumentation.Model;
 using PerpetuumSoft.Instrumentation.Windows.Forms;
-using qualelia.Properties;
 
 namespace qualelia.Client.DisplayControls
 {
@@ -184,19 +178,19 @@ namespace qualelia.Client.DisplayControls
 
             // Library assemblies are expected next to this assembly, and the interfaces assembly
             // one folder above it.
-            sc.AddRange(new string[]{"system.dll",
+            sc.AddRange(new string[]{"System.dll",
                                         "System.Drawing.dll", 
                                         "System.Data.dll", 
                                         "System.Windows.Forms.dll",
                                         "System.Xml.dll",
-                                        programDir + "\\PerpetuumSoft.Charts.dll",
-                                        programDir + "\\PerpetuumSoft.Framework.dll",
-                                        programDir + "\\PerpetuumSoft.Framework.Export.dll",
-                                        programDir + "\\PerpetuumSoft.Framework.Model.dll",
-                                        programDir + "\\PerpetuumSoft.Instrumentation.dll",
-                                        programDir + "\\PerpetuumSoft.Writers.Flash.dll",
-                                        programDir + "\\PerpetuumSoft.Writers.Svg.dll",
-                                        programDir + "\\..\\qualeliaViewInterfaces.dll",
+                                        Path.Combine(programDir, "PerpetuumSoft.Charts.dll"),
+                                        Path.Combine(programDir, "PerpetuumSoft.Framework.dll"),
+                                        Path.Combine(programDir, "PerpetuumSoft.Framework.Export.dll"),
+                                        Path.Combine(programDir, "PerpetuumSoft.Framework.Model.dll"),
+                                        Path.Combine(programDir, "PerpetuumSoft.Instrumentation.dll"),
+                                        Path.Combine(programDir, "PerpetuumSoft.Writers.Flash.dll"),
+                                        Path.Combine(programDir, "PerpetuumSoft.Writers.Svg.dll"),
+                                        Path.Combine(programDir, "..", "qualeliaViewInterfaces.dll"),
                                         typeof(BaseControl).Assembly.Location});
 
             cp.IncludeDebugInformation = true;

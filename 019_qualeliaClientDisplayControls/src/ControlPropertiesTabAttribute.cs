@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 using qualelia.Utility;
-using qualelia.Controls.Core;
 
 using qualelia.Client.DisplayControls.Properties;
 

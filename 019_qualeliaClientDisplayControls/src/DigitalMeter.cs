@@ -2,11 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using qualelia.Data;
 using PerpetuumSoft.Widgets;
-using PerpetuumSoft.Framework.Data;
 using System.Globalization;
-using qualeliaAnalyzer;
 using System.Text;
 
 namespace qualelia.Client.DisplayControls

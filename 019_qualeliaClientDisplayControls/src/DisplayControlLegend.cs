@@ -5,12 +5,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Globalization;
-using qualelia.Data;
 using qualelia.Client.Data;
 using qualelia.Client.View;
 using qualelia.Utility;
-using qualelia.Common;
-using qualelia.Controls.Core;
 
 namespace qualelia.Client.DisplayControls
 {

@@ -134,7 +134,7 @@ namespace qualelia.Client.DisplayControls
 		private void LoadControlTemplates()
 		{
 			//set or create control directory
-			string strCtrlDir = new FileInfo(GetType().Assembly.Location).Directory + "\\controls";
+			string strCtrlDir = Path.Combine(new FileInfo(GetType().Assembly.Location).DirectoryName, "controls");
 			// The controls folder sits next to the assembly. Every embedded .cmk resource is
 			// rewritten there on each construction, and all .cmk files in the folder, including
 			// ones added by hand, are then generated into controls.
@@ -151,7 +151,7 @@ namespace qualelia.Client.DisplayControls
 						Stream resStream = _me.GetManifestResourceStream(name);
 						// The file name keeps the full manifest resource name behind a "ctrl_"
 						// prefix.
-						string strResFile = strCtrlDir + @"\ctrl_" + name;
+						string strResFile = Path.Combine(strCtrlDir, "ctrl_" + name);
 						FileStream outStream = new FileStream(strResFile, FileMode.Create, FileAccess.Write);
 						BinaryReader reader = new BinaryReader(resStream);
 						outStream.Write(reader.ReadBytes((int)resStream.Length), 0, (int)resStream.Length);

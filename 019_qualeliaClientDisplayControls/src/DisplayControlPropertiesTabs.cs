@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using qualelia.Client.DataInterface;
-using qualelia.Client.Framework;
 
 namespace qualelia.Client.DisplayControls
 {

@@ -62,15 +62,17 @@ namespace qualelia.Client.DisplayControls
             }
         }
         /// <summary>
-        /// Appends the value of every attribute on every Signals element at any depth. Attribute
-        /// names are ignored, the list isn't cleared first, and duplicates are kept.
+        /// Appends the signal ids (Signal, MinimumSignal, MaximumSignal, WarningSignal,
+        /// DangerSignal) of every Channel element at any depth. The list isn't cleared first, and
+        /// duplicates are kept.
         /// </summary>
         public void GetChannels(XmlDocument layout, List<string> channels)
         {
-            XmlNodeList nodes = layout.SelectNodes("descendant::Signals");
+            XmlNodeList nodes = layout.SelectNodes("descendant::Channel");
             foreach (XmlNode node in nodes)
                 foreach (XmlAttribute attr in node.Attributes)
-                    channels.Add(attr.Value);
+                    if (attr.Name.EndsWith("Signal"))
+                        channels.Add(attr.Value);
         }
         public IViewPreferences GetPreferences()
         {

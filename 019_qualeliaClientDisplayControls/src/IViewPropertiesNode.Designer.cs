@@ -7,7 +7,6 @@ using PerpetuumSoft.Instrumentation;
 using AxSDK_AXLib;
 using Microsoft.Win32;
 using Greatis.FormDesigner;
-using View.DisplayControlsManager.Localization;
 
 namespace qualelia.Client.DisplayControls
 {

@@ -218,7 +218,7 @@ namespace qualelia.Client.DisplayControls
                                     else
                                     {
                                         float cases = float.MinValue;
-                                        if (pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Percent)
+                                        if ((PreferencesDisplayControlImageViewer.RangeMode)pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Percent)
                                             cases = ((100f - ((GetMaximum(1) - value) / (GetMaximum(1) - GetMinimum(1)) * 100f)) / 100f);
 
                                         // The first key the value falls at or under wins, in the
@@ -228,8 +228,8 @@ namespace qualelia.Client.DisplayControls
                                         {
                                             // && binds tighter than ||, so each mode only tests
                                             // its own comparison.
-                                            if (pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Value
-                                                && value <= aCase || pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Percent
+                                            if ((PreferencesDisplayControlImageViewer.RangeMode)pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Value
+                                                && value <= aCase || (PreferencesDisplayControlImageViewer.RangeMode)pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Percent
                                                 && cases <= aCase)
                                             {
                                                 pictureBox.Image = new Bitmap(valueCases[aCase]);

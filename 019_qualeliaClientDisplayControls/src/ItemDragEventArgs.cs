@@ -1,3 +1,5 @@
+using System.Drawing.Design;
+
 namespace qualelia.Client.DisplayControls
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using qualelia.Utility;
-using qualelia.Controls.Core;
 
 using qualelia.Client.DisplayControls.Properties;
 

@@ -7,8 +7,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 
-using qualelia.Controls;
-using qualelia.Properties;
 
 namespace qualelia.Client.DisplayControls
 {

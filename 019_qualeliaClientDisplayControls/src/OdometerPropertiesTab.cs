@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using qualelia.Data;
 using qualelia.Utility;
-using qualelia.Processing;
-using qualelia.Controls;
 
 using qualelia.Client.DisplayControls.Properties;
 

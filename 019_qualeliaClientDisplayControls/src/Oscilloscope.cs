@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using PerpetuumSoft.Widgets;
-using PerpetuumSoft.Widgets.Design;
 using qualelia.Client.DisplayControls.Properties;
 using qualelia.Client.View;
 

@@ -4,10 +4,8 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 
-using qualelia.Controls;
 using System.IO;
 using AxSDK_AXLib;
-using qualelia.Client.DisplayControls.DisplayControlsManager.UITypeEditors;
 
 namespace qualelia.Client.DisplayControls
 {

@@ -656,6 +656,8 @@ namespace qualelia.Client.DisplayControls
 	[Serializable]
 	public class PreferencesDisplayControlImageViewer : PreferencesDisplayControl
 	{
+		public enum RangeMode { Value = 0, Percent = 1 }
+
 		private string directory;
 
 		public override PreferencesDisplayControl Clone()

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using qualelia.Client.View;
 using System.Windows.Forms;
-using qualelia.Controls;
 using System.Reflection;
-using qualelia.Client.Dialogs;
 
 namespace qualelia.Client.DisplayControls
 {
@@ -40,7 +38,7 @@ namespace qualelia.Client.DisplayControls
             // Each node's values must be written back into Preferences before the registry save,
             // or the old values would be stored.
             SavePreferences(nodes);
-            qualeliaAnalyzer.Preferences.SaveToRegistry();
+            Preferences.SaveToRegistry();
         }
 
         public void Dispose()
@@ -89,7 +87,7 @@ namespace qualelia.Client.DisplayControls
             SetHelpTopic(displaymanTab, "629.htm");
             nodes.Add(displaymanTab);
             // Each control tab is nested under this tab, not added to the top-level list.
-            displaymanTab.LoadDatasource(qualeliaAnalyzer.Preferences.DisplayManager, true);
+            displaymanTab.LoadDatasource(Preferences.DisplayManager, true);
 
             Type[] tabTypes = Assembly.GetExecutingAssembly().GetTypes();
             Type[] controlTypes = null;
@@ -103,7 +101,7 @@ namespace qualelia.Client.DisplayControls
                 tabTypes.CopyTo(tmp, controlTypes.Length);
                 tabTypes = tmp;
             }
-            MemberInfo[] CustomProperties = typeof(qualeliaAnalyzer.Preferences).GetMembers();
+            MemberInfo[] CustomProperties = typeof(Preferences).GetMembers();
             foreach (Type t in tabTypes)
             {
                 // The test is on the base type, so a type qualifies only if its direct parent is
@@ -130,9 +128,9 @@ namespace qualelia.Client.DisplayControls
                         for (int i = 0; i < CustomProperties.Length; i++)
                         {
                             if (CustomProperties[i].MemberType == MemberTypes.Property && 
-                                tmpType == typeof(qualeliaAnalyzer.Preferences).GetProperty(CustomProperties[i].Name).PropertyType)
+                                tmpType == typeof(Preferences).GetProperty(CustomProperties[i].Name).PropertyType)
                             {
-                                PropertyInfo p = typeof(qualeliaAnalyzer.Preferences).GetProperty(CustomProperties[i].Name);
+                                PropertyInfo p = typeof(Preferences).GetProperty(CustomProperties[i].Name);
                                 // A null target means the Preferences property is read as static.
                                 object o = p.GetValue(null, null); 
 
@@ -143,9 +141,9 @@ namespace qualelia.Client.DisplayControls
                         }
                     }   
                     //serialize by control name (backwards compatibility/eg xyplot)
-                    else if (t.BaseType == typeof(BaseControlLoadable) && qualeliaAnalyzer.Preferences.CustomPreferences.ContainsKey(t.Name))
+                    else if (t.BaseType == typeof(BaseControlLoadable) && Preferences.CustomPreferences.ContainsKey(t.Name))
                     {
-                        tab.LoadDatasource(qualeliaAnalyzer.Preferences.CustomPreferences[t.Name], true);
+                        tab.LoadDatasource(Preferences.CustomPreferences[t.Name], true);
                         displaymanTab.Nodes.Add(tab);
                     }
                 }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Shared = qualelia.Utility.Controls;
-using Win32 = qualelia.Utility.Controls.Native;
 
 namespace qualelia.Utility.Controls
 {
