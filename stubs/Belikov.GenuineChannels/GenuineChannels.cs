@@ -1,5 +1,6 @@
 // Stand-in for the GenuineChannels remoting library: exceptions, thread pool settings, global
-// events, host information and security session parameters the client uses.
+// events, the known hosts (each watched for a failing connection) and security session
+// parameters the client uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,13 +43,20 @@ namespace Belikov.GenuineChannels
 
     public static class GenuineUtility
     {
-        /// <summary>Gives the channel URI of a proxy's host and the channel's transport context.</summary>
+        /// <summary>Gives the channel URI (gtcp://host:port) of a proxy's host and the channel's transport context.</summary>
         public static void FetchChannelUriFromMbr(MarshalByRefObject mbr, out string uri, out ITransportContext transportContext)
         {
-            string url = RemotingServices.GetObjectUri(mbr) ?? string.Empty;
-            int i = url.IndexOf("://");
-            int slash = i < 0 ? -1 : url.IndexOf('/', i + 3);
-            uri = slash < 0 ? url : url.Substring(0, slash);
+            uri = null;
+            ObjRef objRef = RemotingServices.IsTransparentProxy(mbr) ? RemotingServices.GetObjRefForProxy(mbr) : null;
+            if (objRef != null && objRef.ChannelInfo != null)
+                foreach (object data in objRef.ChannelInfo.ChannelData)
+                {
+                    System.Runtime.Remoting.Channels.ChannelDataStore store = data as System.Runtime.Remoting.Channels.ChannelDataStore;
+                    if (uri == null && store != null && store.ChannelUris != null && store.ChannelUris.Length > 0)
+                        uri = GenuineTcp.GenuineTcpChannel.HostUri(store.ChannelUris[0]);
+                }
+            if (uri == null)
+                uri = GenuineTcp.GenuineTcpChannel.HostUri(RemotingServices.GetObjectUri(mbr)) ?? RemotingServices.GetObjectUri(mbr);
             transportContext = GenuineTcp.GenuineTcpChannel.Current == null ? null : GenuineTcp.GenuineTcpChannel.Current.ITransportContext;
         }
     }
@@ -73,9 +81,17 @@ namespace Belikov.GenuineChannels.TransportContext
         }
     }
 
+    /// <summary>
+    /// The hosts this side talks to; each gtcp://host:port host is watched from its first use on
+    /// until its connections are released.
+    /// </summary>
     public class KnownHosts
     {
         private readonly Dictionary<string, HostInformation> hosts = new Dictionary<string, HostInformation>();
+        private readonly Dictionary<string, GenuineTcp.HostWatch> watches = new Dictionary<string, GenuineTcp.HostWatch>();
+
+        internal KnownHosts() { }
+
         public HostInformation this[string uri]
         {
             get
@@ -85,16 +101,49 @@ namespace Belikov.GenuineChannels.TransportContext
                     HostInformation h;
                     if (!hosts.TryGetValue(uri, out h))
                         hosts[uri] = h = new HostInformation(uri);
+                    if (!watches.ContainsKey(uri) && uri.StartsWith("gtcp://", StringComparison.OrdinalIgnoreCase))
+                        watches[uri] = new GenuineTcp.HostWatch(uri);
                     return h;
                 }
             }
+        }
+
+        internal HostInformation Find(string uri)
+        {
+            lock (hosts)
+            {
+                HostInformation h;
+                return uri != null && hosts.TryGetValue(uri, out h) ? h : null;
+            }
+        }
+
+        /// <summary>Forgets the host (all hosts for null) and stops watching it.</summary>
+        internal void Release(HostInformation host)
+        {
+            lock (hosts)
+                foreach (string uri in new List<string>(hosts.Keys))
+                    if (host == null || hosts[uri] == host)
+                    {
+                        GenuineTcp.HostWatch w;
+                        if (watches.TryGetValue(uri, out w))
+                            w.Stop();
+                        watches.Remove(uri);
+                        hosts.Remove(uri);
+                    }
         }
     }
 
     public class ConnectionManager
     {
+        private readonly KnownHosts knownHosts;
+
+        internal ConnectionManager(KnownHosts knownHosts) { this.knownHosts = knownHosts; }
+
         /// <summary>Drops what is known of the given host (all hosts for null).</summary>
-        public void ReleaseConnections(HostInformation hostInformation, Connection.GenuineConnectionType type, Exception reason) { }
+        public void ReleaseConnections(HostInformation hostInformation, Connection.GenuineConnectionType type, Exception reason)
+        {
+            knownHosts.Release(hostInformation);
+        }
     }
 
     public interface ITransportContext
