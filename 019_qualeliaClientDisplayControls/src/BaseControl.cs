@@ -67,9 +67,10 @@ namespace qualelia.Client.DisplayControls
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
 
                 // dispose of channel data
                 uint[] indices = this.GetValidChannelIndexes();

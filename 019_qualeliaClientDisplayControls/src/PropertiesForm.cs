@@ -103,6 +103,9 @@ namespace qualelia.Client.DisplayControls
             if (node is IViewPropertiesNode)
                 pages.Add((IViewPropertiesNode)node);
             node.PreferencesControl.Dock = DockStyle.Fill;
+            // a page taller than the dialog scrolls
+            if (node.PreferencesControl is ScrollableControl)
+                ((ScrollableControl)node.PreferencesControl).AutoScroll = true;
             node.PreferencesControl.Visible = false;
             pnlPage.Controls.Add(node.PreferencesControl);
             foreach (IViewPreferencesNode child in node.Nodes)

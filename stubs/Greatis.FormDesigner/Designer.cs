@@ -19,12 +19,15 @@ namespace Greatis.FormDesigner
 		readonly Dictionary<string, CreateComponentsCallback> dropHandlers = new Dictionary<string, CreateComponentsCallback>();
 		Control designedForm;
 		bool active;
+		readonly MouseFilter mouseFilter;
+		readonly List<Control> dropForwarded = new List<Control>();
 		Point dragStart;
 		bool dragging;
 
 		public Designer()
 		{
 			host = new DesignerHost(this);
+			mouseFilter = new MouseFilter(this);
 			GridSize = new Size(8, 8);
 		}
 
@@ -66,6 +69,7 @@ namespace Greatis.FormDesigner
 					designedForm.DragOver += SurfaceDragOver;
 					designedForm.DragDrop += SurfaceDragDrop;
 					designedForm.MouseDown += ControlMouseDown;
+					Application.AddMessageFilter(mouseFilter);
 					foreach (Control c in designedForm.Controls)
 						host.Add(c, c.Name);
 				}
@@ -78,6 +82,7 @@ namespace Greatis.FormDesigner
 					designedForm.DragOver -= SurfaceDragOver;
 					designedForm.DragDrop -= SurfaceDragDrop;
 					designedForm.MouseDown -= ControlMouseDown;
+					Application.RemoveMessageFilter(mouseFilter);
 				}
 				designedForm.Invalidate();
 			}
@@ -162,23 +167,68 @@ namespace Greatis.FormDesigner
 		}
 
 		#region surface events
-		/// <summary>Hooks the mouse and keys of a designed control and of all controls inside it.</summary>
+		/// <summary>
+		/// Takes the mouse messages of the designed controls and of all controls inside them, so
+		/// that in design mode a click selects, moves or opens the designer menu and never reaches
+		/// the control's own handlers.
+		/// </summary>
+		class MouseFilter : IMessageFilter
+		{
+			const int WM_MOUSEMOVE = 0x200, WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_RBUTTONDBLCLK = 0x206;
+			readonly Designer designer;
+			public MouseFilter(Designer designer) { this.designer = designer; }
+
+			public bool PreFilterMessage(ref Message m)
+			{
+				Control c = m.Msg >= WM_MOUSEMOVE && m.Msg <= WM_RBUTTONDBLCLK ? Control.FromHandle(m.HWnd) : null;
+				if (c == null || designer.Designed(c) == null)
+					return false;
+				MouseEventArgs e = new MouseEventArgs(Control.MouseButtons, 1, 0, 0, 0);
+				if (m.Msg == WM_MOUSEMOVE)
+					designer.ControlMouseMove(c, e);
+				else if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN)
+					designer.ControlMouseDown(c, new MouseEventArgs(m.Msg == WM_LBUTTONDOWN ? MouseButtons.Left : MouseButtons.Right, 1, 0, 0, 0));
+				else if (m.Msg == WM_LBUTTONDOWN + 1 || m.Msg == WM_RBUTTONDOWN + 1)
+					designer.ControlMouseUp(c, new MouseEventArgs(m.Msg == WM_LBUTTONDOWN + 1 ? MouseButtons.Left : MouseButtons.Right, 1, 0, 0, 0));
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// Hooks the keys of a designed control and of all controls inside it. Mono hands a drop
+		/// only to the control under the pointer and only when that control allows drops (Windows
+		/// passes it up to the nearest parent that does), so designed controls outside any drop
+		/// target of their own take drops and pass them to the surface.
+		/// </summary>
 		internal void Attach(Control c)
 		{
-			c.MouseDown += ControlMouseDown;
-			c.MouseMove += ControlMouseMove;
-			c.MouseUp += ControlMouseUp;
+			Attach(c, true);
+		}
+
+		void Attach(Control c, bool forwardDrop)
+		{
 			c.KeyDown += ControlKeyDown;
+			forwardDrop = forwardDrop && !c.AllowDrop;
+			if (forwardDrop)
+			{
+				c.AllowDrop = true;
+				c.DragOver += SurfaceDragOver;
+				c.DragDrop += SurfaceDragDrop;
+				dropForwarded.Add(c);
+			}
 			foreach (Control child in c.Controls)
-				Attach(child);
+				Attach(child, forwardDrop);
 		}
 
 		internal void Detach(Control c)
 		{
-			c.MouseDown -= ControlMouseDown;
-			c.MouseMove -= ControlMouseMove;
-			c.MouseUp -= ControlMouseUp;
 			c.KeyDown -= ControlKeyDown;
+			if (dropForwarded.Remove(c))
+			{
+				c.AllowDrop = false;
+				c.DragOver -= SurfaceDragOver;
+				c.DragDrop -= SurfaceDragDrop;
+			}
 			foreach (Control child in c.Controls)
 				Detach(child);
 		}

@@ -54,7 +54,16 @@ namespace PerpetuumSoft.Charts
 
 		public List<object> Elements { get { return elements; } }
 		public List<Parameter> Parameters { get { return parameters; } }
-		public Instrument Instrument { get; private set; }
+		Instrument instrument;
+		public Instrument Instrument
+		{
+			get { return instrument; }
+			private set
+			{
+				instrument = value;
+				instrument.Changed += delegate { Invalidate(); };
+			}
+		}
 		public MeasureUnit MeasureUnit { get; private set; }
 		public event PerpetuumSoft.Framework.Model.MouseEventHandler MouseDown;
 		internal event EventHandler Invalidated;

@@ -1,7 +1,8 @@
 // Stand-in for the PerpetuumSoft.Instrumentation library: the instrument model. An instrument is
 // read from chart XML (<Instrument Width= Height=> with <Scale>, <Slider>, <Label> children whose
 // attributes name their properties) and draws itself: the scale as a bar from Minimum to Maximum,
-// coloured by its colorizer, each slider as a marker on the scale before it.
+// coloured by its colorizer, each slider as a marker on the scale before it. Setting a property of an
+// element redraws the viewers of its instrument.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,6 +12,8 @@ using System.Reflection;
 using System.Xml;
 using PerpetuumSoft.Framework.Drawing;
 using PerpetuumSoft.Instrumentation.Model.Drawing;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("PerpetuumSoft.Charts")]
 
 namespace PerpetuumSoft.Instrumentation.Model
 {
@@ -31,7 +34,18 @@ namespace PerpetuumSoft.Instrumentation.Model
 
 	public abstract class Element
 	{
+		internal Instrument Owner;
+
 		public string Name { get; set; }
+
+		/// <summary>Stores a property value and tells the instrument's viewers to redraw.</summary>
+		protected void Set<T>(ref T field, T value)
+		{
+			field = value;
+			Instrument i = this as Instrument ?? Owner;
+			if (i != null && i.Changed != null)
+				i.Changed(this, EventArgs.Empty);
+		}
 
 		/// <summary>Sets the properties named by the attributes of the XML element.</summary>
 		public virtual void ReadXml(XmlElement xml)
@@ -70,9 +84,12 @@ namespace PerpetuumSoft.Instrumentation.Model
 	{
 		readonly List<Element> elements = new List<Element>();
 
+		Vector size;
+		internal EventHandler Changed;
+
 		public Instrument() { Size = new Vector(200, 100); }
 
-		public Vector Size { get; set; }
+		public Vector Size { get { return size; } set { Set(ref size, value); } }
 		public IList<Element> Elements { get { return elements; } }
 
 		public override void ReadXml(XmlElement xml)
@@ -86,7 +103,10 @@ namespace PerpetuumSoft.Instrumentation.Model
 			{
 				Element e = n is XmlElement ? Create((XmlElement)n) : null;
 				if (e != null)
+				{
+					e.Owner = this;
 					elements.Add(e);
+				}
 			}
 		}
 
@@ -118,10 +138,11 @@ namespace PerpetuumSoft.Instrumentation.Model
 
 	public class Scale : Element
 	{
-		public Scale() { Maximum = 100; }
-		public double Minimum { get; set; }
-		public double Maximum { get; set; }
-		public Colorizer Colorizer { get; set; }
+		double minimum, maximum = 100;
+		Colorizer colorizer;
+		public double Minimum { get { return minimum; } set { Set(ref minimum, value); } }
+		public double Maximum { get { return maximum; } set { Set(ref maximum, value); } }
+		public Colorizer Colorizer { get { return colorizer; } set { Set(ref colorizer, value); } }
 
 		internal float Position(RectangleF bounds, double value)
 		{
@@ -149,8 +170,10 @@ namespace PerpetuumSoft.Instrumentation.Model
 
 	public class Slider : Element
 	{
-		public SmartValue Value { get; set; }
-		public Fill Fill { get; set; } = new SolidFill(Color.Black);
+		SmartValue value;
+		Fill fill = new SolidFill(Color.Black);
+		public SmartValue Value { get { return value; } set { Set(ref this.value, value); } }
+		public Fill Fill { get { return fill; } set { Set(ref fill, value); } }
 
 		public override void Draw(Graphics g, RectangleF bounds, Scale scale)
 		{
@@ -164,8 +187,10 @@ namespace PerpetuumSoft.Instrumentation.Model
 
 	public class Label : Element
 	{
-		public string Text { get; set; }
-		public Color Color { get; set; } = Color.Black;
+		string text;
+		Color color = Color.Black;
+		public string Text { get { return text; } set { Set(ref text, value); } }
+		public Color Color { get { return color; } set { Set(ref color, value); } }
 
 		public override void Draw(Graphics g, RectangleF bounds, Scale scale)
 		{

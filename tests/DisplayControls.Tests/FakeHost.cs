@@ -12,6 +12,8 @@ namespace DisplayControls.Tests
     class FakeHost : IViewHost, IDataProvider
     {
         public readonly List<string> References = new List<string>();
+        /// <summary>The newest sample of every channel; NaN: the channels have no data.</summary>
+        public float Value = float.NaN;
         public IDataProvider DataProvider { get { return this; } }
         public ImageList GetChannelImageList() { return new ImageList(); }
         public string GetChannelIdFromClipboard(IDataObject dataObject) { return null; }
@@ -23,20 +25,25 @@ namespace DisplayControls.Tests
             References.AddRange(ids);
             IChannelInfo[] infos = new IChannelInfo[ids.Length];
             for (int i = 0; i < ids.Length; i++)
-                infos[i] = new Info(ids[i]);
+                infos[i] = new Info(ids[i], this);
             return infos;
         }
         public void RemoveReferences(string[] ids) { foreach (string id in ids) References.Remove(id); }
         public bool IsDigital(string id) { return false; }
 
-        class Info : IChannelInfo
+        class Info : IChannelInfo, IChannelData
         {
-            public Info(string id) { Id = id; }
+            readonly FakeHost host;
+            public Info(string id, FakeHost host) { Id = id; this.host = host; }
             public string Id { get; private set; }
             public IChannel Channel { get { return null; } }
             public bool Valid { get; set; } = true;
-            public IChannelData Data { get { return null; } }
-            public IChannelData CloneData() { return null; }
+            public IChannelData Data { get { return float.IsNaN(host.Value) ? null : this; } }
+            public IChannelData CloneData() { return Data; }
+            public int Timebase { get { return 1; } }
+            public TimeRange AvailableTimeRange { get { return new TimeRange(0, 100); } }
+            public float GetValue(long timestamp) { return host.Value; }
+            public IChannelDataIterator Read(ref TimeRange requestedRange) { return null; }
         }
     }
 }

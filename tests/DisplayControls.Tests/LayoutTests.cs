@@ -17,7 +17,7 @@ namespace DisplayControls.Tests
             "<Channel Number=\"1\" Autoscale=\"True\" Signal=\"[0:3]\" /></DigitalMeter>" +
             "</ControlData>";
 
-        static IView NewView(FakeHost host)
+        internal static IView NewView(FakeHost host)
         {
             GraphManViewPlugin plugin = new GraphManViewPlugin();
             plugin.SetHost(host);
@@ -36,7 +36,7 @@ namespace DisplayControls.Tests
             return sw.ToString();
         }
 
-        static void Load(IView view, string xml)
+        internal static void Load(IView view, string xml)
         {
             XmlTextReader r = new XmlTextReader(new StringReader(xml));
             r.MoveToContent();
