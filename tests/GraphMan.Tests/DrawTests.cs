@@ -32,7 +32,7 @@ namespace GraphMan.Tests
             return view;
         }
 
-        // A paused view runs the idle timer, whose user32 call does not exist under Mono.
+        // A paused view runs the idle timer; going live stops it before the view goes.
         static void Close(GraphManager view)
         {
             view.Realtime = true;
@@ -90,8 +90,24 @@ namespace GraphMan.Tests
                 long t = graph.GetTimestampAt(marker.xPixel);
                 Assert.InRange(t, graph.xAxis.Range.Begin, graph.xAxis.Range.End);
                 ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
+                // The curve stays visible under the cursor beside its line.
+                Bitmap bmp = new Bitmap(marker.Width, marker.Height);
+                marker.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                int color = view.Config.SignalColors[Math.Max(0, channel.ColorIndex)].ToArgb();
+                Assert.Contains(color, Enumerable.Range(10, bmp.Height - 20).SelectMany(y => new[] { bmp.GetPixel(0, y).ToArgb(), bmp.GetPixel(bmp.Width - 1, y).ToArgb() }));
                 Assert.Contains("(" + (t < GraphManTests.Host.Now - (graph.xAxis.Range.End - graph.xAxis.Range.Begin) / 2 ? "2" : "8") + " V)", channel.GetLegendText(t));
-                view.Realtime = true;
+                // Idle longer than MaxIdleTime (here 0 s) brings the view back to live by itself.
+                TimeSpan idle = Preferences.GraphMan.MaxIdleTime;
+                Preferences.GraphMan.MaxIdleTime = TimeSpan.Zero;
+                try
+                {
+                    for (DateTime end = DateTime.Now.AddSeconds(4); !view.Realtime && DateTime.Now < end; Application.DoEvents()) ;
+                }
+                finally
+                {
+                    Preferences.GraphMan.MaxIdleTime = idle;
+                }
+                Assert.True(view.Realtime);
                 Assert.False(marker.Visible);
                 Close(view);
             }
@@ -183,8 +199,7 @@ namespace GraphMan.Tests
                 Bitmap bmp = new Bitmap(content.Width, content.Height);
                 content.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                 bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                int top = graph.rectInner.Top - content.Top, height = graph.rectInner.Height;
-                int left = graph.rectInner.Left - content.Left, width = graph.rectInner.Width;
+                int top = graph.rectInner.Top - content.Top, height = graph.rectInner.Height, width = graph.rectInner.Width;
                 // After the rotation, rows are values and columns are time.
                 int a = CurveRow(bmp, bmp.Width - 1 - (top + height / 4), color), b = CurveRow(bmp, bmp.Width - 1 - (top + height * 3 / 4), color);
                 Assert.InRange(Math.Abs(a - b), width * 6 / 10 - 3, width * 6 / 10 + 3);

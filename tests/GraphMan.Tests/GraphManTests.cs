@@ -51,22 +51,10 @@ namespace GraphMan.Tests
             while (!Directory.Exists(Path.Combine(dir, "007_qualelia")))
                 dir = Path.GetDirectoryName(dir);
             string exe = Path.Combine(dir, "007_qualelia", "bin", "Debug", "qualeliaLab.exe");
-            Assert.True(File.Exists(Path.Combine(dir, "007_qualelia", "bin", "Debug", "Plugins", "View.GraphMan.dll")));
-            ViewInfo[] views;
-            if (!File.Exists(exe))
-            {
-                // Without a built client, the plugin is found the way the client finds it.
-                ViewPluginClassAttribute attr = (ViewPluginClassAttribute)Assembly.LoadFrom(Path.Combine(dir, "007_qualelia", "bin", "Debug", "Plugins", "View.GraphMan.dll"))
-                    .GetCustomAttributes(typeof(ViewPluginClassAttribute), false)[0];
-                views = ((IViewPlugin)Activator.CreateInstance(attr.PluginType)).GetViews();
-            }
-            else
-            {
             Type manager = Assembly.LoadFrom(exe).GetType("qualelia.Client.View.ViewPluginManager", true);
             object instance = manager.GetProperty("Instance").GetValue(null, null);
             manager.GetMethod("LoadPlugins").Invoke(instance, null);
-            views = (ViewInfo[])manager.GetMethod("GetViews").Invoke(instance, null);
-            }
+            ViewInfo[] views = (ViewInfo[])manager.GetMethod("GetViews").Invoke(instance, null);
             Assert.Contains(views, v => v.Type == "TrendGraph");
             Assert.Contains(views, v => v.Type == "Oscilloscope");
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using qualelia.Client.GraphMan;
 using Xunit;
@@ -49,8 +50,16 @@ namespace GraphMan.Tests
                 x1.xPixel = graph.rectInner.Left + 10;
                 x2.xPixel = graph.rectInner.Left + 10;
                 Assert.Equal("X2-X1: [00:00.000]", graph.GetMarkerTimeDiff());
-                x2.xPixel = graph.rectInner.Right - 10;
-                Assert.NotEqual("X2-X1: [00:00.000]", graph.GetMarkerTimeDiff());
+                // Half the plot width is half the axis span.
+                x2.xPixel = graph.rectInner.Left + 10 + graph.rectInner.Width / 2;
+                TimeSpan half = new TimeSpan(graph.xAxis.Range.Range.Ticks / 2);
+                string text = graph.GetMarkerTimeDiff();
+                double shown = TimeSpan.ParseExact(text.Substring(8, 9), @"mm\:ss\.fff", null).TotalMilliseconds;
+                Assert.InRange(shown, half.TotalMilliseconds * 0.95, half.TotalMilliseconds * 1.05);
+                // The cursor grid shows the signal's values at both cursors.
+                graph.legend.UpdateLegend(graph.GetTimestampAt(-2), true);
+                DataGridView grid = ((Control)graph.legend).Controls.OfType<DataGridView>().Single();
+                Assert.False(double.IsNaN((double)grid.Rows[0].Cells[3].Value));
                 scope.Dispose();
             }
         }

@@ -166,7 +166,9 @@ namespace qualelia.Client
                 if (currentTime < endTime && connected && fileReader != null && requestedSignals.Count > 0)
                 {
 					// check if new data is available
-					if (DateTime.Now.Ticks > currentTime + timebase)
+					// One clock reading for the whole message keeps the channels' sample counts equal.
+					long now = DateTime.Now.Ticks;
+					if (now > currentTime + timebase)
 					{
 						// data is new
 						bool bHasNewData = false;
@@ -185,7 +187,7 @@ namespace qualelia.Client
 								if (!vardata[i].Id.Digital)
 								{
 									long from = 0, to = 0;
-									qualelia.Client.Data.RealDataTimed[] values = vardata[i].readSamplesReal(DateTime.Now.Ticks, out from, out to);
+									qualelia.Client.Data.RealDataTimed[] values = vardata[i].readSamplesReal(now, out from, out to);
 									if (values != null)
 									{
 										for (int j = 0; j < values.Length; j++)
@@ -204,7 +206,7 @@ namespace qualelia.Client
 								else
 								{
 									long from = 0, to = 0;
-									qualelia.Client.Data.BoolDataTimed[] values = vardata[i].readSamplesBool(DateTime.Now.Ticks, out from, out to);
+									qualelia.Client.Data.BoolDataTimed[] values = vardata[i].readSamplesBool(now, out from, out to);
 									if (values != null)
 									{
 										for (int j = 0; j < values.Length; j++)

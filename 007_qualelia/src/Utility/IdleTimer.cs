@@ -17,6 +17,17 @@ namespace qualelia.Utility {
 
         [DllImport("user32.dll")]
         private static extern bool GetLastInputInfo(out LASTINPUTINFO plii);
+
+        // Outside Windows user32 has no GetLastInputInfo: the last key or mouse message this
+        // program received stands in for it, seen by a message filter set up on the first call.
+        static int lastInputTick;
+        class InputFilter : System.Windows.Forms.IMessageFilter {
+            public bool PreFilterMessage(ref System.Windows.Forms.Message m) {
+                if ((m.Msg >= 0x100 && m.Msg <= 0x109) || (m.Msg >= 0x200 && m.Msg <= 0x20E))
+                    lastInputTick = System.Environment.TickCount;
+                return false;
+            }
+        }
         /// <summary>
         /// Returns how many seconds your system was idle.
         /// </summary>
@@ -28,6 +39,13 @@ namespace qualelia.Utility {
             lastInputInfo.dwTime = 0;
 
             int envTicks = System.Environment.TickCount;
+            if (System.Environment.OSVersion.Platform != PlatformID.Win32NT) {
+                if (lastInputTick == 0) {
+                    lastInputTick = envTicks;
+                    System.Windows.Forms.Application.AddMessageFilter(new InputFilter());
+                }
+                return (envTicks - lastInputTick) / 1000;
+            }
 
             if (GetLastInputInfo(out lastInputInfo)) {
                 int lastInputTick = lastInputInfo.dwTime;

@@ -20,9 +20,19 @@ namespace qualelia.Client.GraphMan
       }
 
       /// <summary>
-      /// The only override, so this axis behaves exactly like FixedTimeAxis except where callers
-      /// check AxisType.
+      /// The scope's callers (markers, timestamps, invalid rectangles) give and take the time
+      /// scale in milliseconds, while the time axis maps microseconds.
       /// </summary>
+      public override double ScaleToPixel(double val)
+      {
+         return base.ScaleToPixel(val * 1000);
+      }
+
+      public override double PixelToScale(double val)
+      {
+         return base.PixelToScale(val) / 1000;
+      }
+
       public override AxisType AxisType
       {
          get

@@ -104,6 +104,9 @@ namespace qualelia.Client.GraphMan
         public LegendScope(IBaseGraph graph)
         {
             InitializeComponent();
+            // Where the binding source does not wait for the data set's EndInit (Mono), the table
+            // did not exist yet when DataMember was set, and the grid bound to the data set itself.
+            bindingSource1.DataMember = "Table1";
             nr = graph.Nr;
             this.graph = graph;
             currentX = 0;

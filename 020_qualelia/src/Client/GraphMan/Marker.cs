@@ -137,6 +137,30 @@ namespace qualelia.Client.GraphMan
 			Region = r;
 		}
 
+		/// <summary>
+		/// Outside Windows the window region does not cut the control, so the graphs under it are
+		/// painted into it first.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			base.OnPaintBackground(e);
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				return;
+			foreach (IBaseGraph g in manager.graphs)
+			{
+				Control c = g.content as Control;
+				Rectangle r = c == null ? Rectangle.Empty : Rectangle.Intersect(c.Bounds, Bounds);
+				if (r.IsEmpty)
+					continue;
+				System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+				e.Graphics.TranslateTransform(c.Left - Left, c.Top - Top);
+				r.Offset(-c.Left, -c.Top);
+				InvokePaintBackground(c, new PaintEventArgs(e.Graphics, r));
+				InvokePaint(c, new PaintEventArgs(e.Graphics, r));
+				e.Graphics.Restore(state);
+			}
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
