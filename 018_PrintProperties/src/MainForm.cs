@@ -36,12 +36,13 @@ namespace PrintProperties
 		/// </summary>
 		private void LoadPrinters()
 		{
-			if (PrinterSettings.InstalledPrinters.Count == 0)
+			PrinterSettings.StringCollection printers = PrinterSettings.InstalledPrinters;
+			if (printers.Count == 0)
 			{
 				printerTree.Nodes.Add("No printers are installed.");
 				return;
 			}
-			foreach (string name in PrinterSettings.InstalledPrinters)
+			foreach (string name in printers)
 			{
 				PrinterSettings printer = new PrinterSettings();
 				printer.PrinterName = name;
