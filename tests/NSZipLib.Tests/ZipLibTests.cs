@@ -1,12 +1,17 @@
+using System;
 using System.IO;
 using NSZipLib;
 using Xunit;
 
 namespace NSZipLib.Tests
 {
-	public class ZipLibTests
+	public class ZipLibTests : IDisposable
 	{
-		static string MakeProject(string root)
+		readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		public void Dispose() { Directory.Delete(root, true); }
+
+		string MakeProject()
 		{
 			string prj = Path.Combine(root, "prj");
 			Directory.CreateDirectory(Path.Combine(prj, "sub"));
@@ -26,35 +31,25 @@ namespace NSZipLib.Tests
 		[InlineData("secret")]
 		public void CompressRemovesFolderAndDecompressRestoresIt(string password)
 		{
-			string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			try
-			{
-				string prj = MakeProject(root);
-				IDZipLib zip = new ZipLib();
-				Assert.Equal("", zip.CompressFile(root, "prj", "prj.zip", password));
-				Assert.False(Directory.Exists(prj));
-				Assert.True(File.Exists(Path.Combine(root, "prj.zip")));
+			string prj = MakeProject();
+			IDZipLib zip = new ZipLib();
+			Assert.Equal("", zip.CompressFile(root, "prj", "prj.zip", password));
+			Assert.False(Directory.Exists(prj));
+			Assert.True(File.Exists(Path.Combine(root, "prj.zip")));
 
-				Assert.Equal(0, zip.DecompressFile(root, "prj", ".zip", password));
-				AssertProject(prj);
-			}
-			finally { Directory.Delete(root, true); }
+			Assert.Equal(0, zip.DecompressFile(root, "prj", ".zip", password));
+			AssertProject(prj);
 		}
 
 		[Fact]
 		public void DecompressWithWrongPasswordFailsAndLeavesNoFolder()
 		{
-			string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			try
-			{
-				MakeProject(root);
-				IDZipLib zip = new ZipLib();
-				zip.CompressFile(root, "prj", "prj.zip", "secret");
+			MakeProject();
+			IDZipLib zip = new ZipLib();
+			zip.CompressFile(root, "prj", "prj.zip", "secret");
 
-				Assert.Equal(1, zip.DecompressFile(root, "prj", ".zip", "wrong"));
-				Assert.False(Directory.Exists(Path.Combine(root, "prj")));
-			}
-			finally { Directory.Delete(root, true); }
+			Assert.Equal(1, zip.DecompressFile(root, "prj", ".zip", "wrong"));
+			Assert.False(Directory.Exists(Path.Combine(root, "prj")));
 		}
 	}
 }

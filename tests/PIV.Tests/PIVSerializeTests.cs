@@ -1,11 +1,14 @@
+using System;
 using System.IO;
 using Jalvolio.OpenPCS.PIVEditor.PIVSerializing;
 using Xunit;
 
 namespace PIV.Tests
 {
-	public class PIVSerializeTests
+	public class PIVSerializeTests : IDisposable
 	{
+		readonly string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".piv");
+
 		const string Piv =
 			"<?xml version=\"1.0\"?>\n" +
 			"<The_Whole_Info xmlns=\"http://www.plcopen.org/xml/Modale.xsd\" networkType=\"Profibus\">\n" +
@@ -14,45 +17,37 @@ namespace PIV.Tests
 			" </Info_Variables>\n" +
 			"</The_Whole_Info>\n";
 
+		public PIVSerializeTests() { File.WriteAllText(file, Piv); }
+
+		public void Dispose() { File.Delete(file); }
+
 		[Fact]
 		public void LoadQueryAddSaveReload()
 		{
-			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".piv");
-			File.WriteAllText(file, Piv);
-			try
-			{
-				IPIVSerialize piv = new PIVSerialize();
-				piv.LoadFile(file);
-				Assert.Equal(1, piv.GetVariablesCount());
-				Assert.Equal("Profibus", piv.GetNetworkTypeValue());
-				Assert.Equal("Motor.Speed|INT|R|rpm|", piv.GetVarByName("Variable", "", 1));
+			IPIVSerialize piv = new PIVSerialize();
+			piv.LoadFile(file);
+			Assert.Equal(1, piv.GetVariablesCount());
+			Assert.Equal("Profibus", piv.GetNetworkTypeValue());
+			Assert.Equal("Motor.Speed|INT|R|rpm|", piv.GetVarByName("Variable", "", 1));
 
-				piv.AddVariable("Valve.Open|BOOL|RW|open flag", "2");
-				piv.AddToolVariable("Scope", "VALVE_OPEN|BOOL", "2");
-				piv.Save(file);
+			piv.AddVariable("Valve.Open|BOOL|RW|open flag", "2");
+			piv.AddToolVariable("Scope", "VALVE_OPEN|BOOL", "2");
+			piv.Save(file);
 
-				IPIVSerialize reloaded = new PIVSerialize();
-				reloaded.LoadFile(file);
-				Assert.Equal(2, reloaded.GetVariablesCount());
-				Assert.Equal("Valve.Open|BOOL|RW|open flag|", reloaded.GetVarByName("Variable", "", 2));
-				Assert.True(reloaded.ExistVariableByName("valve_open"));
-			}
-			finally { File.Delete(file); }
+			IPIVSerialize reloaded = new PIVSerialize();
+			reloaded.LoadFile(file);
+			Assert.Equal(2, reloaded.GetVariablesCount());
+			Assert.Equal("Valve.Open|BOOL|RW|open flag|", reloaded.GetVarByName("Variable", "", 2));
+			Assert.True(reloaded.ExistVariableByName("valve_open"));
 		}
 
 		[Fact]
 		public void AddVariableWithTooFewFieldsAddsNothing()
 		{
-			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".piv");
-			File.WriteAllText(file, Piv);
-			try
-			{
-				PIVSerialize piv = new PIVSerialize();
-				piv.LoadFile(file);
-				piv.AddVariable("Broken|INT", "2");
-				Assert.Equal(1, piv.GetVariablesCount());
-			}
-			finally { File.Delete(file); }
+			PIVSerialize piv = new PIVSerialize();
+			piv.LoadFile(file);
+			piv.AddVariable("Broken|INT", "2");
+			Assert.Equal(1, piv.GetVariablesCount());
 		}
 	}
 }
