@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using qualelia.Client.Win32;
 
 namespace qualelia.Client.GraphMan
@@ -56,28 +57,14 @@ namespace qualelia.Client.GraphMan
 	/// <summary>
 	/// A growing list of PointF, the points of a PolyLine.
 	/// </summary>
-	internal class PointFList
+	internal class PointFList : List<PointF>
 	{
-		private List<System.Drawing.PointF> list;
-
-		public PointFList(int capacity)
+		public PointFList(int capacity) : base(capacity)
 		{
-			list = new List<System.Drawing.PointF>(capacity);
 		}
 
-		public int Count { get { return list.Count; } }
-
-		public System.Drawing.PointF this[int index]
-		{
-			get { return list[index]; }
-			set { list[index] = value; }
-		}
-
-		public void Add(System.Drawing.PointF p) { list.Add(p); }
-		public void Add(System.Drawing.PointF p1, System.Drawing.PointF p2) { list.Add(p1); list.Add(p2); }
-		public void Add(System.Drawing.PointF p1, System.Drawing.PointF p2, System.Drawing.PointF p3) { list.Add(p1); list.Add(p2); list.Add(p3); }
-		public void Add(System.Drawing.PointF p1, System.Drawing.PointF p2, System.Drawing.PointF p3, System.Drawing.PointF p4) { list.Add(p1); list.Add(p2); list.Add(p3); list.Add(p4); }
-		public void Clear() { list.Clear(); }
-		public System.Drawing.PointF[] ToArray() { return list.ToArray(); }
+		public void Add(PointF p1, PointF p2) { Add(p1); Add(p2); }
+		public void Add(PointF p1, PointF p2, PointF p3) { Add(p1); Add(p2); Add(p3); }
+		public void Add(PointF p1, PointF p2, PointF p3, PointF p4) { Add(p1); Add(p2); Add(p3); Add(p4); }
 	}
 }
