@@ -153,17 +153,18 @@ namespace PerpetuumSoft.Instrumentation.Model
 		public override void Draw(Graphics g, RectangleF bounds, Scale scale)
 		{
 			float y = bounds.Top + bounds.Height / 2;
-			for (int x = (int)Position(bounds, Minimum); x < (int)Position(bounds, Maximum); x++)
+			float from = Position(bounds, Minimum), to = Position(bounds, Maximum);
+			for (int x = (int)from; x < (int)to; x++)
 			{
-				double v = Minimum + (x - Position(bounds, Minimum)) / Math.Max(1, Position(bounds, Maximum) - Position(bounds, Minimum)) * (Maximum - Minimum);
+				double v = Minimum + (x - from) / Math.Max(1, to - from) * (Maximum - Minimum);
 				using (Pen p = new Pen(Colorizer != null ? Colorizer.GetColor(v) : Color.Gray, 4))
 					g.DrawLine(p, x, y - 2, x + 1, y - 2);
 			}
 			using (Font f = new Font(FontFamily.GenericSansSerif, 7))
 			{
-				g.DrawString(Minimum.ToString("0.##", CultureInfo.CurrentUICulture), f, Brushes.Black, Position(bounds, Minimum), y + 2);
+				g.DrawString(Minimum.ToString("0.##", CultureInfo.CurrentUICulture), f, Brushes.Black, from, y + 2);
 				string max = Maximum.ToString("0.##", CultureInfo.CurrentUICulture);
-				g.DrawString(max, f, Brushes.Black, Position(bounds, Maximum) - g.MeasureString(max, f).Width, y + 2);
+				g.DrawString(max, f, Brushes.Black, to - g.MeasureString(max, f).Width, y + 2);
 			}
 		}
 	}
