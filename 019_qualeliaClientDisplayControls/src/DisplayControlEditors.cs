@@ -67,19 +67,30 @@ namespace qualelia.Client.DisplayControls
     #region UITypeEditors
 
     /// <summary>
-    /// Opens CustomLabelEditorForm for a label collection and copies the result into it.
+    /// Base of the editors below: a modal dialog shown through the property grid's editor service.
     /// </summary>
-    public class CustomLabelEditor : UITypeEditor
+    public abstract class ModalEditor : UITypeEditor
     {
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
             return UITypeEditorEditStyle.Modal;
         }
 
+        protected static IWindowsFormsEditorService EditorService(IServiceProvider provider)
+        {
+            return provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+        }
+    }
+
+    /// <summary>
+    /// Opens CustomLabelEditorForm for a label collection and copies the result into it.
+    /// </summary>
+    public class CustomLabelEditor : ModalEditor
+    {
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             StringCollection labels = value as StringCollection;
-            IWindowsFormsEditorService edSvc = provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+            IWindowsFormsEditorService edSvc = EditorService(provider);
             if (labels == null || edSvc == null)
                 return value;
             using (CustomLabelEditorForm frm = new CustomLabelEditorForm(labels, labels.Count))
@@ -99,17 +110,12 @@ namespace qualelia.Client.DisplayControls
     /// <summary>
     /// Opens CustomCaseEditorForm for the cases of a multi-position switch.
     /// </summary>
-    public class CustomCaseEditor : UITypeEditor
+    public class CustomCaseEditor : ModalEditor
     {
-        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
-        {
-            return UITypeEditorEditStyle.Modal;
-        }
-
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             Dictionary<string, float> cases = value as Dictionary<string, float>;
-            IWindowsFormsEditorService edSvc = provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+            IWindowsFormsEditorService edSvc = EditorService(provider);
             if (cases == null || edSvc == null)
                 return value;
             PreferencesDisplayControlMultiPositionSwitch pref = context == null ? null : context.Instance as PreferencesDisplayControlMultiPositionSwitch;
@@ -127,16 +133,11 @@ namespace qualelia.Client.DisplayControls
     /// <summary>
     /// Opens CustomChannelSelector for a channel reference.
     /// </summary>
-    public class CustomChannelEditor : UITypeEditor
+    public class CustomChannelEditor : ModalEditor
     {
-        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
-        {
-            return UITypeEditorEditStyle.Modal;
-        }
-
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            IWindowsFormsEditorService edSvc = provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+            IWindowsFormsEditorService edSvc = EditorService(provider);
             if (edSvc == null)
                 return value;
             using (CustomChannelSelector frm = new CustomChannelSelector(value as ChannelRef))
