@@ -283,12 +283,17 @@ namespace qualelia.Client
         /// </summary>
         private void ApplyServerChange()
         {
+            RebuildServers();
+            clientconfig.Save(ConfigFile);
+            ConnectServers(true);
+        }
+
+        private void RebuildServers()
+        {
             UnhookServers();
             clientconfig.BuildServers();
             dataStore.Update(clientconfig);
             HookServers();
-            clientconfig.Save(ConfigFile);
-            ConnectServers(true);
         }
 
         private void SelectServer()
@@ -347,10 +352,7 @@ namespace qualelia.Client
                 }
                 else
                     info.Address = value;
-                UnhookServers();
-                clientconfig.BuildServers();
-                dataStore.Update(clientconfig);
-                HookServers();
+                RebuildServers();
             }
         }
 
@@ -635,7 +637,8 @@ namespace qualelia.Client
         }
 
         /// <summary>
-        /// Recorder tab controls also get a close box and page scroll arrows.
+        /// Recorder tab controls also get a close box. The stand-in tab control has no page scroll
+        /// arrows, so showArrows changes nothing.
         /// </summary>
         public static void Style(TabControl tc, bool showClose, bool showArrows)
         {
@@ -793,7 +796,6 @@ namespace qualelia.Client
                 qualeliaLogger.Log(Level.Exception, ex);
             }
             recorderControl.StopTimer();
-            reconnectTimer.Stop();
             DisconnectFromServers();
             SetScreenSaver(false);
             if (trayIcon != null)

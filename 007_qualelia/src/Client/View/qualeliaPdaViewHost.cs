@@ -1,61 +1,20 @@
-using System;
-using System.Collections.Generic;
 using qualelia.Client.Data;
-using System.Windows.Forms;
-using Crownwood.DotNetMagic.Controls;
 
 namespace qualelia.Client.View
 {
     /// <summary>
-    /// Host that the view plugins see while the client shows a PDA server's live data.
+    /// Host that the view plugins see while the client shows a PDA server's live data. It is the
+    /// data file host with the PDA server's channel tree; IViewHost2 is named again so that the
+    /// plugins reach the CreateChannelTree below.
     /// </summary>
-    internal class qualeliaPdaViewHost : IViewHost2
+    internal class qualeliaPdaViewHost : qualeliaFilesViewHost, IViewHost2
     {
-        private GlobalDataStore dataStore;
-
         public qualeliaPdaViewHost(GlobalDataStore gds)
+            : base(gds)
         {
-            dataStore = gds;
         }
 
-        public qualelia.Client.Data.IDataProvider DataProvider
-        {
-            get { return dataStore; }
-        }
-
-        public ImageList GetChannelImageList()
-        {
-            return qualelia.IoConfiguration.SignalTreeImageList.List;
-        }
-
-        public string GetChannelIdFromClipboard(IDataObject dataObject)
-        {
-            if (dataObject.GetDataPresent("qualelia.Client.View.ChannelDragObject"))
-            {
-                ChannelDragObject data = (ChannelDragObject)dataObject.GetData("qualelia.Client.View.ChannelDragObject");
-                if (data.Ids.Length > 0)
-                {
-                    return data.Ids[0];
-                }
-            }
-            return null;
-        }
-
-        public void Style(Object control)
-        {
-            Crownwood.DotNetMagic.Controls.TabControl tc = control as Crownwood.DotNetMagic.Controls.TabControl;
-            if (tc != null) Mainfrm.Style(tc);
-        }
-
-        public string HelpNamespace
-        {
-            get
-            {
-                return null;
-            }
-        }
-
-        public IChannelTree CreateChannelTree()
+        public new IChannelTree CreateChannelTree()
         {
             return new qualeliaPdaViewChannelTree();
         }
