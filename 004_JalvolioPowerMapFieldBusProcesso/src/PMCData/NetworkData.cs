@@ -331,14 +331,8 @@ namespace Jalvolio.PowerMap.PMCData
         /// </summary>
         public void SetNetworkVar(int id, string[] values)
         {
-            XmlElement node = Node(id);
-            XmlElement nv = (XmlElement)node.SelectSingleNode("networkVariable[@address='" + values[0] + "']");
-            if (nv == null)
-                nv = (XmlElement)node.AppendChild(doc.CreateElement("networkVariable"));
-            string[] names = new string[] { "address", "name", "id", "dataType", "isInput", "accessType", "arrayStartIndex" };
-            for (int i = 0; i < names.Length; i++)
-                nv.SetAttribute(names[i], (i < values.Length && values[i] != null) ? values[i] : "");
-            modified = true;
+            XmlElement nv = Child(Node(id), "networkVariable", "address", values[0]);
+            SetAll(nv, new string[] { "address", "name", "id", "dataType", "isInput", "accessType", "arrayStartIndex" }, values);
         }
 
         public void RemoveAllNetworkVariables(int id)
@@ -383,15 +377,7 @@ namespace Jalvolio.PowerMap.PMCData
 
         public void SetCOBIds(int id, string cobId, string index, string name)
         {
-            XmlElement c = (XmlElement)Node(id).SelectSingleNode("cobId[@index='" + index + "']");
-            if (c == null)
-            {
-                c = (XmlElement)Node(id).AppendChild(doc.CreateElement("cobId"));
-                c.SetAttribute("index", index);
-            }
-            c.SetAttribute("value", cobId);
-            c.SetAttribute("name", name);
-            modified = true;
+            SetAll(Child(Node(id), "cobId", "index", index), new string[] { "value", "name" }, new string[] { cobId, name });
         }
 
         /// <summary>Number of TxPDOs (18xx/19xx) in the network that use this COB-ID.</summary>
@@ -417,17 +403,10 @@ namespace Jalvolio.PowerMap.PMCData
         /// </summary>
         public void SetPDOMapObject(int id, string odIndex, string odSubIndex, string[] values, bool rPDO)
         {
-            XmlElement node = Node(id);
-            XmlElement map = (XmlElement)node.SelectSingleNode("pdoMap[@subIndex='" + odSubIndex + "']");
-            if (map == null)
-                map = (XmlElement)node.AppendChild(doc.CreateElement("pdoMap"));
+            XmlElement map = Child(Node(id), "pdoMap", "subIndex", odSubIndex);
             map.SetAttribute("rPDO", rPDO ? "true" : "false");
             map.SetAttribute("index", odIndex);
-            map.SetAttribute("subIndex", odSubIndex);
-            string[] names = new string[] { "IO_odIndex", "IO_Name", "IO_Access", "IO_DataType" };
-            for (int i = 0; i < names.Length; i++)
-                map.SetAttribute(names[i], (i < values.Length && values[i] != null) ? values[i] : "");
-            modified = true;
+            SetAll(map, new string[] { "IO_odIndex", "IO_Name", "IO_Access", "IO_DataType" }, values);
         }
 
         public ArrayList GetPDOMapMainIndices(int id, bool rPDO)
@@ -458,16 +437,7 @@ namespace Jalvolio.PowerMap.PMCData
         /// <summary>parameter: COB-ID (sub1), transmission type (sub2), inhibit time (sub3), event timer (sub5).</summary>
         public void SetPDOComParameter(int id, string index, string[] parameter)
         {
-            XmlElement node = Node(id);
-            XmlElement com = (XmlElement)node.SelectSingleNode("pdoCom[@index='" + index + "']");
-            if (com == null)
-            {
-                com = (XmlElement)node.AppendChild(doc.CreateElement("pdoCom"));
-                com.SetAttribute("index", index);
-            }
-            for (int i = 0; i < comNames.Length; i++)
-                com.SetAttribute(comNames[i], (i < parameter.Length && parameter[i] != null) ? parameter[i] : "");
-            modified = true;
+            SetAll(Child(Node(id), "pdoCom", "index", index), comNames, parameter);
         }
 
         /// <summary>name: cobId, transmissionType, inhibitTime or eventTimer.</summary>
@@ -697,6 +667,26 @@ namespace Jalvolio.PowerMap.PMCData
             con.SetAttribute("txPDO", txPDO);
             con.SetAttribute("rxNode", rxNode.ToString());
             con.SetAttribute("rxPDO", rxPDO);
+            modified = true;
+        }
+
+        /// <summary>The child name[@key='value'] of the element; a missing one is appended with that key.</summary>
+        private XmlElement Child(XmlElement element, string name, string key, string value)
+        {
+            XmlElement child = (XmlElement)element.SelectSingleNode(name + "[@" + key + "='" + value + "']");
+            if (child == null)
+            {
+                child = (XmlElement)element.AppendChild(doc.CreateElement(name));
+                child.SetAttribute(key, value);
+            }
+            return child;
+        }
+
+        /// <summary>Sets each named attribute to the value at its place, "" where there is none.</summary>
+        private void SetAll(XmlElement element, string[] names, string[] values)
+        {
+            for (int i = 0; i < names.Length; i++)
+                element.SetAttribute(names[i], (i < values.Length && values[i] != null) ? values[i] : "");
             modified = true;
         }
 
