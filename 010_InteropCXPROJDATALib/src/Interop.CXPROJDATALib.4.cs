@@ -71,6 +71,24 @@ namespace Interop.CXPROJDATALib
 
     // The providers' finalizers: every sink still advised is unadvised and the connection point
     // released. Dispose runs the same and suppresses the finalizer.
+    internal static class EventProviderSinks
+    {
+        internal static void Release(UCOMIConnectionPoint connectionPoint, System.Collections.ArrayList sinkHelpers, Converter<object, int> cookie)
+        {
+            try
+            {
+                if (connectionPoint == null)
+                    return;
+                foreach (object _SinkHelper in sinkHelpers)
+                    connectionPoint.Unadvise(cookie(_SinkHelper));
+                Marshal.ReleaseComObject(connectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+
     internal sealed partial class DNodeListCtrlEvents_EventProvider
     {
         ~DNodeListCtrlEvents_EventProvider()
@@ -81,19 +99,7 @@ namespace Interop.CXPROJDATALib
         private void ReleaseSinks()
         {
             lock (this)
-            {
-                try
-                {
-                    if (this.m_ConnectionPoint == null)
-                        return;
-                    foreach (DNodeListCtrlEvents_SinkHelper _SinkHelper in m_aEventSinkHelpers)
-                        this.m_ConnectionPoint.Unadvise(_SinkHelper.m_dwCookie);
-                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                }
-                catch (Exception)
-                {
-                }
-            }
+                EventProviderSinks.Release(this.m_ConnectionPoint, m_aEventSinkHelpers, s => ((DNodeListCtrlEvents_SinkHelper)s).m_dwCookie);
         }
     }
 
@@ -107,19 +113,7 @@ namespace Interop.CXPROJDATALib
         private void ReleaseSinks()
         {
             lock (this)
-            {
-                try
-                {
-                    if (this.m_ConnectionPoint == null)
-                        return;
-                    foreach (DPDBChangeEvent_SinkHelper _SinkHelper in m_aEventSinkHelpers)
-                        this.m_ConnectionPoint.Unadvise(_SinkHelper.m_dwCookie);
-                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                }
-                catch (Exception)
-                {
-                }
-            }
+                EventProviderSinks.Release(this.m_ConnectionPoint, m_aEventSinkHelpers, s => ((DPDBChangeEvent_SinkHelper)s).m_dwCookie);
         }
     }
 
@@ -133,19 +127,7 @@ namespace Interop.CXPROJDATALib
         private void ReleaseSinks()
         {
             lock (this)
-            {
-                try
-                {
-                    if (this.m_ConnectionPoint == null)
-                        return;
-                    foreach (DNodeTreeCtrlEvents_SinkHelper _SinkHelper in m_aEventSinkHelpers)
-                        this.m_ConnectionPoint.Unadvise(_SinkHelper.m_dwCookie);
-                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                }
-                catch (Exception)
-                {
-                }
-            }
+                EventProviderSinks.Release(this.m_ConnectionPoint, m_aEventSinkHelpers, s => ((DNodeTreeCtrlEvents_SinkHelper)s).m_dwCookie);
         }
     }
 }
