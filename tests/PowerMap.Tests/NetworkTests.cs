@@ -47,8 +47,8 @@ namespace PowerMap.Tests
 		{
 			FieldBusNetwork net = NewNetwork();
 			net.SetNetworkID(3);
-			int a = Add(net, "ioA", DeviceTests.Eds("ioA", "5"));
-			int b = Add(net, "ioB", DeviceTests.Eds("ioB", "5"));
+			int a = Add(net, "ioA", DeviceFiles.Eds("ioA", "5"));
+			int b = Add(net, "ioB", DeviceFiles.Eds("ioB", "5"));
 			Assert.Equal(5, net.GetDeviceIDByInternalID(a));
 			Assert.Equal(1, net.GetDeviceIDByInternalID(b));
 			net.ChangeDeviceNumber(b, 9);
@@ -74,13 +74,13 @@ namespace PowerMap.Tests
 		public void SyntaxCheckFindsDuplicateCobIdAndPassesCleanNetwork()
 		{
 			FieldBusNetwork net = NewNetwork();
-			Add(net, "ioA", DeviceTests.Eds("ioA", "5"));
-			Add(net, "ioB", DeviceTests.Eds("ioB", "6"));
+			Add(net, "ioA", DeviceFiles.Eds("ioA", "5"));
+			Add(net, "ioB", DeviceFiles.Eds("ioB", "6"));
 			net.SetErrorMessageList(new ErrorMessageList());
 			new CANopenSyntaxcheck(net, -1).CheckSyntax();
 			Assert.Equal(0, net.GetErrorMessageList().ErrorMessageCount);
 
-			Add(net, "ioC", DeviceTests.Eds("ioC", "7").Replace("$NODEID+0x180", "0x185"));
+			Add(net, "ioC", DeviceFiles.Eds("ioC", "7").Replace("$NODEID+0x180", "0x185"));
 			net.SetErrorMessageList(new ErrorMessageList());
 			new CANopenSyntaxcheck(net, -1).CheckSyntax();
 			Assert.Equal(2, net.GetErrorMessageList().ErrorMessageCount);

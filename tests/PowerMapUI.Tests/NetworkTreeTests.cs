@@ -9,6 +9,7 @@ using Jalvolio.PowerMap.FieldBusProcessor;
 using Jalvolio.PowerMap.PMNetworkBrw;
 using Jalvolio.PowerMap.ReportPrinting;
 using Xunit;
+using static PowerMap.Tests.DeviceFiles;
 
 namespace PowerMapUI.Tests
 {
@@ -27,26 +28,6 @@ namespace PowerMapUI.Tests
 		{
 			if (host != null) host.Dispose();
 			Directory.Delete(dir, true);
-		}
-
-		static string Eds(string name, string nodeId)
-		{
-			return string.Join("\r\n", new string[] {
-				"[FileInfo]", "FileName=" + name + ".eds", "[DeviceInfo]", "VendorName=Tester", "ProductName=" + name,
-				"BaudRate_250=1", "BaudRate_500=1", "NrOfRxPDO=1", "NrOfTxPDO=1",
-				"[DeviceComissioning]", "NodeID=" + nodeId, "NodeName=" + name, "Baudrate=500",
-				"[MandatoryObjects]", "SupportedObjects=1", "1=0x1000",
-				"[1000]", "ParameterName=Device Type", "ObjectType=0x7", "DataType=0x0007", "AccessType=ro", "DefaultValue=0x191",
-				"[OptionalObjects]", "SupportedObjects=2", "1=0x1800", "2=0x1A00",
-				"[1800]", "ParameterName=TPDO1 communication", "ObjectType=0x9", "SubNumber=2",
-				"[1800sub0]", "ParameterName=entries", "DataType=0x0005", "AccessType=ro", "DefaultValue=1",
-				"[1800sub1]", "ParameterName=COB-ID", "DataType=0x0007", "AccessType=rw", "DefaultValue=$NODEID+0x180",
-				"[1A00]", "ParameterName=TPDO1 mapping", "ObjectType=0x9", "SubNumber=2",
-				"[1A00sub0]", "ParameterName=entries", "DataType=0x0005", "AccessType=rw", "DefaultValue=1",
-				"[1A00sub1]", "ParameterName=entry 1", "DataType=0x0007", "AccessType=rw", "DefaultValue=0x20000008",
-				"[ManufacturerObjects]", "SupportedObjects=1", "1=0x2000",
-				"[2000]", "ParameterName=Digital inputs", "ObjectType=0x7", "DataType=0x0005", "AccessType=ro", "PDOMapping=1", "DefaultValue=0",
-				"" });
 		}
 
 		NetworkTreeCtrl Open(bool isOpenPCS, NetworkEvent events)
