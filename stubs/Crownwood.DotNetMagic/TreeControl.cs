@@ -137,6 +137,7 @@ namespace Crownwood.DotNetMagic.Controls
         private SelectMode selectMode = SelectMode.StandardSelect;
         private CheckStates checkStates = CheckStates.Off;
         private TreeBorderStyle borderStyle = TreeBorderStyle.FixedSingle;
+        private bool selecting;
 
         public TreeControl()
         {
@@ -223,28 +224,45 @@ namespace Crownwood.DotNetMagic.Controls
 
         public void DeselectAll()
         {
-            foreach (Node n in selection)
-                Mark(n, false);
-            selection.Clear();
+            ClearSelection();
             base.SelectedNode = null;
             RaiseSelectionChanged();
         }
 
-        /// <summary>Adds a node to the selection (multi-select) or makes it the only one.</summary>
-        internal void SelectNode(Node node, bool add)
+        private void ClearSelection()
         {
-            if (!(add && selectMode == SelectMode.MultiSelect))
-            {
-                foreach (Node n in selection)
-                    Mark(n, false);
-                selection.Clear();
-            }
+            foreach (Node n in selection)
+                Mark(n, false);
+            selection.Clear();
+        }
+
+        /// <summary>Adds a node to the selection or makes it the only one.</summary>
+        private void Pick(Node node, bool add)
+        {
+            if (!add)
+                ClearSelection();
             if (!selection.Contains(node))
                 selection.Add(node);
             Mark(node, true);
-            if (base.SelectedNode != node.tn)
+        }
+
+        /// <summary>
+        /// Adds a node to the selection (multi-select) or makes it the only one. The tree's own
+        /// selection follows; OnAfterSelect leaves the selection to this call meanwhile.
+        /// </summary>
+        internal void SelectNode(Node node, bool add)
+        {
+            Pick(node, add && selectMode == SelectMode.MultiSelect);
+            selecting = true;
+            try
+            {
                 base.SelectedNode = node.tn;
-            else if (AfterSelect != null)
+            }
+            finally
+            {
+                selecting = false;
+            }
+            if (AfterSelect != null)
                 AfterSelect(this, new NodeEventArgs(node));
             RaiseSelectionChanged();
         }
@@ -291,18 +309,9 @@ namespace Crownwood.DotNetMagic.Controls
         {
             base.OnAfterSelect(e);
             Node node = e.Node == null ? null : e.Node.Tag as Node;
-            if (node == null)
+            if (node == null || selecting)
                 return;
-            bool add = selectMode == SelectMode.MultiSelect && (ModifierKeys & Keys.Control) != 0;
-            if (!add)
-            {
-                foreach (Node n in selection)
-                    Mark(n, false);
-                selection.Clear();
-            }
-            if (!selection.Contains(node))
-                selection.Add(node);
-            Mark(node, true);
+            Pick(node, selectMode == SelectMode.MultiSelect && (ModifierKeys & Keys.Control) != 0);
             if (AfterSelect != null)
                 AfterSelect(this, new NodeEventArgs(node));
             RaiseSelectionChanged();
