@@ -284,11 +284,10 @@ namespace qualelia.PdaServer
                     lastEnd = 0; // a restart leaves a gap
                     return;
                 }
-                if (lastEnd == 0 || lastEnd >= end)
-                {
-                    lastEnd = lastEnd == 0 ? end : lastEnd;
+                if (lastEnd == 0)
+                    lastEnd = end;
+                if (lastEnd >= end)
                     return;
-                }
                 IoDataMessage msg = new IoDataMessage();
                 msg.timeRange = new TimeRange(lastEnd, end);
                 lock (channels)

@@ -107,13 +107,10 @@ namespace qualelia.PdaServer
         {
             CheckVersion(version);
             string user = (userName ?? "").ToLower();
-            lock (users)
+            if (!CheckPassword(user, password))
             {
-                if (!users.ContainsKey(user) || passwords[user] != (password ?? ""))
-                {
-                    Log("Server", "Login refused for " + user + " from " + clientName, qualeliaMessageType.Warning);
-                    throw new QualeliaLoginException("Unknown user or wrong password.");
-                }
+                Log("Server", "Login refused for " + user + " from " + clientName, qualeliaMessageType.Warning);
+                throw new QualeliaLoginException("Unknown user or wrong password.");
             }
             return AddSession(keepAlive, clientName, users[user]);
         }
