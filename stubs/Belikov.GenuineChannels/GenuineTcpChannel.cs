@@ -28,11 +28,11 @@ namespace Belikov.GenuineChannels.GenuineTcp
         public GenuineTcpChannel(IDictionary properties, IClientChannelSinkProvider clientSinkProvider, IServerChannelSinkProvider serverSinkProvider)
         {
             Hashtable props = new Hashtable();
-            props["name"] = properties != null && properties["name"] != null ? properties["name"] : "gtcp";
-            props["port"] = properties != null && properties["port"] != null ? properties["port"] : 0;
+            props["name"] = Property(properties, "name", "gtcp");
+            props["port"] = Property(properties, "port", 0);
             // This machine unless the properties name another address.
-            props["bindTo"] = properties != null && properties["bindTo"] != null ? properties["bindTo"] : "127.0.0.1";
-            props["machineName"] = properties != null && properties["machineName"] != null ? properties["machineName"] : props["bindTo"];
+            props["bindTo"] = Property(properties, "bindTo", "127.0.0.1");
+            props["machineName"] = Property(properties, "machineName", props["bindTo"]);
             BinaryServerFormatterSinkProvider server = new BinaryServerFormatterSinkProvider();
             server.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
             inner = new TcpChannel(props, new BinaryClientFormatterSinkProvider(), server);
@@ -40,6 +40,11 @@ namespace Belikov.GenuineChannels.GenuineTcp
             knownHosts = new KnownHosts();
             connectionManager = new ConnectionManager(knownHosts);
             Current = this;
+        }
+
+        private static object Property(IDictionary properties, string key, object otherwise)
+        {
+            return properties != null && properties[key] != null ? properties[key] : otherwise;
         }
 
         public ITransportContext ITransportContext { get { return this; } }
