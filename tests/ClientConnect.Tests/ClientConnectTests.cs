@@ -191,8 +191,9 @@ namespace ClientConnect.Tests
             bool lost = false;
             s.ConnectionLost += delegate { lost = true; };
             StopServer();
-            Assert.True(Pump(() => lost && !frm.Connected, 10000));
-            Assert.True(Field<System.Windows.Forms.Timer>(frm, "reconnectTimer").Enabled);   // AutoReconnect
+            // The window handles the loss on its own thread (posted there); AutoReconnect starts its timer.
+            System.Windows.Forms.Timer reconnect = Field<System.Windows.Forms.Timer>(frm, "reconnectTimer");
+            Assert.True(Pump(() => lost && !frm.Connected && reconnect.Enabled, 10000));
             StartServer();
             Call(frm, "OnReconnectTimer", null, EventArgs.Empty);
             Assert.True(frm.Connected);
