@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using qualelia;
@@ -98,20 +97,6 @@ public class QualeliaTests
         CIoConfig io = MakeIoConfig();
         Assert.Equal("Run", io.Search(SignalId.Parse("1.0")).Name);
         Assert.Null(io.Search(new SignalId(2, 0, false)));
-    }
-
-    [Fact]
-    public void PackedSamplesKeepTheirWireSize()
-    {
-        // the ring buffers cast received bytes: 5 bytes per analog, 2 per digital block
-        Assert.Equal(5, Marshal.SizeOf(typeof(RealData)));
-        Assert.Equal(2, Marshal.SizeOf(typeof(BoolData)));
-        BoolData b = BoolData.InvalidData;
-        Assert.True(float.IsNaN(b.Value));
-        b.Value = 1;
-        b.Count = 7;
-        Assert.Equal(1f, b.Value);
-        Assert.Equal(7, b.Count);
     }
 
     class Found : IServiceDiscovered

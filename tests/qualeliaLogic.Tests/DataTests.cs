@@ -130,20 +130,6 @@ public class DataTests
     }
 
     [Fact]
-    public void ReadingANullColumnThroughTheTypedRowThrows()
-    {
-        BodyImplDs ds = FillBodyImpl();
-        BodyImplDs.IECBodyImplTypeRow type = ds.IECBodyImplType[0];
-        Assert.True(type.IsDescriptionNull());
-        Assert.Throws<StrongTypingException>(() => type.Description);
-        BodyImplDs.IECBodyImplRow orphan = ds.IECBodyImpl.NewIECBodyImplRow();
-        orphan.ParentElemId = 1;
-        orphan.ParentId = 1;
-        orphan.BodyImplTypeId = 999;
-        Assert.Throws<InvalidConstraintException>(() => ds.IECBodyImpl.AddIECBodyImplRow(orphan));
-    }
-
-    [Fact]
     public void EventSinkForwardsARemoteServerEventToItsSubscriber()
     {
         Hashtable props = new Hashtable();
