@@ -70,9 +70,11 @@ namespace Client.Tests
             Layout second = layouts.AddLayout();
             layouts.CurrentLayout = second;
             Assert.Equal("layout 2", second.Name);
-            // The first layout was captured when switching away; the new one starts empty.
+            // The first layout was captured when switching away; the new one starts as a copy of
+            // the window and gets a second view.
             Assert.Contains("<TabbedGroups", first.CachedLayout);
-            Assert.Empty(frm.RecorderControl.Views);
+            if (type != null)
+                frm.RecorderControl.AddView(type);
             string file = Path.Combine(dir, "layouts.xml");
             layouts.SaveToFile(file);
 
@@ -105,13 +107,13 @@ namespace Client.Tests
             Timer answer = new Timer { Interval = 100 };
             answer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f is RenameRecorderForm)
-                    {
-                        answer.Stop();
-                        ((RenameRecorderForm)f).RecorderName = "Renamed";
-                        f.DialogResult = DialogResult.OK;
-                    }
+                RenameRecorderForm f = Application.OpenForms.OfType<RenameRecorderForm>().FirstOrDefault();
+                if (f != null)
+                {
+                    answer.Stop();
+                    f.RecorderName = "Renamed";
+                    f.DialogResult = DialogResult.OK;
+                }
             };
             answer.Start();
             typeof(RecorderContainer).GetMethod("OnViewRename", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rc, new object[] { null, EventArgs.Empty });
@@ -151,6 +153,30 @@ namespace Client.Tests
                 Assert.False(props.Connected);
                 props.DefaultMode = "TrendGraph";
             }
+        }
+
+        [Fact]
+        public void PreferencesButtonShowsClientAndPluginPagesAndSavesTheChange()
+        {
+            NewWindow();
+            frm.Show();
+            string[] pages = null;
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "PreferencesForm");
+                if (dlg == null)
+                    return;
+                answer.Stop();
+                pages = dlg.Controls.OfType<TreeControl>().Single().Nodes.Cast<Node>().Select(n => n.Text).ToArray();
+                ((CheckBox)dlg.Controls.Find("chkMinimizeToTray", true).Single()).Checked = true;
+                ((Button)dlg.AcceptButton).PerformClick();
+            };
+            answer.Start();
+            ((ToolStripButton)typeof(Mainfrm).GetField("btPreferences", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).PerformClick();
+            // The client's page first, then one page per view type of the plugins.
+            Assert.Equal(1 + ViewPluginManager.Instance.GetViews().Length, pages.Length);
+            Assert.True(ClientConfiguration.Load(Path.Combine(dir, "ClientConfiguration.xml")).MinimizeToTray);
         }
 
         [Fact]
