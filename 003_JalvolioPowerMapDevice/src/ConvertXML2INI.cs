@@ -30,7 +30,7 @@ namespace Jalvolio.PowerMap.Device
         public void Convert()
         {
             // Call order fixes the order of the streamed sections in the "1" file:
-            // DynamicChannels, then deviceCommissioning, then the object sections. IniFile
+            // DynamicChannels, then DeviceComissioning, then the object sections. IniFile
             // sections come out in hash order.
             Trace.WriteLine("Starttime XML->INI: " + DateTime.Now.ToString());
             if (m_IniFile != null)
@@ -283,7 +283,7 @@ namespace Jalvolio.PowerMap.Device
                 if (deviceCommissioningNode==null) 
                     return;
                 //write Section DeviceComissioning
-                WriteSection("deviceCommissioning");
+                WriteSection("DeviceComissioning");
                 //NodeID=1
                 WriteIniValue("nodeID",deviceCommissioningNode.Attributes["nodeID"].Value);
                 //NodeName=XLC-CAN

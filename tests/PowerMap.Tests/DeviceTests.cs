@@ -51,6 +51,11 @@ namespace PowerMap.Tests
 			Assert.Equal("Digital inputs", ini.GetIniValue("2000", "ParameterName"));
 			Assert.Equal("0x2", ini.GetIniValue("1A00", "subNumber"));
 			Assert.False(File.Exists(dcf + "0") || File.Exists(dcf + "1"));
+
+			File.Delete(dcf + ".xdc");
+			CANopenDeviceData alone = new CANopenDeviceData();
+			alone.LoadConfiguration(dcf);
+			Assert.Equal("5", alone.GetNodeID());
 		}
 
 		[Fact]
