@@ -2131,8 +2131,11 @@ namespace Jalvolio.PowerMap
 							treeContextMenu.MenuItems.Remove(menuItem2);
 							treeContextMenu.MenuItems.Remove(menuItem3);
 							treeContextMenu.MenuItems.Remove(menuProperties);
-							treeContextMenu.MenuItems.Remove(menuItem2);
-							treeContextMenu.MenuItems.Remove(menuItem1);
+							// Mono removes an item that is not in the menu by its old index.
+							if (treeContextMenu.MenuItems.Contains(menuItem2))
+								treeContextMenu.MenuItems.Remove(menuItem2);
+							if (treeContextMenu.MenuItems.Contains(menuItem1))
+								treeContextMenu.MenuItems.Remove(menuItem1);
 
 
 							menuLoadEDS.Enabled = false;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -238,6 +239,9 @@ namespace PowerMapUI.Tests
 				return DialogResult.OK;
 			});
 			Menu(tree, View(tree).Nodes[0], "menuImportProCANopen");
+			ArrayList rootMenu = new ArrayList(Field<ContextMenu>(tree, "treeContextMenu").MenuItems);
+			Assert.Equal(new object[] { Field<MenuItem>(tree, "menuAddNode"), Field<MenuItem>(tree, "menuItem5"), Field<MenuItem>(tree, "menuImport") }, rootMenu.ToArray());
+			Assert.Equal("Add network...", Field<MenuItem>(tree, "menuAddNode").Text);
 
 			FieldBusNetwork net = new FieldBusNetwork();
 			net.WorkingPath = dir;
