@@ -154,6 +154,10 @@ namespace PowerMapUI.Tests
 			Assert.True(File.Exists(dir + "$line$/pump.dcf"));
 			Assert.False(File.Exists(dir + "$line$/ioA.dcf"));
 
+			tree = Open(false, new NetworkEvent());
+			IFieldBusDataInfo pump = Field<FieldBusDataList>(tree, "fieldBusData")[0].GetFieldBusDataInfoAt(((PMTreeNode)Device(tree, "pump (5)")).GetIndex());
+			Assert.True(((ICANopenConfiguration)pump.LoadConfiguration()).ExistIndex("1A00"));
+
 			Answer<Form>(f => DialogResult.Yes);
 			Menu(tree, Device(tree, "pump (5)"), "menuDeleteNode");
 			Assert.Null(Device(tree, "pump (5)"));

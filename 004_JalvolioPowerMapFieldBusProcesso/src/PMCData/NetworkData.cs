@@ -249,9 +249,11 @@ namespace Jalvolio.PowerMap.PMCData
             modified = true;
         }
 
+        /// <summary>The configuration file takes the new name too and keeps its extension, as the tree renames it.</summary>
         public void RenameNode(int index, string name)
         {
             Set(Node(index), "name", name);
+            Set(Node(index), "configFile", name + Path.GetExtension(Node(index).GetAttribute("configFile")));
         }
 
         public void ChangeNodeNumber(int index, int number)
