@@ -492,6 +492,13 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
         public void SetNetworkName(string name, bool isOpenPCS)
         {
             this.sFileName = this.pmcData.SetNetworkName(name, isOpenPCS);
+            // The device files moved along to the "$name$" folder; a loaded configuration still
+            // names the old one, so it is read again from the new folder when next used.
+            foreach (DataInfoElement elem in networkElements)
+            {
+                elem.WorkingPath = this.workingPath + "$" + GetNetworkName() + "$\\";
+                elem.ReloadConfiguration();
+            }
         }
 
         public int GetNetworkID()

@@ -68,6 +68,13 @@ namespace PowerMap.Tests
 			Assert.Equal(new object[] { "1A00" }, loaded.GetPDOMapMainIndices(a, false).ToArray());
 			Assert.Equal("Digital inputs", loaded.GetPDOMapParameter(a, "1A00sub1", "IO_Name"));
 			Assert.Equal(1, loaded.ExistTxPDOCOBIdInNetwork("0x189"));
+
+			loaded.GetFieldBusDataInfoAt(a).LoadConfiguration();
+			loaded.SetNetworkName("plant", false);
+			loaded.GetFieldBusDataInfoAt(a).SyncDeviceDataWithDcfFile();
+			loaded.ChangeDeviceNumber(b, 10);
+			loaded.SetNodeInformation(10);
+			Assert.Equal("10", new Jalvolio.PowerMap.Device.IniFile(dir + "$plant$/ioB.eds").GetIniValue("DeviceComissioning", "NodeID"));
 		}
 
 		[Fact]
