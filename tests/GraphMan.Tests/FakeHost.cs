@@ -52,8 +52,9 @@ namespace GraphMan.Tests
             public int DataType { get { return 0; } }
             public double Min { get { return 0; } }
             public double Max { get { return 10; } }
-            public TimeRange AvailableTimeRange { get { return new TimeRange(0, host.Now); } }
-            public float GetValue(long t) { return f != null && t >= 0 && t < host.Now ? f(t - t % host.Timebase) : float.NaN; }
+            // The last 100 s up to Now, as a server keeps them.
+            public TimeRange AvailableTimeRange { get { return new TimeRange(host.Now - TimeSpan.FromSeconds(100).Ticks, host.Now); } }
+            public float GetValue(long t) { return f != null && t >= AvailableTimeRange.Begin && t < host.Now ? f(t - t % host.Timebase) : float.NaN; }
             public IChannelDataIterator Read(ref TimeRange range)
             {
                 range.Intersect(AvailableTimeRange);

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Windows.Forms;
 using qualelia.Client.GraphMan;
 using Xunit;
@@ -43,7 +45,6 @@ namespace GraphMan.Tests
             {
                 scope.AddChannel("sine");
                 scope.AdvanceTime(new DateTime(GraphManTests.Host.Now));
-                scope.DoLayout();
                 Application.DoEvents();
                 GraphScope graph = (GraphScope)scope.graphs[0];
                 ScopeMarker x1 = graph.getMarker("X1"), x2 = graph.getMarker("X2");
@@ -61,6 +62,39 @@ namespace GraphMan.Tests
                 DataGridView grid = ((Control)graph.legend).Controls.OfType<DataGridView>().Single();
                 Assert.False(double.IsNaN((double)grid.Rows[0].Cells[3].Value));
                 scope.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ScopeLayoutKeepsItsTriggerChannelAndCaptures()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            ScopeManager copy = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("sine");
+                GraphScope graph = (GraphScope)scope.graphs[0];
+                ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
+                scope.Trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+                string xml = GraphManTests.Save(scope);
+                scope.Dispose();
+
+                // The client loads a layout's view first and then puts it on its page.
+                copy.LoadFromXml(new XmlTextReader(new StringReader(xml)));
+                form.Controls.Add(copy.MainControl);
+                copy.MainControl.Dock = DockStyle.Fill;
+                Application.DoEvents();
+                Assert.Equal("sine", copy.Trigger.Channel?.Id);
+                // The scope searches from the clock time it was made at, as a server's data runs.
+                FakeHost host = GraphManTests.Host;
+                long now = host.Now;
+                host.Now = DateTime.Now.Ticks + TimeSpan.FromSeconds(2).Ticks;
+                try { copy.AdvanceTime(new DateTime(host.Now)); }
+                finally { host.Now = now; }
+                // A capture shows the trigger channel's value at the trigger next to the level.
+                ToolStrip bar = copy.Controls.OfType<ToolStrip>().Single();
+                Assert.StartsWith("5.00", bar.Items[bar.Items.Count - 1].Text);
+                copy.Dispose();
             }
         }
     }

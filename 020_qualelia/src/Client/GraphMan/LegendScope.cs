@@ -429,6 +429,10 @@ namespace qualelia.Client.GraphMan
                     }
                 }
                 dataGridView1.ResumeLayout();
+                // Mono sizes this AllCells column when the grid is resized, not when rows are
+                // added. The axis legend positions, by which a loaded trigger finds its channel,
+                // depend on its width.
+                dataGridView1.AutoResizeColumn(imgTriggerDataGrid.Index);
                 this.Invalidate();
             }
         }
