@@ -23,6 +23,8 @@ namespace GraphMan.Tests
             long half = TimeSpan.FromSeconds(Preferences.TimeAxis.Seconds / 2).Ticks;
             host.Signals["step"] = t => t < host.Now - half ? 2 : 8;
             GraphManager view = (GraphManager)GraphManTests.Plugin.CreateView("TrendGraph");
+            // Unsmoothed, so the curve has the channel's own colour whatever the saved preference.
+            view.Config.DrawMode = GraphManager.HighSpeed;
             form = GraphManTests.Show(view);
             view.AddChannel("step");
             ((YAxis)((Graph)view.graphs[0]).yAxises[0]).EnableManualScale(0, 10);
@@ -71,6 +73,8 @@ namespace GraphMan.Tests
                 }
                 Assert.InRange(older, yAt2 - 2, yAt2 + 2);
                 Assert.InRange(newer, yAt8 - 2, yAt8 + 2);
+                // The axis labels leave the process-wide default format as it was.
+                Assert.Equal(StringAlignment.Near, StringFormat.GenericDefault.Alignment);
                 Close(view);
             }
         }

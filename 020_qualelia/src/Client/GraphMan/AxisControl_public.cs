@@ -302,7 +302,7 @@ namespace qualelia.Client.GraphMan
 			Point bottom = new Point(0, bAlignLeftOrTop?0:height-1);
 			Point text = new Point(0, bAlignLeftOrTop?tickSize:height-sizeFont.Height-tickSize);
 			
-			StringFormat stringFormat = StringFormat.GenericDefault;
+			StringFormat stringFormat = (StringFormat) StringFormat.GenericDefault.Clone();
 			stringFormat.Alignment = StringAlignment.Center;
 			Brush brush = gdi.brushText;
 
