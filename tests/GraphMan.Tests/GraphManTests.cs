@@ -93,19 +93,29 @@ namespace GraphMan.Tests
         {
             IViewPreferences prefs = Plugin.GetPreferences();
             PrefTimeAxis saved = Preferences.TimeAxis.Clone();
+            var savedScope = Preferences.Scope.Clone();
+            TimeSpan holdOff = Preferences.Scope.HoldOffInterval;
             try
             {
                 Preferences.TimeAxis.Seconds = 42;
+                Preferences.Scope.UpdateTime = TimeSpan.FromMilliseconds(200);
+                Preferences.Scope.HoldOffInterval = TimeSpan.FromMilliseconds(20);
                 prefs.LoadPreferences();
                 Assert.Equal(2, prefs.Nodes.Count);
                 prefs.SavePreferences();
                 PrefTimeAxis loaded = new PrefTimeAxis("Preferences\\TimeAxis", false);
                 loaded.LoadFromRegistry();
                 Assert.Equal(42, loaded.Seconds, 3);
+                PrefScope scope = new PrefScope("Preferences\\Scope");
+                scope.LoadFromRegistry();
+                Assert.Equal(200, scope.UpdateTime.TotalMilliseconds);
+                Assert.Equal(20, scope.HoldOffInterval.TotalMilliseconds);
             }
             finally
             {
                 Preferences.TimeAxis = saved;
+                Preferences.Scope = savedScope;
+                Preferences.Scope.HoldOffInterval = holdOff;
                 Preferences.SaveToRegistry();
                 prefs.Dispose();
             }

@@ -76,6 +76,7 @@ namespace GraphMan.Tests
                 GraphScope graph = (GraphScope)scope.graphs[0];
                 ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
                 scope.Trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+                scope.Config.UpdateTime = TimeSpan.FromMilliseconds(200);
                 string xml = GraphManTests.Save(scope);
                 scope.Dispose();
 
@@ -85,17 +86,44 @@ namespace GraphMan.Tests
                 copy.MainControl.Dock = DockStyle.Fill;
                 Application.DoEvents();
                 Assert.Equal("sine", copy.Trigger.Channel?.Id);
-                // The scope searches from the clock time it was made at, as a server's data runs.
-                FakeHost host = GraphManTests.Host;
-                long now = host.Now;
-                host.Now = DateTime.Now.Ticks + TimeSpan.FromSeconds(2).Ticks;
-                try { copy.AdvanceTime(new DateTime(host.Now)); }
-                finally { host.Now = now; }
-                // A capture shows the trigger channel's value at the trigger next to the level.
-                ToolStrip bar = copy.Controls.OfType<ToolStrip>().Single();
-                Assert.StartsWith("5.00", bar.Items[bar.Items.Count - 1].Text);
+                Assert.Equal(200, copy.Config.UpdateTime.TotalMilliseconds);
+                Assert.StartsWith("5.00", Capture(copy));
                 copy.Dispose();
             }
+        }
+
+        [Fact]
+        public void ScopeCapturesAfterItsOnlySignalIsRemoved()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("sine");
+                ChannelRef channel = ((YAxis)((GraphScope)scope.graphs[0]).yAxises[0]).channelRefs[0];
+                // What the legend's Remove does; the graph goes with its last axis.
+                channel.yAxis.RemoveChannel(channel);
+                Assert.Empty(scope.graphs);
+                scope.AddChannel("sine");
+                GraphScope graph = (GraphScope)scope.graphs[0];
+                channel = ((YAxis)graph.yAxises[0]).channelRefs[0];
+                scope.Trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+                Assert.StartsWith("5.00", Capture(scope));
+                scope.Dispose();
+            }
+        }
+
+        // Runs one capture and returns what the tool bar shows of it: the trigger channel's
+        // value at the trigger next to the level.
+        static string Capture(ScopeManager scope)
+        {
+            // The scope searches from the clock time it was made at, as a server's data runs.
+            FakeHost host = GraphManTests.Host;
+            long now = host.Now;
+            host.Now = DateTime.Now.Ticks + TimeSpan.FromSeconds(2).Ticks;
+            try { scope.AdvanceTime(new DateTime(host.Now)); }
+            finally { host.Now = now; }
+            ToolStrip bar = scope.Controls.OfType<ToolStrip>().Single();
+            return bar.Items[bar.Items.Count - 1].Text;
         }
     }
 }

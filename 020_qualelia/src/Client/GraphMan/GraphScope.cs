@@ -1078,6 +1078,7 @@ namespace qualelia.Client.GraphMan
 
             if (yAxises.Count == 0 && delOnZeroCount)
             {
+                ((ScopeManager)manager).ResumeRealTime();
                 manager.RemoveGraph(this, bDisposeChannels);
                 return;
             }

@@ -383,8 +383,8 @@ namespace qualelia.Client.GraphMan
             // Each TimeSpan is stored as a truncated int: whole seconds for the idle time and
             // whole milliseconds for the other two.
             Profiler.WriteProfileInt(section, "MaxIdleTime", (int)MaxIdleTime.TotalSeconds);
-            Profiler.WriteProfileInt(section, "TimerInterval", (int)UpdateTime.TotalMilliseconds);
-            Profiler.WriteProfileInt(section, "HoldOff", (int)HoldOffInterval.TotalMilliseconds);
+            Profiler.WriteProfileInt(section, "UpdateTime", (int)UpdateTime.TotalMilliseconds);
+            Profiler.WriteProfileInt(section, "HoldOffInterval", (int)HoldOffInterval.TotalMilliseconds);
         }
         #endregion
     }

@@ -2002,11 +2002,8 @@ namespace qualelia.Client.GraphMan
 
             xmlOut.WriteElementString("Realtime", Realtime ? "1" : "0");
             xmlOut.WriteElementString("TransparentLegends", oscConfig.TransparentLegends ? "1" : "0");
-            // Writes "1" for HighSpeed. On load, "1" maps to HighQuality.
-            xmlOut.WriteElementString("Smoothing", Config.DrawMode == SmoothingMode.HighSpeed ? "1" : "0");
-            // Saved as TimerInterval, but LoadFromXml reads "UpdateTime", so the saved value falls
-            // back to Preferences on load.
-            xmlOut.WriteElementString("TimerInterval", Config.UpdateTime.TotalMilliseconds.ToString( GraphManager.NI));
+            xmlOut.WriteElementString("Smoothing", Config.DrawMode == SmoothingMode.AntiAlias ? "1" : "0");
+            xmlOut.WriteElementString("UpdateTime", Config.UpdateTime.TotalMilliseconds.ToString( GraphManager.NI));
             xmlOut.WriteElementString("HoldoffInterval", Config.HoldOffInterval.TotalMilliseconds.ToString(GraphManager.NI));
 
             // GDI Ressourcen
