@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using qualelia.Client.GraphMan;
@@ -64,10 +66,18 @@ namespace GraphMan.Tests
         {
             IView view = Plugin.CreateView("TrendGraph");
             IView copy = Plugin.CreateView("TrendGraph");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             using (Form form = Show(view))
+            try
             {
+                // On a comma locale the layout's numbers still round-trip.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
                 view.AddChannel("sine");
                 view.AddChannel("bit");
+                YAxis y = (YAxis)((Graph)((GraphManager)view).graphs[0]).yAxises[0];
+                y.EnableManualScale(0, 100);
+                y.ZoomIn(0.2, 0.5);
+                y.channelRefs[0].Offset = 1.5f;
                 view.DoLayout();
                 string xml = Save(view);
 
@@ -79,11 +89,36 @@ namespace GraphMan.Tests
                 form.Controls.Add(copy.MainControl);
                 copy.LoadFromXml(new XmlTextReader(new StringReader(xml)));
                 Assert.Equal(xml, Save(copy));
+                Assert.Equal(new ScaleDouble(0, 100), ((YAxis)((Graph)((GraphManager)copy).graphs[0]).yAxises[0]).ManualScale);
 
                 List<string> channels = new List<string>();
                 Plugin.GetChannels(doc, channels);
                 Assert.Equal(new[] { "sine", "bit" }, channels);
                 copy.Dispose();
+                view.Dispose();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AddedChannelTakesTheRecorderPenWidth()
+        {
+            GraphManager view = (GraphManager)Plugin.CreateView("TrendGraph");
+            int width = Preferences.Graph.AnalogPenWidth;
+            using (Form form = Show(view))
+            try
+            {
+                Preferences.Graph.AnalogPenWidth = Preferences.ScopeGraph.AnalogPenWidth + 2;
+                view.AddChannel("sine");
+                ChannelRef channel = ((YAxis)((Graph)view.graphs[0]).yAxises[0]).channelRefs[0];
+                Assert.Equal(Preferences.Graph.AnalogPenWidth, channel.PenWidth);
+            }
+            finally
+            {
+                Preferences.Graph.AnalogPenWidth = width;
                 view.Dispose();
             }
         }

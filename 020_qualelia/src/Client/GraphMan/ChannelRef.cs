@@ -587,7 +587,7 @@ namespace qualelia.Client.GraphMan
 			 xmlOut.WriteElementString("ColorIndex", colorIndex.ToString());
 			 xmlOut.WriteElementString("PenWidth", penWidth.ToString());
              xmlOut.WriteElementString("Filled", bFilled ? "1" : "0");
-			 xmlOut.WriteElementString("Offset", Offset.ToString());
+			 xmlOut.WriteElementString("Offset", Offset.ToString(GraphManager.NI));
              xmlOut.WriteElementString("AutoOffset", AutoOffset ? "1" : "0");
 
 			 xmlOut.WriteEndElement();

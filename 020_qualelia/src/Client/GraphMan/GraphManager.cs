@@ -1310,7 +1310,7 @@ namespace qualelia.Client.GraphMan
             }
             else if (shiftDown)
             {
-                ChannelRef data = new ChannelRef(id, false);
+                ChannelRef data = new ChannelRef(id, true);
                 this.AddToSelectedGraph(data, false);
             }
             else
@@ -1321,7 +1321,7 @@ namespace qualelia.Client.GraphMan
 
         public void AddChannel(string id, bool newGraph, bool newYAxis)
         {
-            ChannelRef data = new ChannelRef(id, false);
+            ChannelRef data = new ChannelRef(id, true);
             if (newGraph)
             {
                 this.AddNewGraph(data);

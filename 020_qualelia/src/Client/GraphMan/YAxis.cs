@@ -870,7 +870,7 @@ namespace qualelia.Client.GraphMan
 			//load axis scaling for analog axis
 			if(bAutoScale)
 			{
-				manualScale = ScaleDouble.LoadFromXml(axisNode);
+				manualScale = ScaleDouble.LoadFromXml(axisNode["ManualScale"]);
                 scaleMode = ScaleModeEnum.Manual;
 			}
 			else
