@@ -917,7 +917,6 @@ namespace qualelia.Client.GraphMan
             this.mgr = mgr;
             this.FormBorderStyle = FormBorderStyle.None;
 
-            bar.ValueChanged += new EventHandler(bar_ValueChanged);
             bar.Scroll += new EventHandler(bar_Scroll);
             bar.MouseLeave += new EventHandler(AxisTrackbar_MouseLeave);
 
@@ -939,6 +938,7 @@ namespace qualelia.Client.GraphMan
                 bar.Value = (int)Math.Max(Math.Abs(((YAxis)axis).Unzoomed.X), Math.Abs(((YAxis)axis).Unzoomed.Y));
                 bar.TickFrequency = bar.Maximum / 20;
             }
+            bar.ValueChanged += new EventHandler(bar_ValueChanged);
         }
 
         void bar_Scroll(object sender, EventArgs e)
