@@ -1456,6 +1456,7 @@ namespace qualelia.Client.DisplayControls
 									break;
 							}
 						}
+						xmlIn.ReadEndElement();
 
 						if (bctrl != null)
 						{

@@ -1,6 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel.Design;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
+using Greatis.FormDesigner;
 using qualelia.Client.DisplayControls;
 using qualelia.Client.View;
 using Xunit;
@@ -85,6 +90,27 @@ namespace DisplayControls.Tests
             Assert.Contains("[0:1]", channels);
             Assert.Contains("[0:3]", channels);
             view.Dispose();
+            copy.Dispose();
+        }
+
+        [Fact]
+        public void FloatingWidgetsComeBackFromTheLayout()
+        {
+            FakeHost host = new FakeHost();
+            DisplayControlManager view = (DisplayControlManager)NewView(host);
+            Load(view, Layout);
+            // design mode, both widgets selected, "External"
+            WidgetTests.Call(view, "OnDesign", view, EventArgs.Empty);
+            Control panel = (Control)WidgetTests.Field(view, "panel1");
+            ((ISelectionService)((Designer)WidgetTests.Field(view, "designer")).DesignerHost.GetService(typeof(ISelectionService))).SetSelectedComponents(panel.Controls.Cast<object>().ToArray());
+            WidgetTests.Call(view, "OnShowExternal", view, EventArgs.Empty);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(Save(view));
+            view.Dispose();
+
+            DisplayControlManager copy = (DisplayControlManager)NewView(host);
+            Load(copy, doc.DocumentElement.InnerXml);
+            Assert.Equal(new[] { "DigitalMeter", "ValueLabel" }, copy.ControlsExternal.Select(w => w.Controls[0].GetType().Name).OrderBy(n => n));
             copy.Dispose();
         }
 

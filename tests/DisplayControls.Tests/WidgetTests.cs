@@ -20,7 +20,7 @@ namespace DisplayControls.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static object Field(object o, string name)
+        internal static object Field(object o, string name)
         {
             Type t = o.GetType();
             while (t.GetField(name, Any) == null)
@@ -28,7 +28,7 @@ namespace DisplayControls.Tests
             return t.GetField(name, Any).GetValue(o);
         }
 
-        static object Call(object o, string name, params object[] args)
+        internal static object Call(object o, string name, params object[] args)
         {
             for (Type t = o.GetType(); ; t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(Any))
