@@ -71,10 +71,10 @@ namespace qualelia.Client.DisplayControls
                     PreferencesDisplayControlValueLabel customConfig = (PreferencesDisplayControlValueLabel)Configuration;
                     if (customConfig != null)
                     {
-                        // Static text is only written here when a value channel exists; the next
-                        // time step replaces it with the value.
+                        // Static text is only written here when no value channel exists; a bound
+                        // label keeps its value.
                         bool isAnaOrMath = (this.GetValueChannel(1) == null);
-                        if (!isAnaOrMath)
+                        if (isAnaOrMath)
                             lbl.Text = customConfig.StaticText;
 
                         this.staticText = customConfig.StaticText;

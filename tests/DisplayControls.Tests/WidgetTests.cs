@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -99,6 +100,25 @@ namespace DisplayControls.Tests
             view.AdvanceTime(DateTime.Now);
             Assert.Equal(12.5f.ToString(System.Globalization.CultureInfo.CurrentUICulture), ((Control)Field(label, "lbl")).Text);
             view.Dispose();
+        }
+
+        [Fact]
+        public void StaticTextShowsOnlyOnALabelWithoutChannel()
+        {
+            // Stop keeps the bound label's last value
+            FakeHost host = new FakeHost { Value = 12.5f };
+            ValueLabel bound;
+            DisplayControlManager view = LabelView(host, false, out bound);
+            view.AdvanceTime(DateTime.Now);
+            view.Realtime = false;
+            Assert.Equal(12.5f.ToString(CultureInfo.CurrentUICulture), ((Control)Field(bound, "lbl")).Text);
+            view.Dispose();
+
+            ValueLabel unbound = new ValueLabel();
+            ((PreferencesDisplayControlValueLabel)unbound.Configuration).StaticText = "Pump";
+            unbound.ApplyConfig(unbound.Configuration);
+            Assert.Equal("Pump", ((Control)Field(unbound, "lbl")).Text);
+            unbound.Dispose();
         }
 
         [Fact]
