@@ -50,7 +50,7 @@ namespace qualelia.Client.DisplayControls
         /// </summary>
         private long GetFileValue(string filename)
         {
-            Match mach = regularExpression.Match(filename);
+            Match mach = regularExpression.Match(Path.GetFileName(filename));
             if (!mach.Success)
                 return long.MaxValue;
 

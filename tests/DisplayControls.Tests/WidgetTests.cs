@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -119,6 +120,32 @@ namespace DisplayControls.Tests
             unbound.ApplyConfig(unbound.Configuration);
             Assert.Equal("Pump", ((Control)Field(unbound, "lbl")).Text);
             unbound.Dispose();
+        }
+
+        [Fact]
+        public void ImageViewerTakesTheNumberFromTheFileNameAlone()
+        {
+            // a parent folder without digits, so only "img2" holds one
+            string parent = Path.Combine(Path.GetTempPath(), string.Concat(Guid.NewGuid().ToString("N").Select(c => (char)('a' + Convert.ToInt32(c.ToString(), 16)))));
+            string dir = Path.Combine(parent, "img2");
+            Directory.CreateDirectory(dir);
+            foreach (int n in new[] { 1, 3 })
+                using (Bitmap b = new Bitmap(n, n))
+                    b.Save(Path.Combine(dir, n + ".png"), ImageFormat.Png);
+            FakeHost host = new FakeHost { Value = 3f };
+            new GraphManViewPlugin().SetHost(host);
+            ImageViewer viewer = new ImageViewer();
+            viewer.SetValueChannel(1, new ChannelRef("[0:0]"));
+            viewer.GetChannelData(1).AutoScale = false;
+            viewer.SetMaximum(1, 10);
+            ((PreferencesDisplayControlImageViewer)viewer.Configuration).Directory = dir;
+            viewer.ApplyConfig(viewer.Configuration);
+            // the time the view hands on: the newest sample's, End - Timebase
+            viewer.AdvanceTime(new DateTime(99));
+            Image shown = ((PictureBox)Field(viewer, "pictureBox")).Image;
+            Assert.Equal(3, shown == null ? 0 : shown.Width);
+            viewer.Dispose();
+            Directory.Delete(parent, true);
         }
 
         [Fact]
