@@ -78,6 +78,7 @@ namespace qualelia.Client.DisplayControls
                 }
 
                 string[] files = Directory.GetFiles(directory, "*.*", SearchOption.TopDirectoryOnly);
+                fileSystemWatcher.Path = directory;
 
                 valueFiles.Clear();
                 foreach (string filename in files)
