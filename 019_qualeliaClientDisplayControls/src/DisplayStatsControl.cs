@@ -126,7 +126,7 @@ namespace qualelia.Client.DisplayControls
                                 // Caps the buffer at 10000 values.
                                 if (average_data.Count >= 10000)
                                 {
-                                    average_data.RemoveRange(9999, average_data.Count - 9999);
+                                    average_data.RemoveRange(0, average_data.Count - 9999);
                                 }
                                 // NaN samples are left out of the average.
                                 if (!float.IsNaN(iter.CurrentValue))
