@@ -95,25 +95,32 @@ namespace ClientSources.Tests
             Assert.Equal(samples, Values(info));
         }
 
-        [Fact]
-        public void AttachedRuntimeSessionFillsSignalTreeAndDeliversChangingValues()
+        // Attaches the window to session Line1 of a runtime running these variables.
+        SignalTreeSearchControl AttachSession(params string[] variables)
         {
             string sessions = Path.Combine(dir, "sessions.txt");
-            File.WriteAllLines(sessions, new[] { "Line1 1 REAL Main.Level", "Line1 1 BOOL Main.Pump", "Line2 3 INT Other.Count" });
+            File.WriteAllLines(sessions, variables);
             Environment.SetEnvironmentVariable("PADT_ONLINE_SESSIONS", sessions);
             ClientConfiguration config = new ClientConfiguration();
             config.serverInfos[0].SrvType = typeof(LogicServer).ToString();
             config.serverInfos[0].Address = "localhost#Line1";
             config.Save(Path.Combine(dir, "ClientConfiguration.xml"));
             NewWindow();
+            frm.ConnectToServers();
+            SignalTreeSearchControl tree = (SignalTreeSearchControl)frm.DockManager.Contents[0].Control;
+            Assert.True(PumpUntil(() => tree.Config != null && tree.Config.Modules != null));
+            return tree;
+        }
+
+        [Fact]
+        public void AttachedRuntimeSessionFillsSignalTreeAndDeliversChangingValues()
+        {
+            SignalTreeSearchControl tree = AttachSession("Line1 1 REAL Main.Level", "Line1 1 BOOL Main.Pump", "Line2 3 INT Other.Count");
             LogicServer server = (LogicServer)frm.clientconfig.Servers[0];
             List<string> names = new List<string>();
             server.GetSessionNames(ref names);
             Assert.Equal(new[] { "Line1", "Line2" }, names);
 
-            frm.ConnectToServers();
-            SignalTreeSearchControl tree = (SignalTreeSearchControl)frm.DockManager.Contents[0].Control;
-            Assert.True(PumpUntil(() => tree.Config != null && tree.Config.Modules != null));
             CModule module = tree.Config.Modules.Single();
             Assert.Equal("Main", module.Name);
             Assert.Equal("REAL#Main.Level", ((CSignalLogic)module.Analog.Single()).SignalName);
@@ -124,6 +131,30 @@ namespace ClientSources.Tests
             IChannelInfo info = host.DataProvider.AddReferences(new[] { "REAL#Main.Level" })[0];
             Assert.True(info.Valid);
             Assert.True(PumpUntil(() => Values(info).Distinct().Count() >= 3));
+        }
+
+        [Fact]
+        public void LogicSearchResultIsDraggedByItsSignalName()
+        {
+            SignalTreeSearchControl tree = AttachSession("Line1 1 REAL Main.Level");
+            frm.Show();
+            ((Crownwood.DotNetMagic.Controls.TabControl)tree.Controls.Find("tabControl1", true)[0]).SelectedIndex = 1;
+            tree.Controls.Find("tbSearch", true)[0].Text = "Level";
+            Call(tree, "Search");
+            ListView results = (ListView)tree.Controls.Find("resultsList", true)[0];
+            results.Items[0].Selected = true;
+            ChannelDragObject dropped = null;
+            using (Form target = new Form { AllowDrop = true, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(50, 50) })
+            {
+                target.DragEnter += (s, e) => e.Effect = DragDropEffects.Copy;
+                target.DragDrop += (s, e) => dropped = (ChannelDragObject)e.Data.GetData(typeof(ChannelDragObject));
+                target.Show();
+                // The drag drops at once onto the window under the pointer.
+                Cursor.Position = target.PointToScreen(new System.Drawing.Point(20, 20));
+                tree.QueryContinueDrag += (s, e) => e.Action = DragAction.Drop;
+                Call(tree, "resultsList_ItemDrag", results, new ItemDragEventArgs(MouseButtons.Left, results.Items[0]));
+            }
+            Assert.Equal(new[] { "REAL#Main.Level" }, dropped.Ids);
         }
 
         [Fact]

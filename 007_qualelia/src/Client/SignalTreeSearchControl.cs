@@ -444,7 +444,7 @@ namespace qualelia.Client
             ListView.SelectedListViewItemCollection itemCollection = resultsList.SelectedItems;
             // Every item added by Search carries a CSignal tag, which the direct cast relies on.
             foreach (ListViewItem item in itemCollection)
-                saChannels.Add(((CSignal)item.Tag).Id.ToString());
+                saChannels.Add((item.Tag is CSignalLogic) ? ((CSignalLogic)item.Tag).SignalName : ((CSignal)item.Tag).Id.ToString());
             frm.RecorderControl.StartDrag();
 
             ChannelDragObject dragObject = new ChannelDragObject(saChannels.ToArray());
