@@ -158,6 +158,26 @@ namespace ClientSources.Tests
         }
 
         [Fact]
+        public void RuntimeSintIsReadSigned()
+        {
+            AttachSession("Line1 1 SINT Main.Small");
+            LogicServer server = (LogicServer)frm.clientconfig.Servers[0];
+            Assert.True(PumpUntil(() => server.VartabAvailable));
+            List<float> values = new List<float>();
+            server.NewIoDataEvent += (src, msg) => values.Add(BitConverter.ToSingle((byte[])msg.data[0], 1));
+            Assert.True(server.AddChannel("SINT#Main.Small"));
+            Assert.True(server.RequestVariablesFromServer());
+            // The runtime's reply to that request carries the byte 0xFD in each sample.
+            object hist = typeof(LogicServer).GetField("histSession", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+            Dictionary<int, byte[]> replies = (Dictionary<int, byte[]>)hist.GetType().GetField("results", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hist);
+            foreach (byte[] reply in replies.Values)
+                for (int at = 4 + 12 + 4; at < reply.Length; at += 5)
+                    reply[at] = 0xFD;
+            Assert.True(PumpUntil(() => values.Count > 0));
+            Assert.Equal(-3f, values[0]);
+        }
+
+        [Fact]
         public void MissingFileAndUnknownSessionAreRefused()
         {
             NewWindow();

@@ -494,7 +494,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(tempbuffer1[0]), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(reqData.GetChannelType(i) == 8 ? (int)(sbyte)tempbuffer1[0] : tempbuffer1[0]), (Int64)(offset));
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
