@@ -64,13 +64,16 @@ namespace ClientSources.Tests
             return values;
         }
 
-        [Fact]
-        public void ChosenFilePlaysItsSamplesIntoTheDataStoreInTimeOrder()
+        static string Samples(float[] values)
         {
-            float[] samples = Enumerable.Range(0, 40).Select(i => i * 0.5f).ToArray();
+            return "samples=" + string.Join(" ", values.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+        }
+
+        // Chooses the data file as the user does and applies it as the main window does.
+        IServer PlayFile(params string[] lines)
+        {
             string file = Path.Combine(dir, "run.dat");
-            File.WriteAllLines(file, new[] { "clk=0.001", "frames=2000", "Module_name_0=Press", "[0:1]", "name=Pressure", "unit=bar",
-                "$PDA_Tbase=0.01", "samples=" + string.Join(" ", samples.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture))) });
+            File.WriteAllLines(file, new[] { "clk=0.001", "frames=2000", "Module_name_0=Press" }.Concat(lines));
             NewWindow();
             using (FileSelectionForm dlg = new FileSelectionForm(frm.clientconfig, null))
             {
@@ -80,7 +83,14 @@ namespace ClientSources.Tests
             }
             // What the main window does once the dialog says OK.
             Call(frm, "ApplyServerChange");
-            IServer server = frm.clientconfig.Servers[0];
+            return frm.clientconfig.Servers[0];
+        }
+
+        [Fact]
+        public void ChosenFilePlaysItsSamplesIntoTheDataStoreInTimeOrder()
+        {
+            float[] samples = Enumerable.Range(0, 40).Select(i => i * 0.5f).ToArray();
+            IServer server = PlayFile("[0:1]", "name=Pressure", "unit=bar", "$PDA_Tbase=0.01", Samples(samples));
             Assert.IsType<qualeliaFilesServer>(server);
             Assert.True(server.Connected);
             CModule module = server.IoConfiguration.Modules.Single();
@@ -93,6 +103,19 @@ namespace ClientSources.Tests
             Assert.True(info.Valid);
             Assert.True(PumpUntil(() => Values(info).Count >= samples.Length));
             Assert.Equal(samples, Values(info));
+        }
+
+        [Fact]
+        public void FileWithFastAndSlowChannelPlaysBothWhole()
+        {
+            float[] fast = Enumerable.Range(0, 60).Select(i => (float)i).ToArray();
+            float[] slow = { 100, 101, 102, 103, 104, 105 };
+            PlayFile("[0:1]", "name=Fast", "$PDA_Tbase=0.01", Samples(fast), "[0:2]", "name=Slow", "$PDA_Tbase=0.1", Samples(slow));
+            IChannelInfo[] infos = ViewPluginManager.Instance.ViewHost.DataProvider.AddReferences(new[] { "0:1", "0:2" });
+            // The slow channel's samples after its first one must not reset the fast channel's buffer.
+            Assert.True(PumpUntil(() => Values(infos[0]).Count >= fast.Length && Values(infos[1]).Count >= slow.Length));
+            Assert.Equal(fast, Values(infos[0]));
+            Assert.Equal(slow, Values(infos[1]));
         }
 
         // Attaches the window to session Line1 of a runtime running these variables.

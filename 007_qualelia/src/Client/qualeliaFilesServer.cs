@@ -198,7 +198,6 @@ namespace qualelia.Client
 										{
 											bHasNewData = true;
 											newData.data[i] = tmp.ToArray();
-											if (from < usedTimeMin) usedTimeMin = from;
 											if (to > usedTimeMax) usedTimeMax = to;
 										}
 									}
@@ -217,7 +216,6 @@ namespace qualelia.Client
 										{
 											bHasNewData = true;
 											newData.data[i] = tmp.ToArray();
-											if (from < usedTimeMin) usedTimeMin = from;
 											if (to > usedTimeMax) usedTimeMax = to;
 										}
 									}
@@ -233,6 +231,9 @@ namespace qualelia.Client
 
 						if (bHasNewData)
 						{
+							// The range begins where the last message ended, after each channel's last
+							// sample, so a slower channel's earlier stamps do not reset the faster
+							// channels' buffers.
 							newData.timeRange.Begin = usedTimeMin;
 							newData.timeRange.End = usedTimeMax;
 							// currentTime moves to the latest stamp sent, which sets how far the
