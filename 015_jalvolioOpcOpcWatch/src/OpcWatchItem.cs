@@ -140,7 +140,7 @@ namespace jalvolio.Opc.OpcWatch
 			this.quality	= e.Quality.ToString();
 			// Adds milliseconds after the long time. For example, 14:03:07 and 250 ms give
 			// "14:03:07.250".
-			this.timeStamp	= e.Timestamp.ToLongTimeString() + "." + e.Timestamp.Millisecond;
+			this.timeStamp	= e.Timestamp.ToLongTimeString() + "." + e.Timestamp.Millisecond.ToString("000");
 			this.datatype	= e.Datatype.ToString();
 		}
 

@@ -1,9 +1,13 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using jalvolio.Opc.OpcWatch;
+using Opc;
+using Opc.Da;
 using Xunit;
 
 namespace OpcWatch.Tests
@@ -75,6 +79,22 @@ namespace OpcWatch.Tests
 			string first = Cell(0, 5);
 			WaitFor(() => Cell(0, 5) != first);
 			Assert.Empty(errors);
+		}
+
+		static object Get(object target, string field) => target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+		[Fact]
+		public void TimeStampShowsMillisecondsInThreeDigits()
+		{
+			watch.AddPath(Server + "Sim.Setpoint");
+			WaitFor(() => List.Items.Count == 1);
+			// A change stamped 14:03:07.005, handed over as the subscription hands its changes.
+			object adapter = Get(watch, "data");
+			object source = Get(adapter, "dataSource");
+			ItemValueResult value = new ItemValueResult(new ItemIdentifier()) { Value = 1.0, Quality = Quality.Good, Timestamp = new DateTime(2024, 1, 1, 14, 3, 7, 5) };
+			value.ClientHandle = ((Hashtable)Get(adapter, "watchByVariable")).Keys.Cast<object>().Single();
+			source.GetType().GetMethod("FireDataChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(source, new object[] { null, null, new[] { value } });
+			Assert.EndsWith(".005", Cell(0, 5));
 		}
 
 		[Fact]
