@@ -58,6 +58,17 @@ public class IecTests
         Assert.Equal(sIL, again.ToIL());
     }
 
+    [Fact]
+    public void HandlerLearnsTheSectionEndedAfterItsDeclarations()
+    {
+        Collector h = new Collector();
+        new IecDataTypeParser(h).ParseDataTypeDeclSect(Section);
+        Assert.Equal(6, h.TypesAtSectionEnd);
+        h.Error = "section refused";
+        Exception ex = Assert.Throws<Exception>(() => new IecDataTypeParser(h).ParseDataTypeDeclSect(Section));
+        Assert.Equal("Error on end of data type declaration section: section refused", ex.Message);
+    }
+
     [Theory]
     [InlineData("Bad : INT (1..10) := 11;")]
     [InlineData("Bad : SINT := 200;")]
@@ -116,10 +127,12 @@ public class IecTests
 class Collector : IIecDataTypeContentHandler
 {
     public IecDataTypeCollection Types = new IecDataTypeCollection();
+    public int TypesAtSectionEnd = -1;
+    public string Error;
     int iDepth;
     public bool StartDataTypeDeclSect() { return true; }
-    public bool EndDataTypeDeclSect() { return true; }
+    public bool EndDataTypeDeclSect() { TypesAtSectionEnd = Types.Count; return Error == null; }
     public bool StartDataTypeDecl(string sName) { iDepth++; return true; }
     public bool EndDataTypeDecl(IecDataType idt) { if (--iDepth == 0) Types.Add(idt); return true; }
-    public string ErrorString { get { return null; } }
+    public string ErrorString { get { return Error; } }
 }

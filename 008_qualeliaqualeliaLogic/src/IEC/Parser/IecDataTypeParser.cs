@@ -104,7 +104,6 @@ namespace qualelia.qualeliaLogic.IEC.Parser
 				return;
 
 			// A null handler is skipped here, and parsing still goes on through each declaration.
-			// EndDataTypeDeclSect is never called by this method.
 			if (idchContentHandler != null)
 				if(!idchContentHandler.StartDataTypeDeclSect())
 				{
@@ -117,6 +116,12 @@ namespace qualelia.qualeliaLogic.IEC.Parser
 			{
 				ParseDataTypeDecl(capDataTypeDecl.Value);
 			}
+
+			if (idchContentHandler != null)
+				if(!idchContentHandler.EndDataTypeDeclSect())
+				{
+					throw(new Exception("Error on end of data type declaration section: " + idchContentHandler.ErrorString));
+				}
 		}
 
 		/// <summary tag="adm">
