@@ -124,7 +124,7 @@ namespace qualelia.Client.GraphMan
             Profiler.WriteProfileFont(section, "AxisFont", AxisFont);
             Profiler.WriteProfileFont(section, "LegendFont", LegendFont);
             Profiler.WriteProfileInt(section, "MaxIdleTime", (int)MaxIdleTime.TotalSeconds);
-            Profiler.WriteProfileInt(section, "TimerInterval", (int)UpdateTime.TotalMilliseconds);
+            Profiler.WriteProfileInt(section, "UpdateTime", (int)UpdateTime.TotalMilliseconds);
         }
         #endregion
 
