@@ -1888,7 +1888,7 @@ namespace Jalvolio.PowerMap
 					case (int) eNodeTypes.Slave:
 					{
 						IFieldBusDataInfo dataInfo = fieldBusData[activeNetwork].GetFieldBusDataInfoAt(node.GetIndex());
-						selectedNode.Text = dataInfo.GetConfigurationName() +"( "+ dataInfo.GetDeviceNodeID() +" )";
+						selectedNode.Text = dataInfo.GetConfigurationName() +" ("+ dataInfo.GetDeviceNodeID() +")";
 					}
 						break;
 				}
