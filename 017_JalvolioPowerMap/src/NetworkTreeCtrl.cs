@@ -2499,6 +2499,7 @@ namespace Jalvolio.PowerMap
 			if (file.Name.Length < 8 || file.Name[file.Name.Length-7] != '_' || counter == -1)
 			{
 				// do not contains an correct suffix
+				counter = -1;
 				newFilename = file.DirectoryName + "\\" +
 					file.Name.Replace(file.Extension, "_00"+file.Extension);
 			}

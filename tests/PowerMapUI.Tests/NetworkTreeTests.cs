@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Jalvolio.PowerMap;
 using Jalvolio.PowerMap.FieldBusProcessor;
@@ -166,6 +167,18 @@ namespace PowerMapUI.Tests
 			tree = Open(true, new NetworkEvent());
 			Assert.Equal(new[] { "ioB (6)", "ioC (7)" }, new[] { View(tree).Nodes[0].Nodes[0].Nodes[0].Text, View(tree).Nodes[0].Nodes[0].Nodes[1].Text });
 			Assert.Equal("ioC", tree.GetMasterDcfFileName("line"));
+		}
+
+		[Fact]
+		public void NewFileNameAfterDigitsTakesTheNextFreeNumber()
+		{
+			File.WriteAllText(dir + "IO16.eds", Eds("IO16", "5"));
+			File.WriteAllText(dir + "IO16_00.eds", Eds("IO16", "5"));
+			NetworkTreeCtrl tree = new NetworkTreeCtrl();
+			MethodInfo find = typeof(NetworkTreeCtrl).GetMethod("findNameForNewFile", BindingFlags.NonPublic | BindingFlags.Instance);
+			Task<object> name = Task.Run(() => find.Invoke(tree, new object[] { dir + "IO16.eds" }));
+			Assert.True(name.Wait(20000), "findNameForNewFile did not return");
+			Assert.EndsWith("IO16_01.eds", (string)name.Result);
 		}
 
 		/// <summary>
