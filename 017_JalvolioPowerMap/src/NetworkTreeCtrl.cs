@@ -1136,7 +1136,7 @@ namespace Jalvolio.PowerMap
 						string filename;
 						filename = file.Name.Substring(file.Name.LastIndexOf("\\")+1);
 						filename = filename.Substring(0, filename.IndexOf("."));
-						file.MoveTo(file.FullName.Replace(filename, dlg.GetName()));
+						file.MoveTo(Path.Combine(file.DirectoryName, file.Name.Replace(filename, dlg.GetName())));
 					}
 					fieldBusData[activeNetwork].RenameNode(selectedNode.GetIndex(), dlg.GetName());
 					selectedNode.Text = dlg.GetName() + selectedNode.Text.Substring(selectedNode.Text.IndexOf("(")-1);
@@ -1857,7 +1857,7 @@ namespace Jalvolio.PowerMap
 									string filename;
 									filename = fi.Name.Substring(fi.Name.LastIndexOf("\\")+1);
 									filename = filename.Substring(0, filename.IndexOf("."));
-									fi.MoveTo(fi.FullName.Replace(filename, e.Label));
+									fi.MoveTo(Path.Combine(fi.DirectoryName, fi.Name.Replace(filename, e.Label)));
 								}
 								
 								treeNetwork.LabelEdit = false;
