@@ -92,6 +92,14 @@ namespace PowerMap.Tests
 			new CANopenSyntaxcheck(net, -1).CheckSyntax();
 			Assert.Equal(2, net.GetErrorMessageList().ErrorMessageCount);
 			Assert.Contains("Device ioC: COB-ID 0x185 is already used by device ioA.", net.GetErrorMessageList().ToArray());
+
+			int d = Add(net, "ioD", DeviceFiles.Eds("ioD", "9").Replace("SupportedObjects=3", "SupportedObjects=4\r\n4=0x1801") + string.Join("\r\n", new string[] {
+				"[1801]", "ParameterName=TPDO2 communication", "ObjectType=0x9", "SubNumber=2",
+				"[1801sub0]", "ParameterName=entries", "DataType=0x0005", "AccessType=ro", "DefaultValue=1",
+				"[1801sub1]", "ParameterName=COB-ID", "DataType=0x0007", "AccessType=rw", "DefaultValue=$NODEID+0x180", "" }));
+			net.SetErrorMessageList(new ErrorMessageList());
+			new CANopenSyntaxcheck(net, d).CheckSyntax();
+			Assert.Contains("Device ioD: COB-ID 0x189 is already used by object 1800sub1.", net.GetErrorMessageList().ToArray());
 		}
 
 		[Fact]

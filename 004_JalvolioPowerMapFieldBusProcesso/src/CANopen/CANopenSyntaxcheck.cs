@@ -146,7 +146,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                          // The inner loop stops when it reaches the entry itself, so each entry is
                          // compared only with the entries before it. A duplicate pair is therefore
                          // reported once, from the later entry.
-                         if (cobid.DataInfoElement.GetInternalIndex() == comp_cobid.DataInfoElement.GetInternalIndex())
+                         if (cobid == comp_cobid)
                          {
                              break;
                          }
