@@ -305,7 +305,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                         // synchronization is removed from the node instead of set. The array must
                         // have three entries and must not be null.
                         if (canOpenSynchronization[0] != null && canOpenSynchronization[0].Length > 0)
-                            newElem.SetSynchronistion(canOpenSynchronization[0], canOpenSynchronization[1], canOpenSynchronization[2]);
+                            newElem.SetSynchronistion(canOpenSynchronization[2], canOpenSynchronization[1], canOpenSynchronization[0]);
                         else
                             newElem.RemoveSynchronistion();
 
@@ -333,7 +333,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                         this.SetNodeInformation(elem.GetDeviceNodeID());
 
                         if (canOpenSynchronization[0] != null && canOpenSynchronization[0].Length > 0)
-                            elem.SetSynchronistion(canOpenSynchronization[0], canOpenSynchronization[1], canOpenSynchronization[2]);
+                            elem.SetSynchronistion(canOpenSynchronization[2], canOpenSynchronization[1], canOpenSynchronization[0]);
                         else
                             elem.RemoveSynchronistion();
                     }
@@ -1372,12 +1372,10 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                     string[] subIndizes = canOpenLoadedConfiguration.GetSubIndexList((string)txRxMapIndex[i]);
                     foreach (string szSub in subIndizes)
                     {
-                        // Unlike the TxPDO mapping above, this takes the default value first and
-                        // falls back to the actual value only when the default is empty.
-                        string strValue = canOpenLoadedConfiguration.GetAttributeValue(szSub, "DefaultValue");
+                        string strValue = canOpenLoadedConfiguration.GetAttributeValue(szSub, "actualValue");
                         if (strValue.Equals(""))
                         {
-                            strValue = canOpenLoadedConfiguration.GetAttributeValue(szSub, "actualValue");
+                            strValue = canOpenLoadedConfiguration.GetAttributeValue(szSub, "DefaultValue");
                         }
 
                         string[] values = strValue.Split('x');

@@ -103,6 +103,28 @@ namespace PowerMap.Tests
 		}
 
 		[Fact]
+		public void DevicesTakeNetworkSyncAndKeepTheirDcfRpdoMapping()
+		{
+			FieldBusNetwork net = NewNetwork();
+			int a = Add(net, "ioA", DeviceFiles.Eds("ioA", "5"));
+			net.SetSynchronization(new string[] { "5", "10000", "500" });
+			Assert.True(net.SaveNetwork(Defines.eSaveReason.saveAll));
+			int b = Add(net, "ioB", DeviceFiles.Eds("ioB", "6").Replace("SupportedObjects=3", "SupportedObjects=4\r\n4=0x1600")
+				.Replace("SupportedObjects=1\r\n1=0x2000", "SupportedObjects=2\r\n1=0x2000\r\n2=0x2001") + string.Join("\r\n", new string[] {
+				"[1600]", "ParameterName=RPDO1 mapping", "ObjectType=0x9", "SubNumber=2",
+				"[1600sub0]", "ParameterName=entries", "DataType=0x0005", "AccessType=rw", "DefaultValue=1",
+				"[1600sub1]", "ParameterName=entry 1", "DataType=0x0007", "AccessType=rw", "DefaultValue=0x20000008", "ParameterValue=0x20010008",
+				"[2001]", "ParameterName=Digital outputs", "ObjectType=0x7", "DataType=0x0005", "AccessType=rw", "PDOMapping=1", "DefaultValue=0", "" }));
+			Assert.True(net.SaveNetwork(Defines.eSaveReason.atAddNode));
+
+			Assert.Equal("Digital outputs", net.GetPDOMapParameter(b, "1600sub1", "IO_Name"));
+			Jalvolio.PowerMap.Device.IniFile dcf = new Jalvolio.PowerMap.Device.IniFile(dir + "$line$\\ioB.eds");
+			Assert.Equal(new string[] { "5", "10000", "500" }, new string[] { dcf.GetIniValue("1005", "DefaultValue"), dcf.GetIniValue("1006", "DefaultValue"), dcf.GetIniValue("1007", "DefaultValue") });
+			ICANopenConfiguration confA = (ICANopenConfiguration)net.GetFieldBusDataInfoAt(a).LoadConfiguration();
+			Assert.Equal(new string[] { "5", "500" }, new string[] { confA.GetAttributeValue("1005", "DefaultValue"), confA.GetAttributeValue("1007", "DefaultValue") });
+		}
+
+		[Fact]
 		public void MissingNetworkFileReportsErrorAndKeepsDefaults()
 		{
 			FieldBusNetwork net = new FieldBusNetwork();
