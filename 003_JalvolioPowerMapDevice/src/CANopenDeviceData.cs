@@ -2242,8 +2242,9 @@ namespace Jalvolio.PowerMap.Device
 					}                    
 				}
                 string paramName = "";
-                if (node.Attributes["ParameterName"] != null)
-                    paramName = node.Attributes["ParameterName"].Value;
+                XmlNode nameNode = (node.Attributes["subIndex"] != null) ? node.ParentNode : node;
+                if (nameNode.Attributes["name"] != null)
+                    paramName = nameNode.Attributes["name"].Value;
 				// wasChanged accumulates over the loop, so once one node has changed, the event is
 				// raised for each later node with that node's computed value.
 				if (wasChanged && (this.changeCobIDValue_event != null))
