@@ -429,7 +429,7 @@ namespace Jalvolio.PowerMap.Device
                    // entry="Dummy0002=1".
                    attr.Value = DummyName + "=" + attr.Value;
 
-                   elementNode.ChildNodes[i - 1].Attributes.Append(attr);
+                   elementNode.LastChild.Attributes.Append(attr);
                 }
 
              }

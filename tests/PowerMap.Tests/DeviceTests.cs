@@ -28,6 +28,11 @@ namespace PowerMap.Tests
 			Assert.Equal("$NODEID+0x180", dev.GetAttributeValue("1800sub1", "DefaultValue"));
 			Assert.Contains("500", dev.GetSupportedBautrate().ToArray());
 			Assert.Equal("5", dev.GetNodeID());
+
+			File.WriteAllText(eds, Eds("io", "6") + "[DummyUsage]\r\nDummy0001=1\r\nDummy0002=1\r\nDummy0005=1\r\n");
+			File.Delete(eds + ".xdc");
+			dev.LoadConfiguration(eds);
+			Assert.Equal("6", dev.GetNodeID());
 		}
 
 		[Fact]
