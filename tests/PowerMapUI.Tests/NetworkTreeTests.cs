@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Jalvolio.PowerMap;
 using Jalvolio.PowerMap.FieldBusProcessor;
@@ -176,9 +175,12 @@ namespace PowerMapUI.Tests
 			File.WriteAllText(dir + "IO16_00.eds", Eds("IO16", "5"));
 			NetworkTreeCtrl tree = new NetworkTreeCtrl();
 			MethodInfo find = typeof(NetworkTreeCtrl).GetMethod("findNameForNewFile", BindingFlags.NonPublic | BindingFlags.Instance);
-			Task<object> name = Task.Run(() => find.Invoke(tree, new object[] { dir + "IO16.eds" }));
-			Assert.True(name.Wait(20000), "findNameForNewFile did not return");
-			Assert.EndsWith("IO16_01.eds", (string)name.Result);
+			string name = null;
+			System.Threading.Thread run = new System.Threading.Thread(() => name = (string)find.Invoke(tree, new object[] { dir + "IO16.eds" }));
+			run.IsBackground = true;
+			run.Start();
+			Assert.True(run.Join(20000), "findNameForNewFile did not return");
+			Assert.EndsWith("IO16_01.eds", name);
 		}
 
 		/// <summary>
