@@ -9,6 +9,8 @@ namespace Jalvolio.PowerMap.Example
 	/// <summary>
 	/// Does the host frame's part for the network browser: creates the tree control, hands it to
 	/// NetworkEvent.Initialize with the project folder, and answers the events the browser raises.
+	/// With -standalone the browser runs without OpenPCS and adds devices itself from the project
+	/// folder.
 	/// </summary>
 	public class HostForm : Form
 	{
@@ -17,7 +19,7 @@ namespace Jalvolio.PowerMap.Example
 		private TextBox output;
 		private string projectPath;
 
-		public HostForm(string projectPath)
+		public HostForm(string projectPath, bool isOpenPCS)
 		{
 			this.projectPath = projectPath;
 			Text = "PowerMap network browser - " + projectPath;
@@ -45,7 +47,7 @@ namespace Jalvolio.PowerMap.Example
 			networkEvent.NetworkIdHasChange_event += new askFrame_delegate(delegate { Log("Network IDs changed."); });
 			networkEvent.PrintDevice_Event += new openPowerMapEditor_delegate(delegate(string file) { Log("Print device: " + file); });
 			networkEvent.PrintPreviewDevice_Event += new openPowerMapEditor_delegate(delegate(string file) { Log("Print preview of device: " + file); });
-			networkEvent.Initialize(projectPath, tree, true);
+			networkEvent.Initialize(projectPath, tree, isOpenPCS);
 			networkEvent.ResizeCtrl(ClientSize.Height, tree.Width);
 			Log("Project: " + projectPath);
 		}
@@ -94,7 +96,7 @@ namespace Jalvolio.PowerMap.Example
 			{
 				path += Path.DirectorySeparatorChar;
 			}
-			Application.Run(new HostForm(path));
+			Application.Run(new HostForm(path, Array.IndexOf(args, "-standalone") < 0));
 		}
 	}
 }
