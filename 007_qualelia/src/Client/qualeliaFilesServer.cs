@@ -158,7 +158,6 @@ namespace qualelia.Client
 			// The timer is stopped while samples are read so a slow tick does not overlap the next
 			// one; every path that leaves normally starts it again.
 			tmrQueue.Stop();
-            long usedTimeMin = currentTime;
             long usedTimeMax = currentTime;
 
             try
@@ -234,7 +233,7 @@ namespace qualelia.Client
 							// The range begins where the last message ended, after each channel's last
 							// sample, so a slower channel's earlier stamps do not reset the faster
 							// channels' buffers.
-							newData.timeRange.Begin = usedTimeMin;
+							newData.timeRange.Begin = currentTime;
 							newData.timeRange.End = usedTimeMax;
 							// currentTime moves to the latest stamp sent, which sets how far the
 							// next tick reads.
