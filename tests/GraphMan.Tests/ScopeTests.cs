@@ -72,10 +72,7 @@ namespace GraphMan.Tests
             ScopeManager copy = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
             using (Form form = GraphManTests.Show(scope))
             {
-                scope.AddChannel("sine");
-                GraphScope graph = (GraphScope)scope.graphs[0];
-                ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
-                scope.Trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+                TriggerOnSine(scope);
                 scope.Config.UpdateTime = TimeSpan.FromMilliseconds(200);
                 string xml = GraphManTests.Save(scope);
                 scope.Dispose();
@@ -103,13 +100,19 @@ namespace GraphMan.Tests
                 // What the legend's Remove does; the graph goes with its last axis.
                 channel.yAxis.RemoveChannel(channel);
                 Assert.Empty(scope.graphs);
-                scope.AddChannel("sine");
-                GraphScope graph = (GraphScope)scope.graphs[0];
-                channel = ((YAxis)graph.yAxises[0]).channelRefs[0];
-                scope.Trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+                TriggerOnSine(scope);
                 Assert.StartsWith("5.00", Capture(scope));
                 scope.Dispose();
             }
+        }
+
+        // Adds sine and triggers the scope on its rising edge through 5.
+        static void TriggerOnSine(ScopeManager scope)
+        {
+            scope.AddChannel("sine");
+            GraphScope graph = (GraphScope)scope.graphs[0];
+            ChannelRef channel = ((YAxis)graph.yAxises[0]).channelRefs[0];
+            scope.Trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
         }
 
         // Runs one capture and returns what the tool bar shows of it: the trigger channel's
