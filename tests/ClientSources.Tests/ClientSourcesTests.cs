@@ -69,11 +69,17 @@ namespace ClientSources.Tests
             return "samples=" + string.Join(" ", values.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)));
         }
 
-        // Chooses the data file as the user does and applies it as the main window does.
-        IServer PlayFile(params string[] lines)
+        string DataFile(params string[] lines)
         {
             string file = Path.Combine(dir, "run.dat");
             File.WriteAllLines(file, new[] { "clk=0.001", "frames=2000", "Module_name_0=Press" }.Concat(lines));
+            return file;
+        }
+
+        // Chooses the data file as the user does and applies it as the main window does.
+        IServer PlayFile(params string[] lines)
+        {
+            string file = DataFile(lines);
             NewWindow();
             using (FileSelectionForm dlg = new FileSelectionForm(frm.clientconfig, null))
             {
@@ -116,6 +122,21 @@ namespace ClientSources.Tests
             Assert.True(PumpUntil(() => Values(infos[0]).Count >= fast.Length && Values(infos[1]).Count >= slow.Length));
             Assert.Equal(fast, Values(infos[0]));
             Assert.Equal(slow, Values(infos[1]));
+        }
+
+        [Fact]
+        public void ChannelReferencedBeforeTheFileConnectsGetsTheFilesNameAndUnit()
+        {
+            ClientConfiguration config = new ClientConfiguration();
+            config.serverInfos[0].SrvType = typeof(qualeliaFilesServer).ToString();
+            config.serverInfos[0].Address = DataFile("[0:0]", "name=Pressure", "unit=bar", "$PDA_Tbase=0.01", Samples(new float[] { 70, 74 }));
+            config.Save(Path.Combine(dir, "ClientConfiguration.xml"));
+            NewWindow();
+            // As a layout restored at start does, before the window connects.
+            IChannelInfo info = ViewPluginManager.Instance.ViewHost.DataProvider.AddReferences(new[] { "0:0" })[0];
+            frm.ConnectToServers();
+            Assert.True(PumpUntil(() => info.Valid));
+            Assert.Equal(new[] { "Pressure", "bar" }, new[] { info.Channel.Name, info.Channel.Unit });
         }
 
         // Attaches the window to session Line1 of a runtime running these variables.

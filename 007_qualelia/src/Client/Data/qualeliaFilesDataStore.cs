@@ -285,6 +285,7 @@ namespace qualelia.Client.Data
                         info.Valid = false;
                         continue;
                     }
+                    info.Update(server.GetCSignalFromId(info.Id), GlobalDataStore.BufferSize, this, true);
                     info.Valid = server.AddChannel(info.Id);
                     channelsForDataServer.Add(info);                    
                 }
