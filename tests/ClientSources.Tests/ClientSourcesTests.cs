@@ -76,6 +76,15 @@ namespace ClientSources.Tests
             return file;
         }
 
+        // The settings folder's ClientConfiguration.xml, naming one server.
+        void SaveServer(Type srvType, string address)
+        {
+            ClientConfiguration config = new ClientConfiguration();
+            config.serverInfos[0].SrvType = srvType.ToString();
+            config.serverInfos[0].Address = address;
+            config.Save(Path.Combine(dir, "ClientConfiguration.xml"));
+        }
+
         // Chooses the data file as the user does and applies it as the main window does.
         IServer PlayFile(params string[] lines)
         {
@@ -127,10 +136,7 @@ namespace ClientSources.Tests
         [Fact]
         public void ChannelReferencedBeforeTheFileConnectsGetsTheFilesNameAndUnit()
         {
-            ClientConfiguration config = new ClientConfiguration();
-            config.serverInfos[0].SrvType = typeof(qualeliaFilesServer).ToString();
-            config.serverInfos[0].Address = DataFile("[0:0]", "name=Pressure", "unit=bar", "$PDA_Tbase=0.01", Samples(new float[] { 70, 74 }));
-            config.Save(Path.Combine(dir, "ClientConfiguration.xml"));
+            SaveServer(typeof(qualeliaFilesServer), DataFile("[0:0]", "name=Pressure", "unit=bar", "$PDA_Tbase=0.01", Samples(new float[] { 70, 74 })));
             NewWindow();
             // As a layout restored at start does, before the window connects.
             IChannelInfo info = ViewPluginManager.Instance.ViewHost.DataProvider.AddReferences(new[] { "0:0" })[0];
@@ -145,10 +151,7 @@ namespace ClientSources.Tests
             string sessions = Path.Combine(dir, "sessions.txt");
             File.WriteAllLines(sessions, variables);
             Environment.SetEnvironmentVariable("PADT_ONLINE_SESSIONS", sessions);
-            ClientConfiguration config = new ClientConfiguration();
-            config.serverInfos[0].SrvType = typeof(LogicServer).ToString();
-            config.serverInfos[0].Address = "localhost#Line1";
-            config.Save(Path.Combine(dir, "ClientConfiguration.xml"));
+            SaveServer(typeof(LogicServer), "localhost#Line1");
             NewWindow();
             frm.ConnectToServers();
             SignalTreeSearchControl tree = (SignalTreeSearchControl)frm.DockManager.Contents[0].Control;
