@@ -525,12 +525,10 @@ namespace Jalvolio.PowerMap.Device
 				if (xmlAttrName.Equals("AccessType"))
 				{
 					//get the access type
-					xPath = "//CANopenObject[@index='"+ index +"']";
-					if (allIndex[allIndex.Length-1] != "")
-						xPath += "/*[@subIndex='"+ allIndex[allIndex.Length-1] +"']";
-
+					xPath = "//parameter[@uniqueID='" + uniqueID + "']";
 					objNode = deviceXmlDoc.SelectSingleNode(xPath);
-					return Defines.ConvertParamAccess2ObjectAccessType(this.GetParameterAccessType(objNode));
+					XmlAttribute accessAttr = objNode.Attributes["access"];
+					return Defines.ConvertParamAccess2ObjectAccessType(accessAttr != null ? accessAttr.Value : "read");
 				}
 				else if (xmlAttrName.Equals("actualValue"))
 					return this.GetParameterActualValue(uniqueID)[1];
@@ -539,15 +537,17 @@ namespace Jalvolio.PowerMap.Device
 				else if (xmlAttrName.Equals("LowLimit"))
 				{
 					string[] aLimits = this.GetParameterRangeValues(uniqueID);
-					return aLimits[0];
+					return aLimits[1];
 				}
 				else if (xmlAttrName.Equals("HighLimit"))
 				{
 					string[] aLimits = this.GetParameterRangeValues(uniqueID);
 					// GetParameterRangeValues returns name, value and description for the minimum
-					// at 0 to 2 and for the maximum at 3 to 5, so 0 and 4 are used here.
+					// at 0 to 2 and for the maximum at 3 to 5, so 1 and 4 are used here.
 					return aLimits[4];
 				}
+				else if (objNode.Attributes[xmlAttrName] != null)
+					return objNode.Attributes[xmlAttrName].Value;
 			}
 			catch
 			{
@@ -594,12 +594,14 @@ namespace Jalvolio.PowerMap.Device
 				if (xmlAttrName.Equals("AccessType"))
 				{
 					//get the access type
-					xPath = "//CANopenObject[@index='"+ index +"']";
-					if (allIndex[allIndex.Length-1] != "")
-						xPath += "/*[@subIndex='"+ allIndex[allIndex.Length-1] +"']";
-
-					node = deviceXmlDoc.SelectSingleNode(xPath);
-					node.Attributes["AccessType"].Value = value;
+					node = deviceXmlDoc.SelectSingleNode("//parameter[@uniqueID='" + uniqueID + "']");
+					XmlNode accessNode = deviceXmlDoc.CreateElement("CANopenObject");
+					XmlAttribute accessAttr = deviceXmlDoc.CreateAttribute("AccessType");
+					accessAttr.Value = value;
+					accessNode.Attributes.Append(accessAttr);
+					if (node.Attributes["access"] == null)
+						node.Attributes.Append(deviceXmlDoc.CreateAttribute("access"));
+					node.Attributes["access"].Value = this.GetParameterAccessType(accessNode);
 					return true;
 				}
 
@@ -1398,7 +1400,8 @@ namespace Jalvolio.PowerMap.Device
 			bool wasChanged = false;
 			// This runs before the append, so a missing subindex 0 is created first, with the new
 			// subIndex as its actualValue.
-			wasChanged |= this.CheckSubIndex0(objNode, values[0], values[6], values[1]);
+			if (objNode != null)
+				wasChanged |= this.CheckSubIndex0(objNode, values[0], values[6], values[1]);
 			
 			if (objNode != null)
 			{
@@ -2169,6 +2172,7 @@ namespace Jalvolio.PowerMap.Device
 			bool wasChanged = false;
 			foreach(XmlNode node in nodes)
 			{
+				bool nodeChanged = false;
 				string index = "";
 				// A subobject is reported as "<index>sub<subIndex>", for example "1800sub1". An
 				// object is reported by its index alone.
@@ -2193,7 +2197,7 @@ namespace Jalvolio.PowerMap.Device
 					attr = deviceXmlDoc.CreateAttribute("actualValue");
 					attr.Value = newActualValue;
 					node.Attributes.Append(attr);
-					wasChanged = true;
+					wasChanged = nodeChanged = true;
 				}
 				else
 				{
@@ -2203,7 +2207,7 @@ namespace Jalvolio.PowerMap.Device
 					if (-1 != sUpperActualValue.IndexOf("NODEID", 0))
 					{
 						node.Attributes["actualValue"].Value = newActualValue;
-						wasChanged = true;
+						wasChanged = nodeChanged = true;
 					}
 					//if already COB-ID is an COB-ID should not be changed except node ID offset has changed; Check this here
 
@@ -2231,23 +2235,25 @@ namespace Jalvolio.PowerMap.Device
 						if((iInsActCOBID % 256 > 0) && (iInsActCOBID % 256 < 128))
 							continue;
 						node.Attributes["actualValue"].Value = newActualValue;
-						wasChanged = true;
+						wasChanged = nodeChanged = true;
 					}
 					if (sIndx.Equals("14"))
 					{
-						if((iInsActCOBID % 256 > 128) && (iInsActCOBID % 256 <= 127))
+						// RPDO communication objects keep their COB-ID when its low byte is above
+						// 128, as a TPDO COB-ID taken over from another node has. Example: 0x185 is
+						// kept, while 0x205 is recomputed.
+						if((iInsActCOBID % 256 > 128) && (iInsActCOBID % 256 <= 255))
 							continue;
 						node.Attributes["actualValue"].Value = newActualValue;
-						wasChanged = true;
+						wasChanged = nodeChanged = true;
 					}                    
 				}
                 string paramName = "";
                 XmlNode nameNode = (node.Attributes["subIndex"] != null) ? node.ParentNode : node;
                 if (nameNode.Attributes["name"] != null)
                     paramName = nameNode.Attributes["name"].Value;
-				// wasChanged accumulates over the loop, so once one node has changed, the event is
-				// raised for each later node with that node's computed value.
-				if (wasChanged && (this.changeCobIDValue_event != null))
+				// The event is raised only for a node whose value was set in this pass.
+				if (nodeChanged && (this.changeCobIDValue_event != null))
 				{
 					this.changeCobIDValue_event(newActualValue, index, paramName);
 				}
