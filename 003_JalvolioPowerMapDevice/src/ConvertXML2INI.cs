@@ -58,7 +58,9 @@ namespace Jalvolio.PowerMap.Device
         //File Info Section
         private void WriteFileInfo()
         {
-            XmlNode fileInfoNode = m_XmlDoc.SelectSingleNode("//DeviceFunction").ParentNode;
+            XmlNode fileInfoNode = m_XmlDoc.SelectSingleNode("//DeviceFunction");
+            if (fileInfoNode != null)
+                fileInfoNode = fileInfoNode.ParentNode;
             if (fileInfoNode != null)
             {
                 // Each attribute is read in its own try, so a missing one only skips its key.
@@ -427,13 +429,14 @@ namespace Jalvolio.PowerMap.Device
                 string xmlPath = "//parameter[@uniqueID='"+node.Attributes["uniqueID"].Value+"']";
                 XmlNode refNode = m_XmlDoc.SelectSingleNode(xmlPath);
 
-                if (refNode.Attributes["access"]!=null)
+                if (refNode != null && refNode.Attributes["access"]!=null)
                 {
                     string sAccessType = Defines.ConvertParamAccess2ObjectAccessType(refNode.Attributes["access"].Value);
                     WriteIniValue("AccessType", sAccessType);//access
                 }
 
                 //then write default value and parameter value
+                if (refNode != null)
                 foreach(XmlNode childNode in refNode.ChildNodes)
                 {
                     if(childNode.Name=="actualValue")
