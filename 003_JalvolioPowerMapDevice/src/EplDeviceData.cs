@@ -387,8 +387,12 @@ namespace Jalvolio.PowerMap.Device
                string uniqueID = node.Attributes["uniqueID"].Value;
                if (xmlAttrName.Equals("AccessType"))
                {
-                  path = "//CANopenObject[@index='" + index + "']";
-                  if (indextemp[indextemp.Length-1] != "")
+                  // CreateParameterNode moves AccessType to the parameter's access attribute.
+                  XmlNode paramNode = deviceXmlDoc.SelectSingleNode("//parameter[@uniqueID='" + uniqueID + "']");
+                  if (node.Attributes["AccessType"] == null && paramNode != null && paramNode.Attributes["access"] != null)
+                     return Defines.ConvertParamAccess2ObjectAccessType(paramNode.Attributes["access"].Value);
+                  path = "//CANopenObject[@index='" + indextemp[0] + "']";
+                  if (-1 != index.IndexOf("sub"))
                   {
                      path = path + "/*[@subIndex='" + indextemp[indextemp.Length-1] + "']";
                   }
@@ -945,9 +949,6 @@ namespace Jalvolio.PowerMap.Device
          XmlNode parentNode = deviceXmlDoc.SelectSingleNode(strPath);
 
          bool dirty = false;
-         // Sub-index 0 is created or refreshed before the new entry is added, so its actualValue
-         // is computed from the child count before the append.
-         dirty |= CheckSubIndex0(parentNode, values[0]);
 
          if (parentNode != null)
          {
@@ -964,10 +965,13 @@ namespace Jalvolio.PowerMap.Device
             //check if the subIndex has already been defined
             XmlNode existing = deviceXmlDoc.SelectSingleNode(
                strPath + "/CANopenSubObject[@subIndex='" + values[1] + "']");
-            // A duplicate sub-index is not replaced; the new node is dropped and only a change
-            // made by CheckSubIndex0 is reported.
+            // A duplicate sub-index is not replaced; the new node is dropped and no change is
+            // reported.
             if (null == existing)
             {
+               // Sub-index 0 is created or refreshed before the new entry is added, so its actualValue
+               // is computed from the child count before the append.
+               dirty |= CheckSubIndex0(parentNode, values[0]);
                // append this node to the node Index
                parentNode.AppendChild(newNode);
                //increment subNumber field
