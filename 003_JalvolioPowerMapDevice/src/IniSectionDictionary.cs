@@ -388,8 +388,8 @@ namespace Jalvolio.PowerMap.Device
 			if (filename=="")
 				return false;
 
-			// Overwrites the file. Encoding.ASCII turns every non-ASCII character into '?'.
-			System.IO.StreamWriter writer = new System.IO.StreamWriter(filename, false, System.Text.Encoding .ASCII );
+			// Overwrites the file as UTF-8 without a byte order mark, matching how it is read.
+			System.IO.StreamWriter writer = new System.IO.StreamWriter(filename, false, new System.Text.UTF8Encoding(false) );
 			foreach (IniFileSection anyIniSection in SectionDict.Values)
 			{
 				anyIniSection.WriteSection2Stream(writer);
