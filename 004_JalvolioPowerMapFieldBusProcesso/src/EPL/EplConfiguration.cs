@@ -17,9 +17,8 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// </summary>
 		private EplDeviceData deviceSerialize;
 		/// <summary>
-		/// Each editing call replaces this flag with its own result instead of combining them. A
-		/// call that returns false therefore leaves the flag false even if an earlier edit
-		/// succeeded.
+		/// Each editing call combines its own result into this flag. A call that returns false
+		/// therefore leaves the flag set if an earlier edit succeeded, until a save clears it.
 		/// </summary>
 		private bool bIsModified;
 
@@ -35,9 +34,9 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// </summary>
 		public int DeviceNodeID
 		{
-			// The modified flag takes the value returned by SetNodeID.
+			// The value returned by SetNodeID is combined into the modified flag.
 			set
-			{bIsModified = this.deviceSerialize.SetNodeID(value);}
+			{bIsModified |= this.deviceSerialize.SetNodeID(value);}
 		}
 
 		///<summary>
@@ -368,8 +367,8 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// <param name="values">name values to append</param>
 		public void AppendObject(string[] values)
 		{
-			// The result of the append becomes the new modified state.
-			bIsModified = this.deviceSerialize.AppendCANopenObject(values);
+			// The result of the append is combined into the modified state.
+			bIsModified |= this.deviceSerialize.AppendCANopenObject(values);
 		}
 
 
@@ -379,7 +378,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// <param name="strIndex">index des zu loeschenden Objektes</param>
 		public void RemoveObject(string strIndex)
 		{
-			bIsModified = this.deviceSerialize.RemoveObject(strIndex);
+			bIsModified |= this.deviceSerialize.RemoveObject(strIndex);
 		}
 
 		/// <summary>
@@ -389,7 +388,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// <param name="subIndex"></param>
 		public void RemoveSubObject(string objIndex, string subIndex)
 		{	
-			bIsModified = this.deviceSerialize.RemoveSubObject(objIndex, subIndex);
+			bIsModified |= this.deviceSerialize.RemoveSubObject(objIndex, subIndex);
 		}
 
 
@@ -418,7 +417,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 				}
 			}
 
-			this.bIsModified = result;
+			this.bIsModified |= result;
 			return result;
 		}
 
@@ -429,8 +428,8 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// <param name="newValue"></param>
 		public void EditObject(string index, string subIndex, string newName, string newValue)
 		{
-			// The flag reflects only whether this particular edit reported success.
-			this.bIsModified = this.deviceSerialize.EditCANOpenObject(index, subIndex, newName, newValue);
+			// The flag is set when this edit reports success and otherwise keeps its value.
+			this.bIsModified |= this.deviceSerialize.EditCANOpenObject(index, subIndex, newName, newValue);
 		
 		}
 
@@ -443,7 +442,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// <param name="description"></param>
 		public void SetDescription(string index, string subIndex, string parameter, string description)
 		{
-			this.bIsModified = this.deviceSerialize.SetDescription(index, subIndex, parameter, description);
+			this.bIsModified |= this.deviceSerialize.SetDescription(index, subIndex, parameter, description);
 		}
 
 		/// <summary>
@@ -457,8 +456,8 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		public void SetDeviceCommisioning(int nodeID, string nodeName, int networkNumber , string sNetworkName, bool isManager)
 		{
 			// Node id, node name, network number, network name and manager flag are all passed on
-			// in a single call, and its result sets the modified flag.
-			bIsModified = this.deviceSerialize.SetDeviceCommisioning(nodeID, nodeName, networkNumber, sNetworkName, isManager);
+			// in a single call, and its result is combined into the modified flag.
+			bIsModified |= this.deviceSerialize.SetDeviceCommisioning(nodeID, nodeName, networkNumber, sNetworkName, isManager);
 		}
 
 		/// <summary>
@@ -467,7 +466,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// <param name="sNodeName"></param>
 		public void SetNodeName(string sNodeName)
 		{
-			this.bIsModified = this.deviceSerialize.SetNodeName(sNodeName);
+			this.bIsModified |= this.deviceSerialize.SetNodeName(sNodeName);
 		}
 	}
 }
