@@ -227,6 +227,8 @@ namespace qualelia.Client.Data
                         }
 
                         this.buffer[runner] = newVals[i];
+                        // Gap to lastTime, which also spans any samples skipped before this one.
+                        this.buffer[runner].Difftime = tmpTime - lastTime;
 
                         //the difftime between the requesteRange and the actual measurement is handled with
                         //the first difftime (which was negative) in the new datarange
@@ -330,7 +332,7 @@ namespace qualelia.Client.Data
             // The loop leaves runner one past the slot whose Difftime made endTime non-positive.
             runner--;
             if (runner < 0)
-                runner = 0;
+                runner = this.size - 1;
             return runner;
         }
 
@@ -351,7 +353,7 @@ namespace qualelia.Client.Data
                 runner--;
                 if (runner < 0)
                     runner = this.size - 1;
-                if (runner == OriginIndex)
+                if (runner == OriginIndex && endTimeFromEnd > 0)
                     return -3; // requested too far in the past or generally bad data
             }
 
@@ -496,8 +498,11 @@ namespace qualelia.Client.Data
                     currentIndex = ringBuffer.FindIndex(iTime, ref cnt);
                 }
 
-                iTime = ringBuffer.GetTimeOfIndex(currentIndex);
-                currentX = ringBuffer.timeSync.ServerToClient(iTime);
+                if (currentIndex >= 0)
+                {
+                    iTime = ringBuffer.GetTimeOfIndex(currentIndex);
+                    currentX = ringBuffer.timeSync.ServerToClient(iTime);
+                }
                 currentValue = currentIndex < 0 ? float.NaN : ringBuffer.buffer[currentIndex].Value;
 
                 // End of buffer at the last sample, or when the next slot is the origin of a full
@@ -542,11 +547,11 @@ namespace qualelia.Client.Data
                 if (currentIndex < 0 || currentIndex == ringBuffer.OriginIndex)
                     return; //xPos already at the minimum
 
+                this.currentX -= ringBuffer.buffer[currentIndex].Difftime;
+
                 this.currentIndex--;
                 if (this.currentIndex < 0)
                     this.currentIndex = ringBuffer.size - 1;
-
-                this.currentX -= ringBuffer.buffer[currentIndex].Difftime;
                 currentValue = currentIndex < 0 ? float.NaN : ringBuffer.buffer[currentIndex].Value;
             }
 
