@@ -334,6 +334,13 @@ namespace qualelia.Client.Data
                     return;
                 long serverTimestamp = ringBuffer.timeSync.ClientToServer(x);
                 currentIndex = ringBuffer.FindIndex(serverTimestamp, ref currentCount);
+                if (currentIndex == -2)
+                {
+                    // End of data
+                    currentX = bounds.End;
+                    currentValue = float.NaN;
+                    return;
+                }
                 if (currentIndex < 0)
                 {
                     // not available , skip to bounds
@@ -377,7 +384,7 @@ namespace qualelia.Client.Data
                 }
                 // The elapsed samples are counted from the current point, and then the samples
                 // left in the current block are subtracted.
-                int counter = (int)(x - currentX) / Timebase;
+                int counter = (int)((x - currentX) / Timebase);
                 currentX = x;
                 counter = counter - (ringBuffer.buffer[currentIndex].Count - currentCount);
                 if (counter > 0)
