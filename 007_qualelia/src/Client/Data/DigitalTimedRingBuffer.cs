@@ -154,6 +154,7 @@ namespace qualelia.Client.Data
 		protected unsafe void AddData(byte[] newData)
 		{
 			int len = newData.Length / 10;
+			if (len == 0) return;
 			int currentIndex = (LastTimeIndex + 1) % size;
             long currentTime = 0;
 
@@ -319,8 +320,11 @@ namespace qualelia.Client.Data
                 }
                 
                 // set the exact x-coord
-                t = ringBuffer.GetTimeOfIndex(currentIndex);
-                currentX = ringBuffer.timeSync.ServerToClient(t);
+                if (currentIndex >= 0)
+                {
+                    t = ringBuffer.GetTimeOfIndex(currentIndex);
+                    currentX = ringBuffer.timeSync.ServerToClient(t);
+                }
                 currentValue = (currentIndex < 0 ? float.NaN :
                     ringBuffer.buffer[currentIndex].Value);
 
@@ -392,12 +396,14 @@ namespace qualelia.Client.Data
                 else
                 {
                     // at end, virtually only in next interval
-                    if (currentIndex >= 0 || currentIndex != ringBuffer.LastTimeIndex)
+                    if (currentIndex >= 0 && currentIndex != ringBuffer.LastTimeIndex)
                     {
                         currentX += ringBuffer.buffer[(currentIndex + 1) % ringBuffer.size].Difftime;
                         nextIsVirtual = false;
                         currentIsVirtual = true;
                     }
+                    else
+                        nextIsVirtual = false; // no next interval: the next call reaches Next(), which sets eob
                 }
             }
 
@@ -469,8 +475,8 @@ namespace qualelia.Client.Data
             }
             // Once the running sum passes the timestamp, the scan has gone one entry too far, so
             // it steps back to the sample in effect at that time.
-            nIndex--;
-            if (nIndex < 0) nIndex = 0;
+            if (time < 0) nIndex--;
+            if (nIndex < 0) nIndex = size - 1;
             return nIndex ;
         }
 
@@ -489,7 +495,7 @@ namespace qualelia.Client.Data
                     nIndex = size - 1;
                 }
                 if(nIndex == OriginIndex)
-                    return -3;
+                    break;
             }
             nIndex = nIndex % size;
             return nIndex;
