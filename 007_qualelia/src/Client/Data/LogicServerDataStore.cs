@@ -160,7 +160,8 @@ namespace qualelia.Client.Data
 					// The new handler covers the whole channel list, not just the new entries.
 					// Older handlers stay queued until HandleNewData drops them.
 					DataRequestHandler rh = new DataRequestHandler(server.RequestID, channelList);
-					requestHandlers.Add(rh);
+					lock (requestHandlers)
+						requestHandlers.Add(rh);
 
                     qualeliaLogger.Log(Level.Info, String.Format("new request handler : {0}", rh.RequestId));
                     for (int i = 0; i < rh.Channels.Length; i++)
