@@ -479,6 +479,7 @@ namespace qualelia.Client.Data
                 string errMsg = String.Format("Error connecting to dataProvider of server {0} : {1}", server.ServerName, ex.Message);
                 qualeliaLogger.Log(Level.Exception, errMsg);
 
+                server.NewIoDataEvent -= new NewIoDataEventHandler(server_NewIoDataEvent);
                 dataProvider = null;
 
                 UpdateChannels();
@@ -788,15 +789,15 @@ namespace qualelia.Client.Data
             acrb.Insert(data, new TimeRange(250010, TimeSpan.FromMilliseconds(10)));
 
             SignalId id1 = new SignalId(1, 1, true);
-            data = new byte[1 * 4];
             unsafe
             {
+                data = new byte[4 * sizeof(BoolData)];
 
                 fixed (byte* dd = &data[0])
                 {
 
                     BoolData* bools = (BoolData*)dd;
-                    for (int i = 0; i < data.Length; i++)
+                    for (int i = 0; i < data.Length / sizeof(BoolData); i++)
                     {
                         bools[i].Count = i + 1;
                         bools[i].Value = i % 2 == 0 ? 0 : 1;
