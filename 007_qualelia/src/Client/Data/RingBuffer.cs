@@ -140,8 +140,11 @@ namespace qualelia.Client.Data
                         }
                         else
                         {
-                            byte[] invalidData = CreateInvalidData(nrInvalidData);
-                            AddData(invalidData);
+                            if (nrInvalidData > 0)
+                            {
+                                byte[] invalidData = CreateInvalidData(nrInvalidData);
+                                AddData(invalidData);
+                            }
                             AddData(newData);
                         }
                     }
@@ -477,7 +480,8 @@ namespace qualelia.Client.Data
 				}
 				if(x > bounds.End)
 				{
-					GotoX(bounds.End);
+					currentX = bounds.End;
+					currentValue = float.NaN;
 					return;
 				}
 
