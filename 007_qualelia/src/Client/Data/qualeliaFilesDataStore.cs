@@ -107,6 +107,11 @@ namespace qualelia.Client.Data
                     }
                     qualeliaLogger.Log(Level.Verbose, String.Format("Adding channel {0} to request map", ids[i]));
                     CSignal csig = server.GetCSignalFromId(ids[i]);
+                    if (csig == null)
+                    {
+                        qualeliaLogger.Log(Level.Warning, String.Format("channel {0} not found", ids[i]));
+                        continue;
+                    }
                     // A new ChannelInfo joins the list with no RefCount increment in this method.
                     ChannelInfo newinfo = new ChannelInfo(csig.Id, csig, GlobalDataStore.BufferSize, this, true);
                     if (newinfo != null)
@@ -124,7 +129,10 @@ namespace qualelia.Client.Data
                     // server.RequestID is read after the AddChannel calls, so the handler is tied
                     // to the request that includes the new channels.
                     DataRequestHandler requestHandler = new DataRequestHandler(server.RequestID, channelList);
-                    requestHandlers.Add(requestHandler);
+                    lock (requestHandlers)
+                    {
+                        requestHandlers.Add(requestHandler);
+                    }
                     qualeliaLogger.Log(Level.Info, String.Format("new request handler : {0}", requestHandler.RequestId));
                     for (int i = 0; i < requestHandler.Channels.Length; i++)
                     {
@@ -439,9 +447,6 @@ namespace qualelia.Client.Data
 					qualeliaLogger.Log(Level.Info, string.Format("Time resynchronization with server {0}", this.Server.ToString()));
 				}
                 lastTime = new DateTime(ServerToClient(newData.timeRange.End) - 1000);
-				// The final lastTime is the raw server end time. This overwrites the converted
-				// value on the line above.
-				lastTime = new DateTime(newData.timeRange.End);
             }
 			finally
 			{
