@@ -75,14 +75,36 @@ namespace qualelia.Client
         /// </summary>
         public void RemoteAdvise(IDiagnoseEventHandler eventHandler)
         {
-            if (provider != null)
-                provider.Advise(eventHandler);
+            try
+            {
+                if (provider != null)
+                    provider.Advise(eventHandler);
+            }
+            catch (OperationException ex)
+            {
+                HandleException(ex);
+            }
+            catch (RemotingException ex2)
+            {
+                HandleException(ex2);
+            }
         }
 
         public void RemoteUnadvise(IDiagnoseEventHandler eventHandler)
         {
-            if (provider != null)
-                provider.Unadvise(eventHandler);
+            try
+            {
+                if (provider != null)
+                    provider.Unadvise(eventHandler);
+            }
+            catch (OperationException ex)
+            {
+                HandleException(ex);
+            }
+            catch (RemotingException ex2)
+            {
+                HandleException(ex2);
+            }
         }
 
         public void Advise(IDiagnoseEventHandler eventHandler)

@@ -478,6 +478,9 @@ namespace qualelia.Client
 			if (!connectionlost) OnBeforeDisconnect(this, new ServerEventArgs(this));
 				
 			ioManagerProxy.OnDisconnect(connectionlost);
+			// A remote failure while OnDisconnect unsubscribes runs Disconnect(true), which has
+			// already done the rest.
+			if (!connected) return;
 			
 			if (!connectionlost) {
 				// we don't need to unsubscribe since we are declining requests anyway
