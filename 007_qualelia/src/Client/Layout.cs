@@ -322,7 +322,7 @@ namespace qualelia.Client
 				selectedLayoutIndex = 0;
 
 			//initially, print first layout
-			if(layouts.Count > selectedLayoutIndex)
+			if(selectedLayoutIndex >= 0 && layouts.Count > selectedLayoutIndex)
 				currentLayout = (Layout)layouts[selectedLayoutIndex];
 
 			xmlIn.Close();
