@@ -135,7 +135,7 @@ namespace qualelia.Client
                     if (view2 != null)
                     {
                         SortedDictionary<string, EventHandler> entries = view2.ContextMenuEntries;
-                        if (entries != null && entries.Count>0)
+                        if (entries != null && entries.Count>0 && !items.ContainsKey(view.ViewName))
                         {
                             items.Add(view.ViewName, entries);
                         }
