@@ -101,6 +101,7 @@ namespace qualelia.Client
             if (tmrFade.Interval == 1)
             {
                 e.Cancel = false;
+                frmSplash = null;
                 return;
             }
             // With other forms open, each close is cancelled and retried from the timer one
