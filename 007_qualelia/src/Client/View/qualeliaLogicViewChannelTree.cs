@@ -132,18 +132,37 @@ namespace qualelia.Client.View
 				if (!string.IsNullOrEmpty(value))
 				{
                     bool dummy;
-                    // The out flag reports whether the string parsed. A null, empty or unparseable
-                    // value leaves node null, which clears the selection.
+                    // The out flag reports whether the string parsed. A null or empty value, or
+                    // one that matches no node, leaves node null, which clears the selection.
                     SignalId signalId = SignalId.Parse(value, out dummy);
                     if (dummy)
                     {
                         node = signalTree.GetSignalNode(signalId);
+                    }
+                    else
+                    {
+                        // Logic signals share an empty id; the getter gives their SignalName.
+                        node = FindLogicNode(signalTree.Tree.Nodes, value);
                     }
 				}
 
 				//select node
 				signalTree.Tree.SelectedNode = node;
 			}
+		}
+
+		private static Crownwood.DotNetMagic.Controls.Node FindLogicNode(Crownwood.DotNetMagic.Controls.NodeCollection nodes, string signalName)
+		{
+			foreach (Crownwood.DotNetMagic.Controls.Node n in nodes)
+			{
+				IoConfiguration.CSignalLogic signal = n.Tag as IoConfiguration.CSignalLogic;
+				if (signal != null && signal.SignalName == signalName)
+					return n;
+				Crownwood.DotNetMagic.Controls.Node found = FindLogicNode(n.Nodes, signalName);
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		public event ChannelNodeEventHandler AfterSelect
