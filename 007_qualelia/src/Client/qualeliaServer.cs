@@ -303,6 +303,9 @@ namespace qualelia.Client
 				return true;
 			}
 
+			if (ioManagerProxy == null) {
+				ioManagerProxy = new qualeliaIoManagerProxy(this);
+			}
 			bool isLocalhost = IsLocalHost();
 			string iSContactString;
 			if (isLocalhost) {
