@@ -90,7 +90,7 @@ namespace qualelia.Utility.Controls
 			barRect.Height /= 2;
 
 			// A control narrower than the reserved text area leaves no bar and no brush.
-			if(barRect.Width == 0 || barRect.Height == 0)
+			if(barRect.Width <= 0 || barRect.Height <= 0)
 				return;
 
 			gradBrush = new LinearGradientBrush(barRect, Color.Green, Color.Red, 0f);
@@ -127,7 +127,7 @@ namespace qualelia.Utility.Controls
 			// One tick is one thirty-second of max, and every fourth tick is labeled. With max
 			// 128, the ticks are 4 apart and the labels read 0, 16, 32 and so on.
 			float scaledMax = max/8.0f/4.0f;
-			int segString = (int) scaledMax;
+			int segString = Math.Max(1, (int) scaledMax);
 
 			float lineThickBig = Height/4.0f;
 			float lineThickSmall = Height/2.0f;
@@ -138,7 +138,7 @@ namespace qualelia.Utility.Controls
 			int line = 0;
 			float x = 0.0f;
 
-			while(x <= barRect.Width)
+			while(length > 0.0f && x <= barRect.Width)
 			{
 				if(line%4 == 0)
 				{
