@@ -641,9 +641,8 @@ namespace qualelia.Utility.Controls.Tree
 
                                         
                                         Node connectorNode = new Node(connectorName, connector.ImageIndex);
-                                        // The tag holds the connector's BaseId, not the connector
-                                        // itself.
-                                        connectorNode.Tag = connector.BaseId;
+                                        // The tag holds the connector itself.
+                                        connectorNode.Tag = connector;
 
                                         for (int j = 0; j < connector.Signals.Length; j++)
                                         {
@@ -1126,7 +1125,8 @@ namespace qualelia.Utility.Controls.Tree
                     int y = 2;
                     for (int i = startIndex; i < stopIndex; i++)
                     {
-                        g.DrawImageUnscaled(tree.ImageList.Images[nodes[i].ImageIndex], 2, y);
+                        if (nodes[i].ImageIndex >= 0)
+                            g.DrawImageUnscaled(tree.ImageList.Images[nodes[i].ImageIndex], 2, y);
                         g.DrawString(nodes[i].Text, tree.Font, SystemBrushes.HighlightText, 20, y);
                         y += nodeHeight;
                     }
@@ -1308,6 +1308,19 @@ namespace qualelia.Utility.Controls.Tree
                     }
                     dragObject = CreateDragObject((CSignal[])signalsList.ToArray(typeof(CSignal)));
 
+                }
+                else if (tag is CConnector)
+                {
+                    ArrayList signalsList = new ArrayList();
+                    CConnector connector = (CConnector) tag;
+                    for (int i = 0; i < connector.Signals.Length; i++)
+                    {
+                        if (allowInvalid || connector.Signals[i].Valid)
+                        {
+                            signalsList.Add(connector.Signals[i]);
+                        }
+                    }
+                    dragObject = CreateDragObject((CSignal[])signalsList.ToArray(typeof(CSignal)));
                 }
                 else if (tag is CGroup)
                 {
