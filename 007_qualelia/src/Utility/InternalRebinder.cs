@@ -8,8 +8,8 @@ namespace qualelia.Utility
     internal sealed class InternalRebinder : SerializationBinder
     {
         /// <summary>
-        /// Resolves the type from the names given in the stream; the executing assembly's name is
-        /// read but not used.
+        /// Resolves the type name given in the stream against the executing assembly's name;
+        /// the stream's assembly name is not used.
         /// </summary>
         public override Type BindToType(string assemblyName, string typeName)
         {
@@ -18,7 +18,7 @@ namespace qualelia.Utility
             string currentAssemblyName = currentAssembly.FullName;
 
             resultType = Type.GetType(String.Format("{0}, {1}",
-                typeName, assemblyName));
+                typeName, currentAssemblyName));
             return resultType; 
         }
     }
