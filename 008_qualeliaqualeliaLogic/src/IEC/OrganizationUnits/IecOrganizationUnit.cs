@@ -132,10 +132,18 @@ namespace qualelia.qualeliaLogic.IEC.OrganizationUnits
         public virtual IecOrganizationUnit Clone()
         {
             // MemberwiseClone copies every field shallowly, so only Variables and Status are
-            // deep-copied below. The htVarCollections table, the per-declaration collections and
-            // any other references stay shared between the original and the clone, so adding
-            // variables through GetVariables on one also affects the other.
+            // deep-copied below. The htVarCollections table and its per-declaration collections
+            // are copied too, so adding variables through GetVariables on one does not affect the
+            // other; the variables in them stay shared, as do any other references.
             IecOrganizationUnit icpResult = (IecOrganizationUnit)this.MemberwiseClone();
+            icpResult.htVarCollections = new Hashtable();
+            foreach (DictionaryEntry deEntry in this.htVarCollections)
+            {
+                IecVarCollection colVars = new IecVarCollection();
+                foreach (IecVar varX in (IecVarCollection)deEntry.Value)
+                    colVars.Add(varX);
+                icpResult.htVarCollections[deEntry.Key] = colVars;
+            }
             // A null Variables or Status is left null on the clone rather than being copied.
             if (this.Variables != null)
                 icpResult.Variables = this.Variables.Clone();
