@@ -138,6 +138,17 @@ namespace System
 
         //
         // Summary:
+        //     Returns a hash code built from begin and end values.
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (this.iBegin * 397) ^ this.iEnd;
+            }
+        }
+
+        //
+        // Summary:
         //     Equality check for ranges.
         //
         // Parameters:
