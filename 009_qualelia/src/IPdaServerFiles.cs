@@ -21,7 +21,7 @@ namespace qualelia
         /// later are included without editing this value.
         /// </summary>
         AllNonAdmin = 0x7fffffff & ~SaveLayoutOnServer,
-        Admin = AllNonAdmin,
+        Admin = AllNonAdmin | SaveLayoutOnServer,
         All = 0x7fffffff,
         Local = SaveLayoutOnServer,
     }
