@@ -371,7 +371,7 @@ namespace Interop.CXPROJDATALib
                     // The count is read before RemoveAt, so "count <= 1" below means the list is
                     // now empty. In that case the connection point is released and both fields are
                     // nulled, so the next add runs Init again.
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     DNodeListCtrlEvents_SinkHelper _SinkHelper;
                     if (index < count)
@@ -430,7 +430,7 @@ namespace Interop.CXPROJDATALib
             {
                 lock (this)
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     DNodeListCtrlEvents_SinkHelper _SinkHelper;
                     if (index < count)
@@ -482,7 +482,7 @@ namespace Interop.CXPROJDATALib
             {
                 lock (this)
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     DNodeListCtrlEvents_SinkHelper _SinkHelper;
                     if (index < count)
@@ -568,7 +568,7 @@ namespace Interop.CXPROJDATALib
             {
                 lock (this)
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     DPDBChangeEvent_SinkHelper _SinkHelper;
                     if (index < count)
@@ -651,7 +651,7 @@ namespace Interop.CXPROJDATALib
             {
                 lock (this)
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     DNodeTreeCtrlEvents_SinkHelper _SinkHelper;
                     if (index < count)
@@ -703,7 +703,7 @@ namespace Interop.CXPROJDATALib
             {
                 lock (this)
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     DNodeTreeCtrlEvents_SinkHelper _SinkHelper;
                     if (index < count)
