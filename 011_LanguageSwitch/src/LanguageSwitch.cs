@@ -46,8 +46,13 @@ public class LanguageSwitch
 		bool returnValue = false;
 		// On an unreachable service, returnValue stays false, so non-silent runs also report a
 		// switching error.
-		if ( (object)remoteObject != null )
-		     returnValue = remoteObject.SwitchLanguage( sComingLanguage );
+		if ( (object)remoteObject != null ) {
+			try {
+				returnValue = remoteObject.SwitchLanguage( sComingLanguage );
+			} catch ( Exception ) {
+				MessageBox.Show( "Can not connect to server.", "LanguageSwitchService", MessageBoxButtons.OK, MessageBoxIcon.Warning );
+			}
+		}
 		else
 			MessageBox.Show( "Can not connect to server.", "LanguageSwitchService", MessageBoxButtons.OK, MessageBoxIcon.Warning );
 
@@ -68,10 +73,12 @@ public class LanguageSwitch
 
 			OpenPCS objOpenPCS = new OpenPCSClass();
 			IOpenPCSRemoteCtl _myOpenPCSEx = (IOpenPCSRemoteCtl)((IOpenPCS)objOpenPCS).CreateOpenPCSInterface();
-			// Requests a close through the COM remote-control interface and reports "not running"
-			// without waiting, so the switch proceeds while the instance may still be shutting
-			// down.
+			// Requests a close through the COM remote-control interface and waits for the
+			// instance to exit before reporting "not running".
 			_myOpenPCSEx.CloseEx( 0 );
+			// Polls HasExited: under Mono, WaitForExit returns at once for a process it did not start.
+			while ( ! p.HasExited )
+				System.Threading.Thread.Sleep( 100 );
 			return false;
 		}
 
