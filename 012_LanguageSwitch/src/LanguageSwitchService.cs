@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Collections;
 
 namespace LanguageSwitch
 {
@@ -52,7 +53,10 @@ namespace LanguageSwitch
 		{
 			m_SWLogFile.WriteLine("Server: OnStart");
 			m_SWLogFile.Flush();
-			TcpChannel chan = new TcpChannel(8089);
+			IDictionary chanProps = new Hashtable();
+			chanProps["port"] = 8089;
+			chanProps["bindTo"] = "127.0.0.1";
+			TcpChannel chan = new TcpChannel(chanProps, null, null);
 			m_SWLogFile.WriteLine("Server: OnStart - Channel created");
 			m_SWLogFile.Flush();
 			ChannelServices.RegisterChannel(chan);
