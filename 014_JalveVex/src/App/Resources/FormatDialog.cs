@@ -648,8 +648,7 @@ namespace App.Resources
 				case NumberKind.Number:
 				case NumberKind.Currency:
 					// Currency and Scientific both start from the same table entry; the real
-					// currency format is rebuilt once the option controls fire their change
-					// events.
+					// currency format is rebuilt from the option controls below.
 					Format=(kind==NumberKind.Currency?StringTable.Ε():StringTable.Ζ());
 					// Suppresses OnNegativeChanged while the up-down, checkbox and list are reset,
 					// since each reset fires its own change event.
@@ -669,6 +668,10 @@ namespace App.Resources
 					symbolLabel.Visible=kind==NumberKind.Currency;
 					symbolAfterCheckBox.Visible=kind==NumberKind.Currency;
 					symbolTextBox.Text=(kind==NumberKind.Currency?NumberFormatInfo.CurrentInfo.CurrencySymbol:string.Empty);
+					if(kind==NumberKind.Currency)
+					{
+						this.OnNumberOptionChanged(this,EventArgs.Empty);
+					}
 					numberPanel.Visible=true;
 					break;
 			}
@@ -739,12 +742,22 @@ namespace App.Resources
 			// empty, so order does not matter.
 			if(symbolAfterCheckBox.Checked)
 			{
-				return f+symbolTextBox.Text;
+				return f+EscapeLiteral(symbolTextBox.Text);
 			}
 			else
 			{
-				return symbolTextBox.Text+f;
+				return EscapeLiteral(symbolTextBox.Text)+f;
 			}
+		}
+
+		private static string EscapeLiteral(string text)
+		{
+			string result=string.Empty;
+			foreach(char c in text)
+			{
+				result+="\\"+c;
+			}
+			return result;
 		}
 
 		#region --Events--
