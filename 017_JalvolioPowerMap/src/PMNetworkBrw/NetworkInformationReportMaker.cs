@@ -390,9 +390,9 @@ namespace Jalvolio.PowerMap.PMNetworkBrw
 			reportBuilder.AddPageHeaderLine();
 			reportBuilder.AddPageFooterLine();
 			
-			// Every section below is added inside this single horizontal layout, which
+			// Every section below is added inside this single vertical layout, which
 			// FinishLinearLayout closes at the end of the method.
-			reportBuilder.StartLinearLayout(Direction.Horizontal);
+			reportBuilder.StartLinearLayout(Direction.Vertical);
 
 			reportBuilder.AddText("\n");
 
@@ -659,7 +659,7 @@ namespace Jalvolio.PowerMap.PMNetworkBrw
 			
 			reportBuilder.DefaultTablePen = globalTablePen;
 
-			// This closes the horizontal layout opened at the start. It must stay the last call,
+			// This closes the vertical layout opened at the start. It must stay the last call,
 			// after every section has been added.
 			reportBuilder.FinishLinearLayout();
 		}
