@@ -26,6 +26,8 @@ namespace qualelia.Client.DisplayControls
 
         private string sourceFile;
 
+        private int chartMouseClickSubscribers;
+
         #endregion
 
         #region Destructor
@@ -80,16 +82,17 @@ namespace qualelia.Client.DisplayControls
             {
                 base.MouseClick += value;
                 this.chartViewer.MouseClick += value;
-                // The chart's own MouseDown is forwarded as a MouseClick on this control. Each
-                // added handler subscribes OnChartMouseClick again, so with several subscribers it
-                // fires once per subscriber.
-                this.chartViewer.Chart.MouseDown += new PerpetuumSoft.Framework.Model.MouseEventHandler(OnChartMouseClick);
+                // The chart's own MouseDown is forwarded as a MouseClick on this control.
+                // OnChartMouseClick is subscribed once, when the first handler is added.
+                if (chartMouseClickSubscribers++ == 0)
+                    this.chartViewer.Chart.MouseDown += new PerpetuumSoft.Framework.Model.MouseEventHandler(OnChartMouseClick);
             }
             remove
             {
                 base.MouseClick -= value;
                 this.chartViewer.MouseClick -= value;
-                this.chartViewer.Chart.MouseDown -= new PerpetuumSoft.Framework.Model.MouseEventHandler(OnChartMouseClick);
+                if (chartMouseClickSubscribers > 0 && --chartMouseClickSubscribers == 0)
+                    this.chartViewer.Chart.MouseDown -= new PerpetuumSoft.Framework.Model.MouseEventHandler(OnChartMouseClick);
             }
         }
 
