@@ -51,6 +51,24 @@ namespace qualelia.Client.DisplayControls
         {
         }
 
+        private static string ToTypeName(string fileName)
+        {
+            char[] chars = fileName.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
+            {
+                if (!char.IsLetterOrDigit(chars[i]) && chars[i] != '_')
+                {
+                    chars[i] = '_';
+                }
+            }
+            string name = new string(chars);
+            if (name.Length == 0 || char.IsDigit(name[0]))
+            {
+                name = "_" + name;
+            }
+            return name;
+        }
+
         /// <summary>
         /// Returns generated type name to Type, or null if compilation fails. Every call replaces
         /// controlAssembly and resets it to null first, so a failed call leaves it null.
@@ -111,12 +129,13 @@ namespace qualelia.Client.DisplayControls
 
                                 // Create Properties
                                 {
-                                    // Type names come from the file name with dots replaced, for
+                                    // Type names come from the file name with dots and other
+                                    // non-identifier characters replaced, for
                                     // example "gauge.chart" becomes "gauge_chart" and
                                     // "gauge_chartPropTab". Two files with the same name in
                                     // different folders produce duplicate types and make the whole
                                     // compilation fail.
-                                    CodeTypeDeclaration propertiesClass = new CodeTypeDeclaration(f.Name.Replace('.', '_') + "PropTab");
+                                    CodeTypeDeclaration propertiesClass = new CodeTypeDeclaration(ToTypeName(f.Name) + "PropTab");
                                     myNamespace.Types.Add(propertiesClass);
                                     propertiesClass.IsClass = true;
                                     propertiesClass.BaseTypes.Add(new CodeTypeReference(
@@ -135,7 +154,7 @@ namespace qualelia.Client.DisplayControls
 
                                 // Create control class itself:
                                 {
-                                    CodeTypeDeclaration controlClass = new CodeTypeDeclaration(f.Name.Replace('.', '_'));
+                                    CodeTypeDeclaration controlClass = new CodeTypeDeclaration(ToTypeName(f.Name));
                                     myNamespace.Types.Add(controlClass);
                                     controlClass.IsClass = true;
                                     controlClass.BaseTypes.Add(new CodeTypeReference(
@@ -147,7 +166,7 @@ namespace qualelia.Client.DisplayControls
                                     // imports added above.
                                     controlClass.CustomAttributes.Add(new CodeAttributeDeclaration("DisplayName", new CodeAttributeArgument(new CodePrimitiveExpression("[D] " + ctrlname))));
                                     controlClass.CustomAttributes.Add(new CodeAttributeDeclaration("ControlPropertiesTab",
-                                        new CodeAttributeArgument(new CodeTypeOfExpression(f.Name.Replace('.', '_') + "PropTab"))));
+                                        new CodeAttributeArgument(new CodeTypeOfExpression(ToTypeName(f.Name) + "PropTab"))));
 
                                     controlClass.CustomAttributes.Add(new CodeAttributeDeclaration("Serializable"));
 
