@@ -184,7 +184,7 @@ namespace qualelia.Client.DisplayControls
                         if (chkRelativeValues.Checked && (maxValue < 0 || maxValue > 1))
                             continue;
                         if (File.Exists((string)grdCases.Rows[i].Cells[clmImage.Index].Value))
-                            dct.Add(maxValue, (string)grdCases.Rows[i].Cells[clmImage.Index].Value);
+                            dct[maxValue] = (string)grdCases.Rows[i].Cells[clmImage.Index].Value;
                     }
                 }
                 
@@ -233,7 +233,7 @@ namespace qualelia.Client.DisplayControls
 
         private void grdCases_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == clmImage.Index && ofd.ShowDialog() == DialogResult.OK)
+            if (e.RowIndex >= 0 && e.ColumnIndex == clmImage.Index && ofd.ShowDialog() == DialogResult.OK)
                 grdCases.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = ofd.FileName;
         }
     }
