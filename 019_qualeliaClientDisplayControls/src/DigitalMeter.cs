@@ -152,7 +152,7 @@ namespace qualelia.Client.DisplayControls
         void digitalLED_TextChanged(object sender, EventArgs e)
         {
             float value = float.NaN;
-            if (float.TryParse(digitalLED.Text, out value))
+            if (float.TryParse(digitalLED.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out value))
             {
                 if (value <= GetWarningLevel(1))
                 {
