@@ -1128,7 +1128,7 @@ namespace qualelia.Client.DisplayControls
 				if (bctrl.GetChannelData(index).DangerLevelSignal != null)
 					xmlOut.WriteAttributeString("DangerSignal", bctrl.GetChannelData(index).DangerLevelSignal.Id.ToString(CultureInfo.CurrentUICulture));
 				// The Fixed* values are written using CurrentUICulture. They are read back with
-				// float.TryParse and the current culture, and a value that does not parse is
+				// float.TryParse and CurrentUICulture, and a value that does not parse is
 				// silently skipped.
 				xmlOut.WriteAttributeString("FixedMinimum", bctrl.GetChannelData(index).FixedMinimum.ToString(CultureInfo.CurrentUICulture));
 				xmlOut.WriteAttributeString("FixedMaximum", bctrl.GetChannelData(index).FixedMaximum.ToString(CultureInfo.CurrentUICulture));
@@ -1287,7 +1287,6 @@ namespace qualelia.Client.DisplayControls
 										// applied to a missing slot.
 										if (bctrl.GetChannelData(number) == null)  // check if supported
 										{
-											xmlIn.ReadEndElement();
 											break;
 										}
 									}
@@ -1339,19 +1338,19 @@ namespace qualelia.Client.DisplayControls
 									}
 
 									strValue = xmlIn.GetAttribute("FixedMinimum");
-									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, out floatValue))
+									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, NumberStyles.Float, CultureInfo.CurrentUICulture, out floatValue))
 										bctrl.GetChannelData(number).FixedMinimum = floatValue;
 
 									strValue = xmlIn.GetAttribute("FixedMaximum");
-									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, out floatValue))
+									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, NumberStyles.Float, CultureInfo.CurrentUICulture, out floatValue))
 										bctrl.GetChannelData(number).FixedMaximum = floatValue;
 
 									strValue = xmlIn.GetAttribute("FixedWarning");
-									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, out floatValue))
+									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, NumberStyles.Float, CultureInfo.CurrentUICulture, out floatValue))
 										bctrl.GetChannelData(number).FixedWarning = floatValue;
 
 									strValue = xmlIn.GetAttribute("FixedDanger");
-									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, out floatValue))
+									if (bctrl != null && string.IsNullOrEmpty(strValue) == false && float.TryParse(strValue, NumberStyles.Float, CultureInfo.CurrentUICulture, out floatValue))
 										bctrl.GetChannelData(number).FixedDanger = floatValue;
 								}
 								break;
