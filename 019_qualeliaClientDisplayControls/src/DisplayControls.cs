@@ -417,7 +417,7 @@ namespace qualelia.Client.DisplayControls
                 {
                     float sizeFloat = 0;
                     int styleInt = 0;
-                    if (float.TryParse(fontString[1], out sizeFloat) && int.TryParse(fontString[2], out styleInt))
+                    if (float.TryParse(fontString[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out sizeFloat) && int.TryParse(fontString[2], NumberStyles.Integer, CultureInfo.CurrentUICulture, out styleInt))
                     {
                         // With a zero style mask this regular font is the final value. Otherwise
                         // it is replaced by the styled font built below.
@@ -1267,7 +1267,7 @@ namespace qualelia.Client.DisplayControls
                 {
                     float sizeFloat = 0;
                     int styleInt = 0;
-                    if (float.TryParse(fontString[1], out sizeFloat) && int.TryParse(fontString[2], out styleInt))
+                    if (float.TryParse(fontString[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out sizeFloat) && int.TryParse(fontString[2], NumberStyles.Integer, CultureInfo.CurrentUICulture, out styleInt))
                     {
                         // A regular font is built first and kept when the style mask is zero. It
                         // is replaced below only when at least one style bit is set.
