@@ -93,7 +93,7 @@ namespace qualelia.Client.DisplayControls
             float v = float.NaN;
             // Parses with the same culture AdvanceTime formats with, so decimal and group
             // separators round-trip. Text that does not parse leaves the color unchanged.
-            if (float.TryParse(this.matrix1.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out v))
+            if (float.TryParse(this.matrix1.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out v) && !float.IsNaN(v))
             {
                 // Warning 50 and danger 80 give: 50 normal, 51 to 80 warning, above 80 danger.
                 if (v <= GetWarningLevel(1U))
