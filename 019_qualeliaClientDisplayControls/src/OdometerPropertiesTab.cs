@@ -33,6 +33,7 @@ namespace qualelia.Client.DisplayControls
 			edFontDigit.Size = this.lblFontDigit.Size;
 			edFontDigit.Location = this.lblFontDigit.Location;
 			GroupSpecific.Controls.Add(edFontDigit);
+			edFontDigit.BringToFront();
 		}
 
 
