@@ -27,6 +27,12 @@ namespace qualelia.Client.DisplayControls
             {
                 components.Dispose();              
             }
+            if (disposing && fileSysWatcher != null)
+            {
+                fileSysWatcher.EnableRaisingEvents = false;
+                fileSysWatcher.Created -= new System.IO.FileSystemEventHandler(this.fileSysWatcher_Created);
+                fileSysWatcher.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -134,7 +140,15 @@ namespace qualelia.Client.DisplayControls
                 if (config == null) return;
                 // FileSystemWatcher throws ArgumentException if this names a directory that does
                 // not exist.
-                fileSysWatcher.Path = config.Directory;
+                if (System.IO.Directory.Exists(config.Directory))
+                {
+                    fileSysWatcher.Path = config.Directory;
+                    fileSysWatcher.EnableRaisingEvents = true;
+                }
+                else
+                {
+                    fileSysWatcher.EnableRaisingEvents = false;
+                }
                 fileSysWatcher.IncludeSubdirectories = config.IncludeSubdirectories;
 
                 // Stored so that every file opened later gets the same page, zoom and rotation.
