@@ -135,7 +135,7 @@ namespace qualelia.Client.DisplayControls
             // nupGoToPage
             // 
             this.nupGoToPage.Increment = new decimal(new int[] {
-            90,
+            1,
             0,
             0,
             0});
