@@ -62,9 +62,8 @@ namespace qualelia.Client.DisplayControls
                 if (digitFont.Underline)
                     iFontParams |= 8;
 
-                // The size and mask are written with the current UI culture, while the setter
-                // parses with the thread's current culture. On a machine where the two differ,
-                // "14,25" may fail to parse and the font is kept unchanged.
+                // The size and mask are written with the current UI culture, and the setter
+                // parses them with the same culture.
                 return (string)digitFont.FontFamily.Name + "\t" + ((float)digitFont.SizeInPoints).ToString(CultureInfo.CurrentUICulture) + "\t" + ((int)iFontParams).ToString(CultureInfo.CurrentUICulture);
             }
             set
@@ -79,7 +78,7 @@ namespace qualelia.Client.DisplayControls
                 {
                     size = 0;
                     int iFontParams = 0;
-                    if (float.TryParse(strings[1], out size) && int.TryParse(strings[2], out iFontParams))
+                    if (float.TryParse(strings[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out size) && int.TryParse(strings[2], NumberStyles.Integer, CultureInfo.CurrentUICulture, out iFontParams))
                     {
                         digitFont = new Font(strings[0], size);
                         // A mask of zero keeps the regular font already built. Otherwise the font
