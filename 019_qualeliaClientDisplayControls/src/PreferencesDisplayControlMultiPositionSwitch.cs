@@ -189,8 +189,7 @@ namespace qualelia.Client.DisplayControls
                 foreach (string key in cases.Keys)
                 {
                     // The order of the lines follows dictionary enumeration. The value is
-                    // formatted with the UI culture but parsed with the current culture, as with
-                    // DigitFont.
+                    // formatted and parsed with the UI culture.
                     sb.Append( key + "\t" + ((float)cases[key]).ToString(CultureInfo.CurrentUICulture) + "\n");
                 }
                 return sb.ToString();
@@ -211,7 +210,7 @@ namespace qualelia.Client.DisplayControls
                         {
                             // A value that cannot be parsed is stored as NaN rather than dropping
                             // the case.
-                            float value2 = 0f; if (!float.TryParse(strings2[1], out value2)) value2 = float.NaN;
+                            float value2 = 0f; if (!float.TryParse(strings2[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out value2)) value2 = float.NaN;
                             // A duplicate label makes Add throw ArgumentException, and the rest of
                             // the text is then not loaded.
                             cases.Add(strings2[0], value2);
