@@ -46,7 +46,7 @@ namespace qualelia.Client.DisplayControls
 			{
 				newColor = Configuration.NormalColor;
 			}
-			else if (float.TryParse(lbl.Text, out val))
+			else if (float.TryParse(lbl.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out val))
 			{
 				if (val <= this.GetWarningLevel(1))
 					newColor = NormalColor;
