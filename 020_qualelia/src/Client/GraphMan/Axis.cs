@@ -597,7 +597,7 @@ namespace qualelia.Client.GraphMan
 
 		public void SetTimeRange(TimeSpan newRange)
 		{
-			ScaleTime z = (ScaleTime)ZoomedScale;
+			ScaleTime z = (ScaleTime)scaleStack[0];
 			if (z.SpanSoll != newRange)
 			{
 				z.SpanSoll = newRange;
