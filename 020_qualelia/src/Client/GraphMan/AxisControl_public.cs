@@ -59,7 +59,7 @@ namespace qualelia.Client.GraphMan
 				long diff = value.Ticks - spanSoll.Ticks;
 				spanSoll = value;
 				spanIst = value;
-				reference = reference.AddTicks(diff/2);	//end point shifts
+				reference = new DateTime(Math.Max(0, reference.Ticks + diff/2));	//end point shifts
 			}
 		}
 
@@ -173,7 +173,7 @@ namespace qualelia.Client.GraphMan
 			// Converts the pixel drag into time in proportion to the visible span. Example: 40 px
 			// on a 400 px axis showing 10 s gives 1 s. pixelRange must be nonzero here.
 			TimeSpan shift = new TimeSpan(delta * spanIst.Ticks / pixelRange);
-			reference += shift;	//delta time is added to the window length		
+			reference = new DateTime(Math.Max(0, reference.Ticks + shift.Ticks));	//delta time is added to the window length		
 			return true;
 		}
 
