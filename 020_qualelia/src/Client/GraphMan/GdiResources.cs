@@ -93,11 +93,11 @@ namespace qualelia.Client.GraphMan
 			{
 				penChannel[i] = new Pen(channelColors[i]);
 			}
-			for (int i=0; i<penChannel.Length; i++)
+			for (int i=0; i<channelColors.Length; i++)
 			{
 				brushChannel[i] = new SolidBrush(channelColors[i]);
 			}
-			for (int i=0; i<penChannel.Length; i++)
+			for (int i=0; i<channelColors.Length; i++)
 			{
 				// Alpha 164 of 255 makes the fill about 64% opaque, so grid and curves stay
 				// visible through it.
