@@ -216,6 +216,7 @@ namespace qualelia.Client.GraphMan
 				if (pos > 0f && pos < 1f)
 				{
 					selectedPeg.Location = pos;
+					pegs.Sort();
 					Invalidate();
 				}
 				OnValueChanged();
@@ -242,6 +243,7 @@ namespace qualelia.Client.GraphMan
 				if (pos > 0f && pos < 1f)
 				{
 					selectedPeg.Location = pos;
+					pegs.Sort();
 					Invalidate();
 				}
 			}
