@@ -965,7 +965,8 @@ namespace qualelia.Client.GraphMan
                     cnt++;
                 }
             }
-            ((Control)(object)legend).Invalidate();
+            if (legend != null)
+                ((Control)(object)legend).Invalidate();
         }
 
         #region Zoom functions
