@@ -442,6 +442,7 @@ namespace qualelia.Client.GraphMan
         /// </summary>
         protected virtual object GetObjectFromPoint(Point p, bool bReturnYAxis)
         {
+            p.Offset(-xOffset, -yOffset);
             foreach (YAxis yAxis in this.graph.yAxises)
             {
                 if (bReturnYAxis)
