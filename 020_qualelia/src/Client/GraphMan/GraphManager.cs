@@ -81,7 +81,7 @@ namespace qualelia.Client.GraphMan
 
                 // When the legends show no values and no marker is up, they are reset to their
                 // plain state.
-                if (!this.graphManConfig.ShowValuesInLegend && !this.marker.Visible)
+                if (!this.graphManConfig.ShowValuesInLegend && (this.marker == null || !this.marker.Visible))
                     this.UpdateLegends(-1);
 
                 ResumeRealTime();
@@ -2031,7 +2031,8 @@ namespace qualelia.Client.GraphMan
 			foreach (Graph g in graphs)
 			{
 				xValue = g.GetTimestampAt(xPixel);
-				g.legend.UpdateLegend(xValue, false);
+				if (g.legend != null)
+					g.legend.UpdateLegend(xValue, false);
 			}
 		}
 
