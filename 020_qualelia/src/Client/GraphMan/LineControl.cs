@@ -67,6 +67,8 @@ namespace qualelia.Client.GraphMan
 			}
 			set
 			{
+				Invalidate(lineRect);
+				Update();
 				lineRect = value;
 				Invalidate();
 				Update();
