@@ -337,7 +337,8 @@ namespace qualelia.Client.GraphMan
             Height);
         }
       }
-      ((Control)graph.legend).Refresh();
+      if (graph.legend != null)
+        ((Control)graph.legend).Refresh();
     }
 
     protected override void OnMouseDown(MouseEventArgs e)
