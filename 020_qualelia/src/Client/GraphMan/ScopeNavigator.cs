@@ -254,7 +254,7 @@ namespace qualelia.Client.GraphMan
 				{
 					((FixedTimeAxis)graph.xAxis).AdvanceTime(new DateTime(triggerTime - (graph.xAxis.Range.Range.Ticks / 2)), true);
 					if (graph.legend != null)
-						graph.legend.UpdateLegend(GetTimeStampOnPixel(triggerTime), false);
+						graph.legend.UpdateLegend(triggerTime, false);
 
 					UpdateNavigator(-1);
 				}
@@ -377,8 +377,8 @@ namespace qualelia.Client.GraphMan
 		{
 			base.OnMouseUp(e);
 
-			// Dragging is kept if the button is released over the marker.
-			if (e.Button == MouseButtons.Left && !GetMarkerArea().Contains(e.Location))
+			// Releasing the left button ends dragging.
+			if (e.Button == MouseButtons.Left)
 				dragging = false;
 		}
 
