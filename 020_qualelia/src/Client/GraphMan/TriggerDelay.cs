@@ -256,9 +256,11 @@ namespace qualelia.Client.GraphMan
                             if (findTrigB && ResetTrigger != null && ResetTrigger.FindX(timestampA, timestampB, out timestampReset))
                                 findTrigB = false; // We reset...
 
-                            // Fewer than DelayN counted hits, or a last hit past endStamp, gives
-                            // no trigger.
-                            if (findTrigB && (timestampB > endStamp || ni < this.DelayN))
+                            // Fewer than DelayN counted hits, a last hit past endStamp, or (with a
+                            // positive ResetTime) a last hit at or after A plus ResetTime gives no
+                            // trigger.
+                            if (findTrigB && (timestampB > endStamp || ni < this.DelayN ||
+                                (ResetTime > 0 && timestampB >= timestampA + ResetTime)))
                                 findTrigB = false;
                             else
                                 timestamp = timestampB;
