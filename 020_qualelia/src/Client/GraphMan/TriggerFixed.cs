@@ -240,7 +240,8 @@ namespace qualelia.Client.GraphMan
                         this.value = 1;
                     this.mode = (TriggerModes)value["Mode"];
                     this.slope = (TriggerSlopeTypes)value["Slope"];
-                    this.autoTriggerSamples = (int)value["AutoTriggerSamples"];
+                    if (value.ContainsKey("AutoTriggerSamples"))
+                        this.autoTriggerSamples = (int)value["AutoTriggerSamples"];
                 }
             }
         }
