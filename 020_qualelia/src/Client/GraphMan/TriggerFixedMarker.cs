@@ -40,8 +40,8 @@ namespace qualelia.Client.GraphMan
 			this.xpixel = graph.manager.isLayoutHorizontal ? graph.rectInner.Width / 2 - this.internalWidth / 2 : graph.rectInner.Height / 2 - this.internalHeight / 2;
 			if (((ScopeManager)this.graph.manager).Trigger != null && ((ScopeManager)this.graph.manager).Trigger.Channel != null)
 			{
-				if ((!Preferences.Trigger.Properties.ContainsKey("Value")) || ((((ScopeManager)this.graph.manager).Trigger.Channel.Digital == false) && (((ScopeManager)this.graph.manager).Trigger.Value != (int)Preferences.Trigger.Properties["Value"])
-					&& (((ScopeManager)this.graph.manager).Trigger.Channel.Digital == true) && ((((ScopeManager)this.graph.manager).Trigger.Value > 0) != ((int)Preferences.Trigger.Properties["Value"] > 0))))
+				if ((!Preferences.Trigger.Properties.ContainsKey("Value")) || (((((ScopeManager)this.graph.manager).Trigger.Channel.Digital == false) && (((ScopeManager)this.graph.manager).Trigger.Value != (int)Preferences.Trigger.Properties["Value"]))
+					|| ((((ScopeManager)this.graph.manager).Trigger.Channel.Digital == true) && ((((ScopeManager)this.graph.manager).Trigger.Value > 0) != ((int)Preferences.Trigger.Properties["Value"] > 0)))))
 					((ScopeManager)this.graph.manager).Trigger.Value = 0;		
 				// Pixels count up from the bottom of the inner rectangle. With Bottom 300 and
 				// ScaleToPixel(value) 120, ypixel is 180.
