@@ -111,7 +111,7 @@ namespace qualelia.Client.GraphMan
             {
                 ChannelRef newTrigger = null;
                 foreach (ChannelRef channel2 in channelRefs)
-                    if (channel.bVisible && channel2 != channel)
+                    if (channel2.bVisible && channel2 != channel)
                     {
                         newTrigger = channel2;
                         break;
@@ -121,7 +121,7 @@ namespace qualelia.Client.GraphMan
                         if (axis != this)
                             if (newTrigger == null)
                                 foreach (ChannelRef channel2 in axis.channelRefs)
-                                    if (channel.bVisible && channel2 != channel)
+                                    if (channel2.bVisible && channel2 != channel)
                                     {
                                         newTrigger = channel2;
                                         break;
