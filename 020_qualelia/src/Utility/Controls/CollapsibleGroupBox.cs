@@ -95,11 +95,13 @@ namespace qualelia.Utility.Controls
 					if (!value)
 					{
 						// This restores the size recorded by the last expanded paint. If the box
-						// has never been painted expanded, m_FullSize is still Size.Empty.
+						// has never been painted expanded, the size it had when collapsed is used.
 						this.Size = m_FullSize;
 					}
 					else
 					{
+						if (m_FullSize.IsEmpty)
+							m_FullSize = this.Size;
 						// The flag stops HandleResize from taking the 20 pixel height as the full
 						// size.
 						m_bResizingFromCollapse = true;
