@@ -376,8 +376,8 @@ namespace Jalvolio.PowerMap.Device
 
             XmlNode node = deviceXmlDoc.SelectSingleNode(path);
             // Objects without a uniqueID hold values directly as attributes; with a uniqueID the
-            // values live in the linked parameter element and only the names handled below are
-            // answered.
+            // values live in the linked parameter element, and other names such as name and
+            // dataType are still read from the object.
             if (node.Attributes["uniqueID"] == null)
             {
                return node.Attributes[xmlAttrName].Value;
@@ -410,15 +410,19 @@ namespace Jalvolio.PowerMap.Device
                else if (xmlAttrName.Equals("LowLimit"))
                {
                   string[] rangeValues = GetParameterRangeValues(uniqueID);
-                  return rangeValues[0];
+                  return rangeValues[1];
                }
                else if (xmlAttrName.Equals("HighLimit"))
                {
                   string[] rangeValues = GetParameterRangeValues(uniqueID);
-                  // Position 4 of the range array is the maxValue, position 0 is only the
-                  // "LowLimit" label text.
+                  // Position 4 of the range array is the maxValue and position 1 the minValue;
+                  // position 0 is only the "LowLimit" label text.
                   return rangeValues[4];
 
+               }
+               else if (node.Attributes[xmlAttrName] != null)
+               {
+                  return node.Attributes[xmlAttrName].Value;
                }
                else
                {
