@@ -22,7 +22,7 @@ namespace Jalvolio.PowerMap.Device
             m_strFileName = filename;
             m_XmlDoc = XmlDoc;
             m_IniFile = new IniFile(m_strFileName + "0");
-            m_BufferStream = new StreamWriter(m_strFileName + "1", false, System.Text.Encoding.ASCII);
+            m_BufferStream = new StreamWriter(m_strFileName + "1", false, new System.Text.UTF8Encoding(false));
         }
         /// <summary>
         /// helper function to convert in EDS
@@ -497,8 +497,8 @@ namespace Jalvolio.PowerMap.Device
         private void MergeTemporityFiles()
         {
             //open both buffers
-            StreamReader firstFile = new StreamReader(m_strFileName + "0", System.Text.Encoding.ASCII);
-            StreamReader secondFile = new StreamReader(m_strFileName + "1", System.Text.Encoding.ASCII);
+            StreamReader firstFile = new StreamReader(m_strFileName + "0", new System.Text.UTF8Encoding(false));
+            StreamReader secondFile = new StreamReader(m_strFileName + "1", new System.Text.UTF8Encoding(false));
             //backup main file
             if (File.Exists(m_strFileName))
             {
@@ -514,7 +514,7 @@ namespace Jalvolio.PowerMap.Device
             //write the new overloaded main file
             try
             {
-                StreamWriter writer = new StreamWriter(m_strFileName, false, System.Text.Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(m_strFileName, false, new System.Text.UTF8Encoding(false));
                 writer.Write(firstFile.ReadToEnd());
                 writer.Write(secondFile.ReadToEnd());
                 writer.Close();
