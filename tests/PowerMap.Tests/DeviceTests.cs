@@ -64,6 +64,100 @@ namespace PowerMap.Tests
 		}
 
 		[Fact]
+		public void DescribedObjectStillAnswersItsAttributes()
+		{
+			string eds = Path.Combine(dir, "io.eds");
+			File.WriteAllText(eds, Eds("io", "5").Replace("PDOMapping=1", "PDOMapping=1\r\nLowLimit=0x1\r\nHighLimit=0x7F"));
+			CANopenDeviceData dev = new CANopenDeviceData();
+			dev.LoadConfiguration(eds);
+			Assert.True(dev.SetDescription("2000", "", "name", "input byte"));
+			Assert.Equal(new[] { "Digital inputs", "0x0005", "ro", "0x1", "0x7F" }, new[] { dev.GetAttributeValue("2000", "name"),
+				dev.GetAttributeValue("2000", "dataType"), dev.GetAttributeValue("2000", "AccessType"), dev.GetAttributeValue("2000", "LowLimit"), dev.GetAttributeValue("2000", "HighLimit") });
+			Assert.True(dev.SetAttributeValue("2000", "AccessType", "rw"));
+			Assert.Equal("rw", dev.GetAttributeValue("2000", "AccessType"));
+
+			string xdd = Path.Combine(dir, "epl.xdd");
+			File.WriteAllText(xdd, "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody><DeviceFunction/>" +
+				"<ApplicationLayers><CANopenObjectList><CANopenObject index=\"2000\" name=\"Outputs\" dataType=\"0x0005\" AccessType=\"rw\" LowLimit=\"0x1\" HighLimit=\"0x7F\"/>" +
+				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+			EplDeviceData epl = new EplDeviceData();
+			epl.LoadConfiguration(xdd);
+			Assert.True(epl.SetDescription("2000", "", "name", "output byte"));
+			Assert.Equal(new[] { "Outputs", "0x0005", "rw", "0x1", "0x7F" }, new[] { epl.GetAttributeValue("2000", "name"),
+				epl.GetAttributeValue("2000", "dataType"), epl.GetAttributeValue("2000", "AccessType"), epl.GetAttributeValue("2000", "LowLimit"), epl.GetAttributeValue("2000", "HighLimit") });
+		}
+
+		[Fact]
+		public void SubObjectIsAppendedOnlyToAnExistingObjectAndSubIndex()
+		{
+			string eds = Path.Combine(dir, "io.eds");
+			File.WriteAllText(eds, Eds("io", "5"));
+			CANopenDeviceData dev = new CANopenDeviceData();
+			dev.LoadConfiguration(eds);
+			Assert.False(dev.AppendCANopenSubObject(new[] { "3000", "1", "value", "0", "0x0005", "0x7", "rw", "0" }));
+
+			string xdd = Path.Combine(dir, "epl.xdd");
+			File.WriteAllText(xdd, "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody>" +
+				"<ApplicationLayers><CANopenObjectList>" +
+				"<CANopenObject index=\"1A00\" name=\"TPDO mapping\"><CANopenSubObject subIndex=\"0\" name=\"entries\" actualValue=\"0x1\"/>" +
+				"<CANopenSubObject subIndex=\"1\" name=\"entry 1\" DefaultValue=\"0x0008000000002000\"/></CANopenObject>" +
+				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+			EplDeviceData epl = new EplDeviceData();
+			epl.LoadConfiguration(xdd);
+			Assert.False(epl.AppendCANopenSubObject(new[] { "3000", "1", "value" }));
+			Assert.False(epl.AppendCANopenSubObject(new[] { "1A00", "1", "entry 1" }));
+			Assert.Equal("0x1", epl.GetAttributeValue("1A00sub0", "actualValue"));
+		}
+
+		[Fact]
+		public void NodeIdChangeRecomputesOnlyNodeSpecificCobIds()
+		{
+			string eds = Path.Combine(dir, "io.eds");
+			File.WriteAllText(eds, Eds("io", "5").Replace("SupportedObjects=3", "SupportedObjects=4\r\n4=0x1200") + string.Join("\r\n", new string[] {
+				"[1200]", "ParameterName=SDO server", "ObjectType=0x9", "SubNumber=2",
+				"[1200sub0]", "ParameterName=entries", "DataType=0x0005", "AccessType=ro", "DefaultValue=1",
+				"[1200sub1]", "ParameterName=COB-ID client to server", "DataType=0x0007", "AccessType=ro", "DefaultValue=$NODEID+0x600", "ParameterValue=0x605", "" }));
+			CANopenDeviceData dev = new CANopenDeviceData();
+			dev.LoadConfiguration(eds);
+			System.Collections.Generic.List<string> events = new System.Collections.Generic.List<string>();
+			dev.changeCobIDValue_event += delegate(string cobId, string index, string name) { events.Add(index + "=" + cobId); };
+
+			// An RPDO that listens to node 6's TPDO keeps that COB-ID; so does a TPDO set apart from the node ID.
+			Assert.True(dev.SetAttributeValue("1400sub1", "actualValue", "0x186"));
+			Assert.True(dev.SetAttributeValue("1800sub1", "actualValue", "0x240"));
+			Assert.True(dev.SetNodeID(7));
+			Assert.Equal(new[] { "0x186", "0x240" }, new[] { dev.GetAttributeValue("1400sub1", "actualValue"), dev.GetAttributeValue("1800sub1", "actualValue") });
+			Assert.Empty(events);
+
+			Assert.True(dev.SetAttributeValue("1400sub1", "actualValue", "0x207"));
+			Assert.True(dev.SetNodeID(8));
+			Assert.Equal(new[] { "0x208", "0x240" }, new[] { dev.GetAttributeValue("1400sub1", "actualValue"), dev.GetAttributeValue("1800sub1", "actualValue") });
+			Assert.Equal(new[] { "1400sub1=0x208" }, events.ToArray());
+		}
+
+		[Fact]
+		public void NonAsciiTextSurvivesIniAndDcfWrite()
+		{
+			string ini = Path.Combine(dir, "project.ini");
+			File.WriteAllText(ini, "[Node1]\r\nName=Förderband\r\n");
+			IniFile file = new IniFile(ini);
+			Assert.True(file.WriteIniValue("Node1", "Place", "Halle Süd"));
+			Assert.True(file.WriteBufferedIniFile());
+			IniFile reread = new IniFile(ini);
+			Assert.Equal("Förderband", reread.GetIniValue("Node1", "Name"));
+			Assert.Equal("Halle Süd", reread.GetIniValue("Node1", "Place"));
+
+			string netDir = Path.Combine(dir, "$net$");
+			Directory.CreateDirectory(netDir);
+			string dcf = Path.Combine(netDir, "io.dcf");
+			File.WriteAllText(dcf, Eds("io", "5").Replace("Digital inputs", "Eingänge"));
+			CANopenDeviceData dev = new CANopenDeviceData();
+			dev.LoadConfiguration(dcf);
+			dev.SaveConfiguration();
+			Assert.Equal("Eingänge", new IniFile(dcf).GetIniValue("2000", "ParameterName"));
+		}
+
+		[Fact]
 		public void EplDeviceIsReadEditedAndSaved()
 		{
 			string xdd = Path.Combine(dir, "epl.xdd");

@@ -125,6 +125,21 @@ namespace PowerMap.Tests
 		}
 
 		[Fact]
+		public void EplEditStaysModifiedAfterAFailedEdit()
+		{
+			File.WriteAllText(dir + "epl.xdd", "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody>" +
+				"<ApplicationLayers><CANopenObjectList><CANopenObject index=\"2000\" name=\"Outputs\" AccessType=\"rw\"/>" +
+				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+			Jalvolio.PowerMap.FieldBusProcessor.EPL.EplConfiguration epl = new Jalvolio.PowerMap.FieldBusProcessor.EPL.EplConfiguration();
+			epl.LoadConfiguration(dir + "epl.xdd");
+			epl.EditObject("2000", null, "Output byte", "0x1");
+			epl.EditObject("3000", null, "missing", "0x1");
+			Assert.True(epl.IsModified());
+			epl.SaveConfiguration();
+			Assert.False(epl.IsModified());
+		}
+
+		[Fact]
 		public void MissingNetworkFileReportsErrorAndKeepsDefaults()
 		{
 			FieldBusNetwork net = new FieldBusNetwork();
