@@ -78,8 +78,11 @@ namespace qualelia.Client.Data
                         else
                         {
                             // create gap data
-                            byte[] gapData = CreateInvalidData(gapSamples);
-                            AddData(gapData);
+                            if (gapSamples > 0)
+                            {
+                                byte[] gapData = CreateInvalidData(gapSamples);
+                                AddData(gapData);
+                            }
 
                             // add new data
                             AddData(newData);
