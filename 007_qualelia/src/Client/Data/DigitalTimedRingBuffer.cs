@@ -193,6 +193,8 @@ namespace qualelia.Client.Data
 
                         //add the value to the buffer
                         buffer[currentIndex] = ptrData[i];
+                        // Gap to lastTime, which also spans any samples skipped before this one.
+                        buffer[currentIndex].Difftime = currentTime - lastTime;
                         if (buffer[currentIndex].Difftime < 0)
                         {
                             buffer[currentIndex].Difftime =
