@@ -192,14 +192,14 @@ namespace qualelia.Client.Data
         {
             // Each sample is 13 packed bytes; a trailing partial sample is ignored.
             int nrNewVals = newData.Length / 13;
+            if (nrNewVals == 0)
+                return;
             int runner = (LastTimeIndex + 1)%size;
             long tmpTime = 0; // negative difftime should be allowed in a multidatarequest
             // An empty or reset buffer writes its first sample into the origin slot itself.
             if (Origin == 0)
                 runner = originIndex;
 
-            // newData must hold at least one byte, since the address of its first element is
-            // taken.
             fixed (byte* pBuf = &newData[0])
             {
                 RealDataTimed* newVals = (RealDataTimed*)pBuf;
