@@ -488,6 +488,8 @@ namespace qualelia.Client.Data
                 int cnt = 0;
                 long iTime = ringBuffer.timeSync.ClientToServer(x);
                 currentIndex = ringBuffer.FindIndex(iTime, ref cnt);
+                if (currentIndex == -2) // after the newest sample: stay on it
+                    currentIndex = ringBuffer.LastTimeIndex;
 
                 // Outside the buffer, fall back to the later of the range start and the oldest
                 // available time.

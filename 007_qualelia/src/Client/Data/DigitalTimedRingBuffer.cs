@@ -313,6 +313,8 @@ namespace qualelia.Client.Data
                 long t = ringBuffer.timeSync.ClientToServer(x);
                 int cnt = 0;
                 currentIndex = ringBuffer.FindIndex(t, ref cnt);
+                if (currentIndex == -2) // after the newest sample: stay on it
+                    currentIndex = ringBuffer.LastTimeIndex;
                 if (currentIndex < 0)
                 {
                     // search from begin
