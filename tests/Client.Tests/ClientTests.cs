@@ -215,6 +215,56 @@ namespace Client.Tests
         }
 
         [Fact]
+        public unsafe void CompressedRingBuffersKeepABlockStartingWithinOneTimebase()
+        {
+            // The second block starts 50 ticks (half a timebase) after the expected time.
+            AnalogCompressedRingBuffer analog = new AnalogCompressedRingBuffer("0:0", 100, 10, new SameClock());
+            DigitalCompressedRingBuffer digital = new DigitalCompressedRingBuffer("0.0", 100, 10, new SameClock());
+            for (int i = 0; i < 2; i++)
+            {
+                byte[] a = new byte[5], d = new byte[2];
+                fixed (byte* p = a) *(RealData*)p = new RealData(i + 1, 10);
+                fixed (byte* p = d) { BoolData* b = (BoolData*)p; b->Count = 10; b->Value = i; }
+                TimeRange range = new TimeRange(1000 + i * 1050, 2000 + i * 1050);
+                analog.Insert(a, range);
+                digital.Insert(d, range);
+            }
+            Assert.Equal(2f, analog.GetValue(2500));
+            Assert.Equal(1f, digital.GetValue(2500));
+        }
+
+        static byte[] Records(params byte[][] records)
+        {
+            return records.SelectMany(r => r).ToArray();
+        }
+
+        [Fact]
+        public void TimedRingBuffersFindTheSampleInEffect()
+        {
+            // Analog: samples 1 at 1000 and 2 at 2000; 1600 lies nearer the last sample.
+            AnalogTimedRingBuffer analog = new AnalogTimedRingBuffer("0:0", 0, 8, new SameClock());
+            analog.Insert(Records(new RealDataTimed(1, -1000).GetBytes(), new RealDataTimed(2, 1000).GetBytes()), new TimeRange(1000, 2000));
+            Assert.Equal(1f, analog.GetValue(1600));
+            // The next block repeats the change at 1500 before the range; the one at 3000 stays at 3000.
+            analog.Insert(Records(new RealDataTimed(5, -1500).GetBytes(), new RealDataTimed(3, 1500).GetBytes()), new TimeRange(2500, 3000));
+            Assert.Equal(3000, analog.AvailableTimeRange.End);
+            Assert.Equal(3f, analog.GetValue(3000));
+
+            // Digital: true at 1000, false at 2000, true at 3000, false at 6000.
+            DigitalTimedRingBuffer digital = new DigitalTimedRingBuffer("0.0", 0, 8, new SameClock());
+            digital.Insert(Records(new BoolDataTimed(true, -1000).GetBytes(), new BoolDataTimed(false, 1000).GetBytes(),
+                new BoolDataTimed(true, 1000).GetBytes(), new BoolDataTimed(false, 3000).GetBytes()), new TimeRange(1000, 6000));
+            Assert.Equal(0f, digital.GetValue(2000));
+            // A step plot reads to the end and stops there.
+            TimeRange all = digital.AvailableTimeRange;
+            IChannelDataIterator it = digital.Read(ref all);
+            for (int n = 0; n < 100 && !it.IsEob(); n++)
+                it.NextPoint();
+            Assert.True(it.IsEob());
+            Assert.Equal(6000, it.CurrentX);
+        }
+
+        [Fact]
         public unsafe void CompressedRingBufferDropsOldestRecordsWhenFull()
         {
             // 4 records of 10 samples each at timebase 100 into a ring of 3: the oldest record

@@ -134,6 +134,15 @@ namespace ClientSources.Tests
         }
 
         [Fact]
+        public void FileReferencesSkipAnIdTheFileCannotName()
+        {
+            PlayFile("[0:1]", "name=Pressure", "$PDA_Tbase=0.01", Samples(new float[] { 1, 2 }));
+            // A layout made against a runtime session names its channel by variable path.
+            IChannelInfo[] infos = ViewPluginManager.Instance.ViewHost.DataProvider.AddReferences(new[] { "Main.Level", "0:1" });
+            Assert.Equal(new[] { "0:1" }, infos.Select(i => i.Id));
+        }
+
+        [Fact]
         public void ChannelReferencedBeforeTheFileConnectsGetsTheFilesNameAndUnit()
         {
             SaveServer(typeof(qualeliaFilesServer), DataFile("[0:0]", "name=Pressure", "unit=bar", "$PDA_Tbase=0.01", Samples(new float[] { 70, 74 })));
