@@ -122,6 +122,22 @@ public class IecTests
         Assert.Same(trig, copy.GetVariables(IecDeclarationType.VAR_INPUT)[0]);
         Assert.Null(prg.GetVariables(IecDeclarationType.NONE));
     }
+
+    [Fact]
+    public void PouCloneGetsItsOwnDeclarationSections()
+    {
+        IecProgram prg = new IecProgram();
+        IecEdgeTypeVar trig = new IecEdgeTypeVar();
+        prg.GetVariables(IecDeclarationType.VAR_INPUT).Add(trig);
+
+        IecProgram copy = (IecProgram)prg.Clone();
+        copy.GetVariables(IecDeclarationType.VAR_INPUT).Add(new IecEdgeTypeVar());
+        copy.GetVariables(IecDeclarationType.VAR_OUTPUT).Add(new IecEdgeTypeVar());
+
+        Assert.Equal(1, prg.GetVariables(IecDeclarationType.VAR_INPUT).Count);
+        Assert.Equal(0, prg.GetVariables(IecDeclarationType.VAR_OUTPUT).Count);
+        Assert.Equal(2, copy.GetVariables(IecDeclarationType.VAR_INPUT).Count);
+    }
 }
 
 class Collector : IIecDataTypeContentHandler
