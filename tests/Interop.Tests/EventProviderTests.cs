@@ -64,5 +64,17 @@ namespace Interop.Tests
 			((IDisposable)events).Dispose();
 			Assert.Empty(source.Sinks);
 		}
+
+		[Fact]
+		public void RemovingAHandlerThatIsNotAddedIsIgnored()
+		{
+			var source = new EventSource();
+			var attr = (ComEventInterfaceAttribute)typeof(DPDBChangeEvent_Event).GetCustomAttributes(typeof(ComEventInterfaceAttribute), false)[0];
+			var events = (DPDBChangeEvent_Event)Activator.CreateInstance(attr.EventProvider, source);
+			DPDBChangeEvent_FireEventHandler h = (o, id) => { };
+
+			events.Fire -= h;
+			Assert.Empty(source.Sinks);
+		}
 	}
 }
