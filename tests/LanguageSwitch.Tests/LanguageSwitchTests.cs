@@ -3,6 +3,8 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using Xunit;
 using LanguageSwitch;
 
@@ -125,6 +127,28 @@ namespace LanguageSwitch.Tests
 			Version = "5.2.e";
 			Assert.Equal("LanguageSwitchService", RunToolClosingBox("French", "silent"));
 			Assert.Equal("5.2.e", Version);
+		}
+
+		[Fact]
+		public void ToolWarnsWhenTheServiceIsNotReachable()
+		{
+			Version = "5.2.e";
+			// Stops the service's channel so nothing listens on 8089, then starts it again.
+			TcpChannel chan = (TcpChannel)ChannelServices.GetChannel("tcp");
+			ChannelServices.UnregisterChannel(chan);
+			try
+			{
+				Assert.Equal("LanguageSwitchService", RunToolClosingBox("German", "silent"));
+				Assert.Equal("5.2.e", Version);
+			}
+			finally
+			{
+				IChannel client = ChannelServices.GetChannel("tcp");
+				if (client != null)
+					ChannelServices.UnregisterChannel(client);
+				chan.StartListening(null);
+				ChannelServices.RegisterChannel(chan, false);
+			}
 		}
 	}
 }
