@@ -165,5 +165,38 @@ namespace JalveVex.Tests
 			});
 			Assert.Equal("old", date);
 		}
+
+		[Fact]
+		public void FormatDialogBuildsTheCurrencyFormat()
+		{
+			string first = null, again = null, symbol = null;
+			WithDialogs(() => first = (string)new FormatStringEditor().EditValue(null, null, "old"), f =>
+			{
+				f.Controls.OfType<ListBox>().Single().SelectedIndex = 2;           // Currency
+				f.DialogResult = DialogResult.OK;
+				return true;
+			});
+			WithDialogs(() => again = (string)new FormatStringEditor().EditValue(null, null, "old"), f =>
+			{
+				ListBox kinds = f.Controls.OfType<ListBox>().Single();
+				kinds.SelectedIndex = 2;                                            // Currency
+				kinds.SelectedIndex = 0;                                            // General
+				kinds.SelectedIndex = 2;                                            // Currency again
+				f.DialogResult = DialogResult.OK;
+				return true;
+			});
+			Assert.Equal(first, again);
+
+			WithDialogs(() => symbol = (string)new FormatStringEditor().EditValue(null, null, "old"), f =>
+			{
+				f.Controls.OfType<ListBox>().Single().SelectedIndex = 2;           // Currency
+				f.Controls.OfType<Panel>().Single(p => p.Visible).Controls.OfType<TextBox>().Single().Text = "Fr.";
+				f.DialogResult = DialogResult.OK;
+				return true;
+			});
+			string shown = 1234.5.ToString(symbol);
+			Assert.StartsWith("Fr.", shown);
+			Assert.Equal(1234.5.ToString(first).Substring(NumberFormatInfo.CurrentInfo.CurrencySymbol.Length), shown.Substring(3));
+		}
 	}
 }
