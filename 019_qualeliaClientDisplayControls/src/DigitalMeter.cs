@@ -146,13 +146,13 @@ namespace qualelia.Client.DisplayControls
 
         /// <summary>
         /// Parseable text is coloured by the limits. A value equal to a limit keeps the lower
-        /// colour. Unparseable text, such as the dash shown before data arrives, leaves the colour
-        /// unchanged.
+        /// colour. Unparseable text, such as the dash shown before data arrives, and NaN (no data)
+        /// leave the colour unchanged.
         /// </summary>
         void digitalLED_TextChanged(object sender, EventArgs e)
         {
             float value = float.NaN;
-            if (float.TryParse(digitalLED.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out value))
+            if (float.TryParse(digitalLED.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out value) && !float.IsNaN(value))
             {
                 if (value <= GetWarningLevel(1))
                 {
