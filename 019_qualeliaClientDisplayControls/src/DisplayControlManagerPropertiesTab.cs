@@ -53,12 +53,14 @@ namespace qualelia.Client.DisplayControls
             edFontAxis.Size = lblFontAxis.Size;
             edFontAxis.Location = lblFontAxis.Location;
             groupBox3.Controls.Add(edFontAxis);
+            edFontAxis.BringToFront();
 
             edFontLegend = new qualelia.Utility.Controls.GenericValueEditor();
             edFontLegend.EditedType = typeof(Font);
             edFontLegend.Size = lblFontLegend.Size;
             edFontLegend.Location = lblFontLegend.Location;
             groupBox3.Controls.Add(edFontLegend);
+            edFontLegend.BringToFront();
 
             colorDialog1.AllowFullOpen = true;
             // These swatches fill the ColorDialog that all three colour buttons share.

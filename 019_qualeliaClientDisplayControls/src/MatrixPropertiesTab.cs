@@ -36,6 +36,7 @@ namespace qualelia.Client.DisplayControls
             edFontDigit.Size = lblFontDigit.Size;
             edFontDigit.Location = lblFontDigit.Location;
             this.GroupSpecific.Controls.Add(edFontDigit);
+            edFontDigit.BringToFront();
         }
 
         /// <summary> 

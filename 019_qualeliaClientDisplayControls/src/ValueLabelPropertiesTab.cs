@@ -105,6 +105,7 @@ namespace qualelia.Client.DisplayControls
             edFont.Size = lblFont.Size;
             edFont.Location = lblFont.Location;
             this.GroupSpecific.Controls.Add(edFont);
+            edFont.BringToFront();
 
             cboTextAlign.Items.Clear();
             // The items are ContentAlignment names, so TextAlign is stored and matched as a name
