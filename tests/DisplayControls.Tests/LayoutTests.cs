@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Greatis.FormDesigner;
@@ -112,6 +114,30 @@ namespace DisplayControls.Tests
             Load(copy, doc.DocumentElement.InnerXml);
             Assert.Equal(new[] { "DigitalMeter", "ValueLabel" }, copy.ControlsExternal.Select(w => w.Controls[0].GetType().Name).OrderBy(n => n));
             copy.Dispose();
+        }
+
+        [Fact]
+        public void ChannelsLoadPastAnUnsupportedNumberWithLimitsInTheUiCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture, ui = Thread.CurrentThread.CurrentUICulture;
+            DisplayControlManager view = (DisplayControlManager)NewView(new FakeHost());
+            try
+            {
+                // regional format with a decimal comma, display language (which wrote the layout) with a point
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+                Load(view, Layout.Replace("FixedMaximum=\"50\"", "FixedMaximum=\"50.5\"")
+                    .Replace("<Channel Number=\"1\" Autoscale=\"True\"", "<Channel Number=\"9\" /><Channel Number=\"1\" Autoscale=\"True\""));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = ui;
+            }
+            Control panel = (Control)WidgetTests.Field(view, "panel1");
+            Assert.Equal(new[] { "DigitalMeter", "ValueLabel" }, panel.Controls.Cast<Control>().Select(c => c.GetType().Name).OrderBy(n => n));
+            Assert.Equal(50.5f, panel.Controls.OfType<ValueLabel>().Single().GetChannelData(1).FixedMaximum);
+            view.Dispose();
         }
 
         [Fact]

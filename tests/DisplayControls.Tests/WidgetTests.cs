@@ -149,6 +149,33 @@ namespace DisplayControls.Tests
         }
 
         [Fact]
+        public void ReadoutWithoutDataKeepsItsLimitColour()
+        {
+            // value 10 with warning 50 and danger 80 is normal; then the channel has no data (NaN)
+            FakeHost host = new FakeHost { Value = 10f };
+            new GraphManViewPlugin().SetHost(host);
+            Matrix matrix = new Matrix();
+            DigitalMeter meter = new DigitalMeter();
+            foreach (BaseControl c in new BaseControl[] { matrix, meter })
+            {
+                c.GetChannelData(1).AutoScale = false;
+                c.GetChannelData(1).FixedWarning = 50;
+                c.GetChannelData(1).FixedDanger = 80;
+                c.SetValueChannel(1, new ChannelRef("[0:0]"));
+            }
+            foreach (float value in new[] { 10f, float.NaN })
+            {
+                host.Value = value;
+                matrix.AdvanceTime(new DateTime(99));
+                meter.AdvanceTime(new DateTime(99));
+            }
+            Assert.Equal(matrix.NormalColor, ((Control)Field(matrix, "matrix1")).ForeColor);
+            Assert.Equal(meter.NormalColor, ((PerpetuumSoft.Widgets.DigitalLED)Field(meter, "digitalLED")).Digits.ActiveColor);
+            matrix.Dispose();
+            meter.Dispose();
+        }
+
+        [Fact]
         public void ContextMenuTogglesLegendParts()
         {
             ValueLabel label;
