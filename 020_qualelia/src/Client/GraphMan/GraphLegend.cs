@@ -604,6 +604,7 @@ namespace qualelia.Client.GraphMan
 
         protected void UpdateArrowPosition(object dragOver, Point dropPoint)
         {
+            dropPoint.Offset(-xOffset, -yOffset);
             int oldArrowIndex = this.arrowIndex;
             Point oldArrowLocation = this.arrowLocation;
 
