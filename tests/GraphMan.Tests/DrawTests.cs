@@ -156,6 +156,52 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void TimeRangeSetWhileZoomedIsKept()
+        {
+            Form form;
+            GraphManager view = StepTrend(out form);
+            using (form)
+            {
+                TimeAxis x = (TimeAxis)((Graph)view.graphs[0]).xAxis;
+                x.ZoomIn(0.2, 0.5);
+                x.SetTimeRange(TimeSpan.FromSeconds(42));
+                Assert.Equal(0, x.ZoomLevel);
+                Assert.Equal(TimeSpan.FromSeconds(42), ((ScaleTime)x.Unzoomed).SpanSoll);
+                Close(view);
+            }
+        }
+
+        // Drags a peg of the background gradient editor as the mouse does.
+        class GradientDrag : GradientEditControl
+        {
+            public void Drag(int fromX, int toX, int y)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, fromX, y, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, toX, y, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, toX, y, 0));
+            }
+        }
+
+        [Fact]
+        public void GradientPegDraggedPastAnotherKeepsTheBlendInOrder()
+        {
+            using (GradientDrag edit = new GradientDrag())
+            {
+                // 200 px wide: the bar runs from x 6 over 188 px and the pegs sit below y 31.
+                edit.Size = new Size(200, 50);
+                System.Drawing.Drawing2D.ColorBlend blend = new System.Drawing.Drawing2D.ColorBlend(4);
+                blend.Colors = new[] { Color.White, Color.Red, Color.Blue, Color.Black };
+                blend.Positions = new[] { 0f, 0.25f, 0.75f, 1f };
+                edit.Blend = blend;
+                // The red peg at 0.25 is dragged past the blue one to 0.9.
+                edit.Drag(6 + 47, 6 + 169, 40);
+                blend = edit.Blend;
+                Assert.Equal(new[] { Color.White, Color.Blue, Color.Red, Color.Black }, blend.Colors);
+                Assert.InRange(blend.Positions[2], 0.85f, 0.95f);
+            }
+        }
+
+        [Fact]
         public void AutoScaleFitsTheAxisToTheData()
         {
             Form form;

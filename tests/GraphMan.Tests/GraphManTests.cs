@@ -124,6 +124,21 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void TrendGraphTakesSettingsBeforeItIsOnAForm()
+        {
+            // The client loads a view and sets its tool bar before it puts the view on its page.
+            GraphManager view = (GraphManager)Plugin.CreateView("TrendGraph");
+            view.AddChannel("sine");
+            ChannelRef channel = ((YAxis)((Graph)view.graphs[0]).yAxises[0]).channelRefs[0];
+            channel.ColorIndex = 5;
+            view.Config.ShowValuesInLegend = false;
+            view.ShowToolbar = true;
+            view.GraphAutoColor();
+            Assert.Equal(0, channel.ColorIndex);
+            view.Dispose();
+        }
+
+        [Fact]
         public void PreferencesSaveToRegistryAndLoadBack()
         {
             IViewPreferences prefs = Plugin.GetPreferences();

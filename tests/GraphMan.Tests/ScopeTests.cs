@@ -106,6 +106,27 @@ namespace GraphMan.Tests
             }
         }
 
+        [Fact]
+        public void ScopeTimeAxisDragsAndHalvesBeforeItsFirstCapture()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("sine");
+                TimeAxis x = (TimeAxis)((GraphScope)scope.graphs[0]).xAxis;
+                // What the axis control does while the time axis is dragged far toward earlier time.
+                Scale scale = x.Zoomed;
+                x.layout.Drag(scale, new System.Drawing.Point(0, 0), new System.Drawing.Point(10000, 0));
+                x.Zoomed = scale;
+                Assert.Equal(0, x.Range.End);
+                // What the tool bar's X/2 button does.
+                TimeSpan span = ((ScaleTime)x.Unzoomed).SpanSoll;
+                x.SetTimeRange(new TimeSpan(span.Ticks / 2));
+                Assert.Equal(span.Ticks / 2, ((ScaleTime)x.Unzoomed).SpanSoll.Ticks);
+                scope.Dispose();
+            }
+        }
+
         // Adds sine and triggers the scope on its rising edge through 5.
         static void TriggerOnSine(ScopeManager scope)
         {
