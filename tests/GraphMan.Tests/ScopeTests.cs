@@ -38,6 +38,32 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void DelayedTriggerTakesBOnlyWithinTheResetTime()
+        {
+            FakeHost host = GraphManTests.Host;
+            long a = host.Now - TimeSpan.FromSeconds(3).Ticks, b = a + TimeSpan.FromSeconds(1).Ticks;
+            host.Signals["a"] = t => t < a ? 0 : 10;
+            host.Signals["b"] = t => t < b ? 0 : 10;
+            TriggerFixed edgeA = new TriggerFixed(null, new ChannelRef("a", false), 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+            TriggerFixed edgeB = new TriggerFixed(null, new ChannelRef("b", false), 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
+            long from = a - TimeSpan.FromSeconds(1).Ticks, at;
+            // B comes 1 s after A: inside a 2 s reset time it fires, outside 0.5 s it must not.
+            Assert.True(new TriggerDelay(edgeA, edgeB, null, (int)TimeSpan.FromSeconds(2).Ticks, 0, 1).FindX(from, host.Now, out at));
+            Assert.InRange(at, b - host.Timebase, b + host.Timebase);
+            Assert.False(new TriggerDelay(edgeA, edgeB, null, (int)TimeSpan.FromMilliseconds(500).Ticks, 0, 1).FindX(from, host.Now, out at));
+        }
+
+        [Fact]
+        public void FixedTriggerTakesPropertiesWithoutAutoSamplesInNormalMode()
+        {
+            TriggerFixed trigger = new TriggerFixed();
+            trigger.Properties = new System.Collections.Generic.Dictionary<string, object>
+                { { "Value", 7 }, { "Mode", (int)TriggerModes.Normal }, { "Slope", (int)TriggerSlopeTypes.Falling } };
+            Assert.Equal(7f, trigger.Value);
+            Assert.Equal(TriggerModes.Normal, trigger.Mode);
+        }
+
+        [Fact]
         public void ScopeCursorsMeasureTheTimeBetweenThem()
         {
             ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
