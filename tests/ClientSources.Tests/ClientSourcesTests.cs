@@ -214,6 +214,18 @@ namespace ClientSources.Tests
         }
 
         [Fact]
+        public void LogicChannelTreeSelectsBySignalName()
+        {
+            AttachSession("Line1 1 REAL Main.Level", "Line1 1 BOOL Main.Pump");
+            IChannelTree tree = ((IViewHost2)ViewPluginManager.Instance.ViewHost).CreateChannelTree();
+            // What a widget's channel dialog and a configuration change do with the selection.
+            tree.SelectedChannel = "BOOL#Main.Pump";
+            Assert.Equal("BOOL#Main.Pump", tree.SelectedChannel);
+            tree.SelectChannels(tree.GetSelectedChannels());
+            Assert.Equal(new[] { "BOOL#Main.Pump" }, tree.GetSelectedChannels());
+        }
+
+        [Fact]
         public void RuntimeSintIsReadSigned()
         {
             AttachSession("Line1 1 SINT Main.Small");
