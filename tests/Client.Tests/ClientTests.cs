@@ -88,6 +88,21 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void LayoutsSavedWithoutSelectionLoadAgain()
+        {
+            NewWindow();
+            LayoutCollection layouts = frm.layouts;
+            layouts.Clear();
+            layouts.AddLayout();
+            layouts.AddLayout();
+            string file = Path.Combine(dir, "layouts.xml");
+            layouts.SaveToFile(file);   // no layout selected: SelectedLayout is -1
+            layouts.LoadFromFile(file);
+            Assert.Equal(new[] { "layout 1", "layout 2" }, layouts.List.Cast<Layout>().Select(l => l.Name));
+            Assert.Equal("layout 1", layouts.GetSelectedLayout().Name);
+        }
+
+        [Fact]
         public void RecorderViewsAddRenameCloseLock()
         {
             NewWindow();
