@@ -278,7 +278,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
 
                     for (int i = 0; i < pmcData.GetUserDefIndexCount(newNode.GetInternalIndex()); i++)
                     {
-                        newNode.InsertUserDefObjects((string)pmcData.GetUserDefIndex(i, newNode.GetInternalIndex()));
+                        newNode.InsertUserDefObjects(pmcData.GetUserDefIndex(i, newNode.GetInternalIndex()));
                     }
 
                     RegisterElement(newNode);
@@ -984,7 +984,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
             }
             else
             {
-                int intId = (int)pmcData.GetInternalIdFromUniqueCOBId(cobId);
+                int intId = pmcData.GetInternalIdFromUniqueCOBId(cobId);
                 return GetFieldBusDataInfoAt(intId);
             }
         }

@@ -914,7 +914,7 @@ namespace Jalvolio.PowerMap
 			{
 				for (int j = 0; j < fieldBusData[i].GetDataInfoCount();j++)
 				{
-					string file = ((IFieldBusDataInfo)fieldBusData[i].GetDataInfoAtByCountIdx(j)).GetConfigurationFile();
+					string file = fieldBusData[i].GetDataInfoAtByCountIdx(j).GetConfigurationFile();
 					if (file == sDCFFileName)
 					{
 						return true;
@@ -1093,7 +1093,7 @@ namespace Jalvolio.PowerMap
 			foreach(PMTreeNode node in parentNode.Nodes)
 			{
 				IFieldBusDataInfo dinfo = 
-					(IFieldBusDataInfo)fieldBusData[activeNetwork].GetFieldBusDataInfoAt(node.GetIndex());
+					fieldBusData[activeNetwork].GetFieldBusDataInfoAt(node.GetIndex());
 				if(dinfo!=null)					 
 				{
 					if(dinfo.IsMaster())
@@ -1246,7 +1246,7 @@ namespace Jalvolio.PowerMap
 			for(int i=0; i<selNode.Nodes.Count; i++)
 			{
 				masterNode = (PMTreeNode)selNode.Nodes[i];
-				IFieldBusDataInfo dataInfo = (IFieldBusDataInfo)fieldBusData[activeNetwork].GetFieldBusDataInfoAt(masterNode.GetIndex());
+				IFieldBusDataInfo dataInfo = fieldBusData[activeNetwork].GetFieldBusDataInfoAt(masterNode.GetIndex());
 				if (dataInfo != null && dataInfo.IsMaster())
 				{
 					master = dataInfo;
@@ -2702,7 +2702,7 @@ namespace Jalvolio.PowerMap
 		private void PrintPreviewNetwork()
 		{
 			PrintPreviewDialog pd = new PrintPreviewDialog();
-			pd.Document = (System.Drawing.Printing.PrintDocument) this.GetNetworkInformationReportDocument();
+			pd.Document = this.GetNetworkInformationReportDocument();
 			
 			pd.StartPosition = FormStartPosition.CenterParent;
 			

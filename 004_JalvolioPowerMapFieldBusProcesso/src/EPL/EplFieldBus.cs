@@ -32,7 +32,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 			currentDataInfoElement = dataElement;
 
 			eplConfig = currentDataInfoElement.LoadConfiguration() as IEplConfiguration;
-			if((bool)eplConfig.IsValidEDS()==false)
+			if(eplConfig.IsValidEDS()==false)
 			{
 				// Removes by position, not by reference, which relies on the element just added
 				// being last.
@@ -66,7 +66,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 
 			currentDataInfoElement  = elem;
 			eplConfig = currentDataInfoElement.LoadConfiguration() as IEplConfiguration;
-            if ((bool)eplConfig.IsIECRelevant() == true)
+            if (eplConfig.IsIECRelevant() == true)
             {
                 // The first IEC-relevant device becomes master when the network has none.
                 if (network.ExistAMaster() == false)
@@ -76,28 +76,28 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
                 // remain in the database.
                 network.RemoveAllNetworkVariables(elem.GetInternalIndex());
 
-                int nvCount = (int)eplConfig.GetNetworkVarCount();
-                ArrayList arL = (ArrayList)eplConfig.GetNetworkVars();
+                int nvCount = eplConfig.GetNetworkVarCount();
+                ArrayList arL = eplConfig.GetNetworkVars();
 
                 for (int n = 0; n < nvCount; n++)
                 {
                     DataPointElement dataPoint = new DataPointElement();
 
                     dataPoint.SetAdress((string)arL[n]);
-                    dataPoint.SetName((string)eplConfig.GetAttributeValue((string)arL[n], "name"));
+                    dataPoint.SetName(eplConfig.GetAttributeValue((string)arL[n], "name"));
                     dataPoint.SetLevel("2");
 
                     // Internal ids get an offset of 100 plus the position, so element 7 with n = 5
                     // gives "7" + "105" = "7105".
                     int n_i = 100 + n;
                     dataPoint.SetInternalID(elem.GetInternalIndex().ToString() + n_i.ToString());
-                    String accessType = (String)eplConfig.GetAttributeValue((string)arL[n], "AccessType");
+                    String accessType = eplConfig.GetAttributeValue((string)arL[n], "AccessType");
                     // Both read-only and "rwr" access count as inputs; every other access type
                     // leaves IsInput false.
                     if (accessType == "ro" || accessType == "rwr")
                         dataPoint.IsInput = true;
-                    dataPoint.SetDatatype((string)eplConfig.GetAttributeValue((string)arL[n], "dataType"));
-                    dataPoint.SetAccessType((string)eplConfig.GetAttributeValue((string)arL[n], "AccessType"));
+                    dataPoint.SetDatatype(eplConfig.GetAttributeValue((string)arL[n], "dataType"));
+                    dataPoint.SetAccessType(eplConfig.GetAttributeValue((string)arL[n], "AccessType"));
 
                     string[] adress = dataPoint.GetAddress().Split("sub".ToCharArray());
                     elem.RegisterDataPoint(dataPoint, initCall);
@@ -139,13 +139,13 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// </summary>
 		private void SetMappingObjectToDataBase(bool isRxPDOMappingObjects)
 		{
-			ArrayList mapObjectIndices  = (ArrayList) eplConfig.GetTxPDOMappingObjectIndices();
+			ArrayList mapObjectIndices  = eplConfig.GetTxPDOMappingObjectIndices();
 			if(isRxPDOMappingObjects == true)
 			{
 				// The Tx list is cleared before being replaced, so the list object returned for Tx
 				// is emptied as well.
 				mapObjectIndices.Clear();
-				mapObjectIndices = (ArrayList)eplConfig.GetRxPDOMappingObjectIndices();
+				mapObjectIndices = eplConfig.GetRxPDOMappingObjectIndices();
 			}
 
 			if(mapObjectIndices != null)
@@ -153,10 +153,10 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 				for(int m = 0; m < mapObjectIndices.Count; m ++)
 				{									
 					// Subindex 0 doesn't need to take over into the database
-					ArrayList mapEntries = (ArrayList) eplConfig.GetSubObjectIndecesWithoutSub0(mapObjectIndices[m].ToString());
+					ArrayList mapEntries = eplConfig.GetSubObjectIndecesWithoutSub0(mapObjectIndices[m].ToString());
 					foreach(String entry in mapEntries)
 					{
-						string entryValue = (string)eplConfig.GetAttributeValue(entry, "actualValue");
+						string entryValue = eplConfig.GetAttributeValue(entry, "actualValue");
 						// An empty actual value falls back to the default value.
 						if(entryValue.Equals(""))
 							entryValue = eplConfig.GetAttributeValue(entry, "DefaultValue");
@@ -200,11 +200,11 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 		/// </summary>
 		private void SetPDOCommunicationToDataBase(bool isRxPDOMappingObjects)
 		{
-			ArrayList commObjectIndices = (ArrayList) eplConfig.GetTxPDOCommunicationObjectIndices();
+			ArrayList commObjectIndices = eplConfig.GetTxPDOCommunicationObjectIndices();
 			if(isRxPDOMappingObjects == true)
 			{
 				commObjectIndices.Clear();
-				commObjectIndices = (ArrayList)eplConfig.GetRxPDOCommunicationObjectIndices();
+				commObjectIndices = eplConfig.GetRxPDOCommunicationObjectIndices();
 			}
 
 			if(commObjectIndices != null)
@@ -217,29 +217,29 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 					String mainIndex = commObjectIndices[c] + "sub";
 
 					//cobId		
-					parameter[0] = (String)eplConfig.GetAttributeValue(mainIndex + "1", "actualValue");
+					parameter[0] = eplConfig.GetAttributeValue(mainIndex + "1", "actualValue");
 					if(parameter[0].Equals(""))
-						parameter[0] = (String) eplConfig.GetAttributeValue(mainIndex + "1", "DefaultValue");
-					String param = (string)eplConfig.GetAttributeValue((string)commObjectIndices[c], "ParameterName");
+						parameter[0] = eplConfig.GetAttributeValue(mainIndex + "1", "DefaultValue");
+					String param = eplConfig.GetAttributeValue((string)commObjectIndices[c], "ParameterName");
 
 					// The COB id is also passed to the device element, which feeds CobIdList
 					// written to the database afterwards.
-					currentDataInfoElement.ChangePDOcobID(parameter[0],(string)(mainIndex + "1"), (string) param);
+					currentDataInfoElement.ChangePDOcobID(parameter[0],mainIndex + "1", param);
 					
 					//transmissiontype	
-					parameter[1] = (string)eplConfig.GetAttributeValue(mainIndex + "2", "actualValue");
+					parameter[1] = eplConfig.GetAttributeValue(mainIndex + "2", "actualValue");
 					if(parameter[1].Equals(""))
-						parameter[1] = (string)eplConfig.GetAttributeValue(mainIndex + "2", "DefaultValue");
+						parameter[1] = eplConfig.GetAttributeValue(mainIndex + "2", "DefaultValue");
 
 					//event timer
-					parameter[2] = (string)eplConfig.GetAttributeValue(mainIndex + "3", "actualValue");
+					parameter[2] = eplConfig.GetAttributeValue(mainIndex + "3", "actualValue");
 					if(parameter[2].Equals(""))
-						parameter[2] = (string)eplConfig.GetAttributeValue(mainIndex + "3", "DefaultValue");
+						parameter[2] = eplConfig.GetAttributeValue(mainIndex + "3", "DefaultValue");
 					
 					//InhibitTimer
-					parameter[3] = (string)eplConfig.GetAttributeValue(mainIndex + "5", "actualValue");
+					parameter[3] = eplConfig.GetAttributeValue(mainIndex + "5", "actualValue");
 					if(parameter[3].Equals(""))
-						parameter[3] = (string) eplConfig.GetAttributeValue(mainIndex + "5", "DefaultValue");			
+						parameter[3] = eplConfig.GetAttributeValue(mainIndex + "5", "DefaultValue");			
 
 					network.SetPDOComParameter(currentDataInfoElement.GetInternalIndex(), (string)commObjectIndices[c], parameter);
 				}
