@@ -92,9 +92,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
 		ArrayList  				GetRxPDOComIndexList( );		
 		ArrayList				GetRxPDOMappingIndexList();
 
-		//Begin PMS-789
 		void					SyncDeviceDataWithDcfFile();
-		//End PMS-789
 
 		event UpdateView_delegate updateView_event;
 	}		

@@ -114,9 +114,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
         IFieldBusDataPoint				GetDataPointByAdress(string adressIndex);
         bool							ExistNetworkVariableWithName(string nwName);
 
-		//Begin PMS-789
 		void							SyncDeviceDataWithDcfFile();
-		//End PMS-789
         void							RemoveDataPointElement( IFieldBusDataPoint dataPoint );
         string                          GetOrderCode();
         #endregion
@@ -280,12 +278,10 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
         /// </summary>
         bool IsNetworkIDAlreadyExist(int currentNetworkID, int newNetworkID);
 
-        //PMS-251 BEGIN
         void SetErrorMessageList(ErrorMessageList errorMessages);
 
         ErrorMessageList GetErrorMessageList();
 
-        //PMS-251 END
 
 		string							WorkingPath{ get; set; }
         int MaxDevicesNumber { get; }
@@ -295,7 +291,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
 
         event checkNetworkID_delegate IsNetworkIDAlreadyExist_event;
 
-        //this event is for fire the handler for the network id has changed, PMS-17
+        //this event is for fire the handler for the network id has changed
         event emptyParameter_delegate NetworkIdHasChange_event;
 
 		event updateVisibleData_delegate UpdateVisibleData_event;
@@ -323,18 +319,14 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
 
         void Close();
 
-        //PMS-812 BEGIN
         void UpdateViewCallThread();
-        //PMS-812 END
 
         ArrayList GetSupportedBusProtocol();
         #endregion
 
         #region properties
 
-        //PMS-812 BEGIN
         string LastChangedIndexFromOtherTab { get; set; }
-        //PMS-812 END 
         #endregion
 
     }
