@@ -237,12 +237,12 @@ namespace Jalvolio.PowerMap.Device
             {
                 //get the description
                 string sSegmentDescription="";
-                XmlNode dynNode1 = dynNode.ChildNodes[0];
+                XmlNode firstDynChild = dynNode.ChildNodes[0];
                 try
                 {
                     // The type comes from the element name of the first grandchild. Without such a
                     // node, the key is left out.
-                    sSegmentDescription = dynNode1.ChildNodes[0].Name;
+                    sSegmentDescription = firstDynChild.ChildNodes[0].Name;
                     sSegmentDescription = Defines.ConvertIECStringTypeToCANopenDataType(sSegmentDescription);
                     WriteIniValue("Type"+iLowIndex.ToString(),sSegmentDescription);
                 }
@@ -291,10 +291,10 @@ namespace Jalvolio.PowerMap.Device
                 //NodeName=XLC-CAN
                 WriteIniValue("nodeName",deviceCommissioningNode.Attributes["nodeName"].Value);
                 //BaudRate=500
-                string SAS0 = deviceCommissioningNode.Attributes["actualBaudRate"].Value;
+                string actualBaudRate = deviceCommissioningNode.Attributes["actualBaudRate"].Value;
                 // The value carries a unit after a blank, e.g. "500 kbps" gives baudRate=500.
-                string[] SAS0_ = SAS0.Split(' ');	//ACHTUNG Separator ist Blank
-                WriteIniValue("baudRate",SAS0_[0]);
+                string[] baudRateParts = actualBaudRate.Split(' ');	//ACHTUNG Separator ist Blank
+                WriteIniValue("baudRate",baudRateParts[0]);
                 //NetNumber=0
                 WriteIniValue("netNumber",deviceCommissioningNode.Attributes["networkNumber"].Value);
                 //NetName=sss
@@ -323,8 +323,8 @@ namespace Jalvolio.PowerMap.Device
                 // The character code of the first index digit selects the list. Codes 50 to 53 are
                 // '2' to '5', so an index such as "2000" or "5FFF" counts as a manufacturer
                 // object.
-                int iDecIndex = System.Convert.ToInt32(indexNode.Attributes["index"].Value[0]);
-                if (iDecIndex >= 50 && iDecIndex <= 53)
+                int firstDigitCode = System.Convert.ToInt32(indexNode.Attributes["index"].Value[0]);
+                if (firstDigitCode >= 50 && firstDigitCode <= 53)
                 {
                     //Inkrementieren der ManufacturerObjects
                     manufacturerIndexes++;	//Inkrementieren der Arrayvariablen

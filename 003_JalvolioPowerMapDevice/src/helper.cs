@@ -70,44 +70,44 @@ namespace Jalvolio.PowerMap.Device
          if (xmlDoc != null)
          {
             XmlNode parentNode = xmlDoc.CreateElement("ISO15745ProfileContainer");
-            XmlNode child1 = xmlDoc.CreateElement("ISO15745Profile");
+            XmlNode deviceProfile = xmlDoc.CreateElement("ISO15745Profile");
 
-            child1.AppendChild(xmlDoc.CreateElement("ProfileHeader"));
-            child1.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileIdentification"));
-            child1.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileRevision"));
-            child1.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileName"));
-            child1.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileSource"));
-            child1.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileClassID"));
-            child1.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ISO15745Reference"));
-            int last = child1.ChildNodes[0].ChildNodes.Count;
+            deviceProfile.AppendChild(xmlDoc.CreateElement("ProfileHeader"));
+            deviceProfile.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileIdentification"));
+            deviceProfile.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileRevision"));
+            deviceProfile.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileName"));
+            deviceProfile.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileSource"));
+            deviceProfile.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ProfileClassID"));
+            deviceProfile.ChildNodes[0].AppendChild(xmlDoc.CreateElement("ISO15745Reference"));
+            int last = deviceProfile.ChildNodes[0].ChildNodes.Count;
             // last is the count of header children, so last-1 is ISO15745Reference, the child
             // appended most recently.
-            child1.ChildNodes[0].ChildNodes[last-1].AppendChild(xmlDoc.CreateElement("ISO15745Part"));
-            child1.ChildNodes[0].ChildNodes[last-1].AppendChild(xmlDoc.CreateElement("ISO15745Edition"));
-            child1.ChildNodes[0].ChildNodes[last-1].AppendChild(xmlDoc.CreateElement("ProfileTechnology"));
+            deviceProfile.ChildNodes[0].ChildNodes[last-1].AppendChild(xmlDoc.CreateElement("ISO15745Part"));
+            deviceProfile.ChildNodes[0].ChildNodes[last-1].AppendChild(xmlDoc.CreateElement("ISO15745Edition"));
+            deviceProfile.ChildNodes[0].ChildNodes[last-1].AppendChild(xmlDoc.CreateElement("ProfileTechnology"));
             // The child indices follow the order the header children were appended above: 0 is
             // identification, 1 is revision, 2 is name and 4 is class ID.
-            child1.ChildNodes[0].ChildNodes[1].InnerText = iniFile.GetIniValue("DeviceInfo", "RevisionNumber");
+            deviceProfile.ChildNodes[0].ChildNodes[1].InnerText = iniFile.GetIniValue("DeviceInfo", "RevisionNumber");
 
-            child1.ChildNodes[0].ChildNodes[2].InnerText = iniFile.GetIniValue("FileInfo", "Description");
+            deviceProfile.ChildNodes[0].ChildNodes[2].InnerText = iniFile.GetIniValue("FileInfo", "Description");
 
             // der erste Kindknoten kann kopiert werden; hier müssen die Werte der copys jedoch
             // angepasst werden
-            XmlNode child2 = child1.Clone();
+            XmlNode communicationProfile = deviceProfile.Clone();
             // The clone is taken after the shared header values are filled in but before any
             // ProfileBody is added. Both profiles therefore carry the same revision and name, and
             // each then gets its own identification, class ID and body.
-            child1.ChildNodes[0].ChildNodes[0].InnerText = "CAN device profile";
-            child1.ChildNodes[0].ChildNodes[4].InnerText = "Device";
+            deviceProfile.ChildNodes[0].ChildNodes[0].InnerText = "CAN device profile";
+            deviceProfile.ChildNodes[0].ChildNodes[4].InnerText = "Device";
 
-            child2.ChildNodes[0].ChildNodes[0].InnerText = "CAN comm net profile";
-            child2.ChildNodes[0].ChildNodes[4].InnerText = "CommunicationNetwork";
+            communicationProfile.ChildNodes[0].ChildNodes[0].InnerText = "CAN comm net profile";
+            communicationProfile.ChildNodes[0].ChildNodes[4].InnerText = "CommunicationNetwork";
 
-            child1.AppendChild(CreateDeviceBodyTemplate(xmlDoc.CreateElement("ProfileBody")));
-            child2.AppendChild(CreateCommunicationBodyTemplate(xmlDoc.CreateElement("ProfileBody")));
+            deviceProfile.AppendChild(CreateDeviceBodyTemplate(xmlDoc.CreateElement("ProfileBody")));
+            communicationProfile.AppendChild(CreateCommunicationBodyTemplate(xmlDoc.CreateElement("ProfileBody")));
 
-            parentNode.AppendChild(child1);
-            parentNode.AppendChild(child2);
+            parentNode.AppendChild(deviceProfile);
+            parentNode.AppendChild(communicationProfile);
 
             XmlAttribute attr = xmlDoc.CreateAttribute("xmlns:xsi");
             attr.Value = "http://www.w3.org/2001/XMLSchema-instance";
@@ -181,33 +181,33 @@ namespace Jalvolio.PowerMap.Device
       void AddFileInfoMembers()
       {
          string xPath = "//ProfileBody";
-         XmlNodeList cNodes = xmlDoc.SelectNodes(xPath);
+         XmlNodeList bodyNodes = xmlDoc.SelectNodes(xPath);
          // This matches both ProfileBody nodes, the device one and the communication one, so each
          // gets the same file information.
-         foreach (XmlNode cNode in cNodes)
+         foreach (XmlNode bodyNode in bodyNodes)
          {
             try
             {
                // An empty INI value yields null. The catch ignores any failure from appending it,
                // so the attribute is simply left out.
-               cNode.Attributes.Append(
+               bodyNode.Attributes.Append(
                   CreateAttributeWithINIValue("FileInfo", "fileName", "fileName"));
             }
             catch { }
             try
             {
-               cNode.Attributes.Append(
+               bodyNode.Attributes.Append(
                   CreateAttributeWithINIValue("FileInfo", "fileVersion", "fileVersion"));
             }
             catch { }
             try{
-               cNode.Attributes.Append(
+               bodyNode.Attributes.Append(
                   CreateAttributeWithINIValue("FileInfo", "CreatedBy", "fileCreator"));
              }
              catch { }
             try
             {
-               cNode.Attributes.Append(
+               bodyNode.Attributes.Append(
                   CreateAttributeWithINIValue("FileInfo", "CreationDate", "fileCreationDate"));
             }
             catch { }
@@ -215,29 +215,29 @@ namespace Jalvolio.PowerMap.Device
              XmlAttribute attr=CreateAttributeWithINIValue("FileInfo", "CreationTime", "fileCreationTime");
              if (attr != null)
              {
-                cNode.Attributes.Append(attr);
+                bodyNode.Attributes.Append(attr);
              }
 
              attr = CreateAttributeWithINIValue("FileInfo", "ModificationDate", "fileModificationDate");
              if (attr != null)
              {
-                cNode.Attributes.Append(attr);
+                bodyNode.Attributes.Append(attr);
              }
 
              attr = CreateAttributeWithINIValue("FileInfo", "ModificationTime", "fileModificationTime"); 
              if (attr != null)
              {
-                cNode.Attributes.Append(attr);
+                bodyNode.Attributes.Append(attr);
              }
 
 
              //This has to be added always
              attr = xmlDoc.CreateAttribute("fileModifiedBy");
              attr.Value = "PowerMap by Jalvolio Software GmbH";
-             cNode.Attributes.Append(attr);
+             bodyNode.Attributes.Append(attr);
              if (attr != null)
              {
-                cNode.Attributes.Append(attr);
+                bodyNode.Attributes.Append(attr);
              }
          }
       }
@@ -727,8 +727,8 @@ namespace Jalvolio.PowerMap.Device
       {
          XmlNode result = null;
          result = xmlDoc.CreateElement("g_simple");
-         string sIEDType = Defines.ConvertCANopenDataTypeToIECStringType(sType);
-         result.AppendChild(xmlDoc.CreateElement(sIEDType));
+         string sIECType = Defines.ConvertCANopenDataTypeToIECStringType(sType);
+         result.AppendChild(xmlDoc.CreateElement(sIECType));
          return result;
       }
 
@@ -740,12 +740,12 @@ namespace Jalvolio.PowerMap.Device
          // only one element.
          attr = xmlDoc.CreateAttribute("readOnly");
          attr.Value = "true";
-         string sVendorID = iniFile.GetIniValue("DeviceInfo", IniKey);
+         string sIniValue = iniFile.GetIniValue("DeviceInfo", IniKey);
          // Vendor fields with an empty INI value produce no element.
-         if (sVendorID != "")
+         if (sIniValue != "")
          {
             elementNode = xmlDoc.CreateElement(XmlKey);
-            elementNode.InnerText = sVendorID;
+            elementNode.InnerText = sIniValue;
             elementNode.Attributes.Append(attr);
             parent.AppendChild(elementNode);
          }
