@@ -746,8 +746,8 @@ namespace Jalvolio.PowerMap.Device
 			{
 				if (node.ChildNodes[i].Name == "g_labels")
 				{
-					XmlNode language = node.ChildNodes[i];
-					return language.ChildNodes[0].InnerText;
+					XmlNode labelsNode = node.ChildNodes[i];
+					return labelsNode.ChildNodes[0].InnerText;
 				}
 			}
 			return "";
@@ -978,12 +978,12 @@ namespace Jalvolio.PowerMap.Device
 				// Copying to string[] keeps the return type typed. The element order is the 18xx
 				// objects, then the 19xx objects.
 				txList.GetType();
-				string[] txPDOMapIndex = new string[txList.Count];
+				string[] txPDOComIndex = new string[txList.Count];
 				for (int i=0;i<txList.Count;i++)
 				{
-					txPDOMapIndex[i]=(string)txList[i];
+					txPDOComIndex[i]=(string)txList[i];
 				}
-				return txPDOMapIndex;
+				return txPDOComIndex;
 			}
 			catch
 			{}
@@ -1004,12 +1004,12 @@ namespace Jalvolio.PowerMap.Device
 				XmlNodeList nodeList = deviceXmlDoc.SelectNodes(xPath);
 				foreach(XmlNode node in nodeList)
 				{
-					string object_pard = hexIndex+"sub";
-					object_pard+=node.Attributes["subIndex"].Value;
+					string subObjectKey = hexIndex+"sub";
+					subObjectKey+=node.Attributes["subIndex"].Value;
 					// Subindex 0 is left out of the result.
 					if(!"0".Equals(node.Attributes["subIndex"].Value))
 					{
-						list.Add(object_pard);
+						list.Add(subObjectKey);
 					}
 				}
 				string[] arr = new string[list.Count];
@@ -1034,8 +1034,8 @@ namespace Jalvolio.PowerMap.Device
 			try
 			{
 				string xPath = "//CANopenGeneralFeatures";
-				XmlNode objNodeList = deviceXmlDoc.SelectSingleNode(xPath);
-				string nrOfTxPDO = objNodeList.Attributes["nrOfTxPDO"].Value;
+				XmlNode featuresNode = deviceXmlDoc.SelectSingleNode(xPath);
+				string nrOfTxPDO = featuresNode.Attributes["nrOfTxPDO"].Value;
 				return Convert.ToInt32(nrOfTxPDO);
 			}
 			catch 
@@ -1054,8 +1054,8 @@ namespace Jalvolio.PowerMap.Device
 			try
 			{
 				string xPath = "//CANopenGeneralFeatures";
-				XmlNode objNodeList = deviceXmlDoc.SelectSingleNode(xPath);
-				string nrOfRxPDO = objNodeList.Attributes["nrOfRxPDO"].Value;
+				XmlNode featuresNode = deviceXmlDoc.SelectSingleNode(xPath);
+				string nrOfRxPDO = featuresNode.Attributes["nrOfRxPDO"].Value;
 				return Convert.ToInt32(nrOfRxPDO);
 			}
 			catch 
@@ -1073,20 +1073,20 @@ namespace Jalvolio.PowerMap.Device
 		{
 			try
 			{
-				ArrayList txList = new ArrayList();
+				ArrayList rxList = new ArrayList();
 				string xPath = "//CANopenObject[substring(@index,1,2) = '14']";
 				XmlNodeList nodeList = deviceXmlDoc.SelectNodes(xPath);
 				foreach(XmlNode node in nodeList)
 				{
-					txList.Add(node.Attributes["index"].Value);
+					rxList.Add(node.Attributes["index"].Value);
 				}
 				xPath = "//CANopenObject[substring(@index,1,2) = '15']";
 				nodeList = deviceXmlDoc.SelectNodes(xPath);
 				foreach(XmlNode node in nodeList)
 				{
-					txList.Add(node.Attributes["index"].Value);
+					rxList.Add(node.Attributes["index"].Value);
 				}
-				return txList;
+				return rxList;
 			}
 			catch
 			{}
@@ -1102,20 +1102,20 @@ namespace Jalvolio.PowerMap.Device
 		{
 			try
 			{
-				ArrayList txList = new ArrayList();
+				ArrayList rxList = new ArrayList();
 				string xPath = "//CANopenObject[substring(@index,1,2) = '16']";
 				XmlNodeList nodeList = deviceXmlDoc.SelectNodes(xPath);
 				foreach(XmlNode node in nodeList)
 				{
-					txList.Add(node.Attributes["index"].Value);
+					rxList.Add(node.Attributes["index"].Value);
 				}
 				xPath = "//CANopenObject[substring(@index,1,2) = '17']";
 				nodeList = deviceXmlDoc.SelectNodes(xPath);
 				foreach(XmlNode node in nodeList)
 				{
-					txList.Add(node.Attributes["index"].Value);
+					rxList.Add(node.Attributes["index"].Value);
 				}
-				return txList;
+				return rxList;
 			}
 			catch
 			{}
@@ -1158,26 +1158,26 @@ namespace Jalvolio.PowerMap.Device
 			{
 				string startIndex="";
 				long lngIndex = Defines.ConvertToDecimal("0x" + mainIndex);
-				ArrayList lngStart = GetSortedDynamicChannelIndices();
+				ArrayList channelStarts = GetSortedDynamicChannelIndices();
 				// Intervals are built from consecutive sorted starts, so a channel runs from its
 				// start up to just below the next start. Example: starts A000 and A100 with
 				// mainIndex A080 give A000. An index outside every interval, including one below
 				// the first start, falls through to the last start. With A000 and A100, A200
 				// yields A100. An empty list throws here, and the method returns "".
-				for (int i=0; i<lngStart.Count-1; i++)
+				for (int i=0; i<channelStarts.Count-1; i++)
 				{
-					long iChannelStart = Defines.ConvertToDecimal("0x"+(string)lngStart[i]);
-					long iNextChannelStart = Defines.ConvertToDecimal("0x"+(string)lngStart[i+1]);
+					long iChannelStart = Defines.ConvertToDecimal("0x"+(string)channelStarts[i]);
+					long iNextChannelStart = Defines.ConvertToDecimal("0x"+(string)channelStarts[i+1]);
 					if (iChannelStart <= lngIndex && iNextChannelStart>lngIndex) 
 					{
-						startIndex = (string)lngStart[i];
+						startIndex = (string)channelStarts[i];
 					}
 				}
 				if (startIndex.Equals(""))
 				{
 					// Reached only when no interval matched, so the last channel is treated as
 					// open-ended.
-					startIndex=(string)lngStart[lngStart.Count-1];
+					startIndex=(string)channelStarts[channelStarts.Count-1];
 				}
 				return startIndex;
 			}
@@ -1195,17 +1195,17 @@ namespace Jalvolio.PowerMap.Device
 		{
 			try
 			{
-				ArrayList txList = new ArrayList();
+				ArrayList baudRates = new ArrayList();
 				string xPath = "//supportedBaudRate";
 				XmlNodeList nodeList = deviceXmlDoc.SelectNodes(xPath);
 				foreach(XmlNode node in nodeList)
 				{
 					string bautVal = node.Attributes["value"].Value;
 					// Only the first space-separated token of each baud rate value is kept.
-					string[] s2 = bautVal.Split(' ');
-					txList.Add(s2[0]);
+					string[] baudParts = bautVal.Split(' ');
+					baudRates.Add(baudParts[0]);
 				}
-				return txList;
+				return baudRates;
 			}
 			catch
 			{}
@@ -1219,10 +1219,10 @@ namespace Jalvolio.PowerMap.Device
 		public string GetNodeID()
 		{
 			string xPath = "//deviceCommissioning";
-			XmlNode objNodeList = deviceXmlDoc.SelectSingleNode(xPath);
+			XmlNode commissioningNode = deviceXmlDoc.SelectSingleNode(xPath);
 			try
 			{
-				return objNodeList.Attributes["nodeID"].Value;
+				return commissioningNode.Attributes["nodeID"].Value;
 			}
 			catch
 			{}
@@ -1236,10 +1236,10 @@ namespace Jalvolio.PowerMap.Device
 		public string GetOrderCode()
 		{
 			string xPath = "//orderNumber";
-			XmlNode objNodeList = deviceXmlDoc.SelectSingleNode(xPath);
+			XmlNode orderNumberNode = deviceXmlDoc.SelectSingleNode(xPath);
 			try
 			{
-				return objNodeList.InnerText;
+				return orderNumberNode.InnerText;
 			}
 			catch{}
 			return "";
@@ -1887,24 +1887,24 @@ namespace Jalvolio.PowerMap.Device
 			// object.
 			if(objectNode.Attributes["LowLimit"]!=null && objectNode.Attributes["HighLimit"]!=null)
 			{
-				XmlNode anNode = deviceXmlDoc.CreateElement("allowedValues");
-				XmlNode rgNode = deviceXmlDoc.CreateElement("Range");
-				rgNode.AppendChild(deviceXmlDoc.CreateElement("minValue"));
+				XmlNode allowedValuesNode = deviceXmlDoc.CreateElement("allowedValues");
+				XmlNode rangeNode = deviceXmlDoc.CreateElement("Range");
+				rangeNode.AppendChild(deviceXmlDoc.CreateElement("minValue"));
 				att = deviceXmlDoc.CreateAttribute("value");
 				att.Value = objectNode.Attributes["LowLimit"].Value;
 				if (sParam == "LowLimit")
-					this.SetGLabelDescription(rgNode.ChildNodes[0], sDescription, "us_en");
-				rgNode.ChildNodes[0].Attributes.Append(att);
-				rgNode.AppendChild(deviceXmlDoc.CreateElement("maxValue"));
+					this.SetGLabelDescription(rangeNode.ChildNodes[0], sDescription, "us_en");
+				rangeNode.ChildNodes[0].Attributes.Append(att);
+				rangeNode.AppendChild(deviceXmlDoc.CreateElement("maxValue"));
 				att = deviceXmlDoc.CreateAttribute("value");
 				att.Value = objectNode.Attributes["HighLimit"].Value;
 				if (sParam == "HighLimit")
-					this.SetGLabelDescription(rgNode.ChildNodes[1], sDescription, "us_en");
-				rgNode.ChildNodes[1].Attributes.Append(att);
-				anNode.AppendChild(rgNode);
+					this.SetGLabelDescription(rangeNode.ChildNodes[1], sDescription, "us_en");
+				rangeNode.ChildNodes[1].Attributes.Append(att);
+				allowedValuesNode.AppendChild(rangeNode);
 				objectNode.Attributes.Remove(objectNode.Attributes["LowLimit"]);//set both as new value
 				objectNode.Attributes.Remove(objectNode.Attributes["HighLimit"]);//set both as new value
-				paramNode.AppendChild(anNode);
+				paramNode.AppendChild(allowedValuesNode);
 			}
 			return paramNode;
 		}
@@ -2071,13 +2071,13 @@ namespace Jalvolio.PowerMap.Device
 			// This layout follows AppendCANopenObject: paramValue becomes DefaultValue, access is
 			// rw, the limits and objFlags are left out, and PDOMapping is 0x0. With 10 values,
 			// actualValue is not set.
-			string[] attr = new string[10] {sIndex, "COB-ID Sync message", paramValue, "0x0007", "0x0007",
+			string[] values = new string[10] {sIndex, "COB-ID Sync message", paramValue, "0x0007", "0x0007",
 											"rw", "", "", "", "0x0" };
 			if (sIndex.Equals("1007"))
-				attr[1] = "Snyc. Window Legth";
+				values[1] = "Snyc. Window Legth";
 			if (sIndex.Equals("1006"))
-				attr[1] = "Sync. Cycle periode";
-			this.AppendCANopenObject(attr);
+				values[1] = "Sync. Cycle periode";
+			this.AppendCANopenObject(values);
 		}
 
 		/// <summary>
