@@ -679,7 +679,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                 // three-letter extension such as ".eds".
                 elem.SetConfigurationName(fileNameInfo.Name.Remove(fileNameInfo.Name.LastIndexOf("."),4));
 
-                bool loadedNodeID    = true;
+                bool searchFreeNodeID    = true;
                 int  deviceDefNodeID = -1;
 
                 if (GetBusProtocolName().Equals("CANopen"))
@@ -693,39 +693,39 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                 // from 1 upward.
                 if (deviceDefNodeID > 0)
                 {
-                    bool hasSearchedID = true;
+                    bool isNodeIDFree = true;
                     foreach (DataInfoElement curElem in this.networkElements)
                     {
                         if (curElem.GetDeviceNodeID() == deviceDefNodeID)
                         {
-                            hasSearchedID = false;
+                            isNodeIDFree = false;
                             break;
                         }
                     }
-                    if (hasSearchedID) // NodeId is free
+                    if (isNodeIDFree) // NodeId is free
                     {
                         elem.SetDeviceNodeID(deviceDefNodeID, true);
-                        loadedNodeID = false;
+                        searchFreeNodeID = false;
                     }
                 }
 
                 // search next free nodeId
-                if (loadedNodeID)
+                if (searchFreeNodeID)
                 {
                     // The search ends one below maxDevicesNumber, so CANopen gets 1 to 127 and EPL
                     // 1 to 255. If every number is taken, no node ID is set.
                     for (int i = 1; i < this.maxDevicesNumber; i++)
                     {
-                        bool hasSearchedID = true;
+                        bool isNodeIDFree = true;
                         foreach (DataInfoElement curElem in this.networkElements)
                         {
                             if (curElem.GetDeviceNodeID() == i)
                             {
-                                hasSearchedID = false;
+                                isNodeIDFree = false;
                                 break;
                             }
                         }
-                        if (hasSearchedID) // NodeId is free
+                        if (isNodeIDFree) // NodeId is free
                         {
                             elem.SetDeviceNodeID(i, true);
                             break;
@@ -1118,8 +1118,8 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
 
             if (GetBusProtocolName().Equals("CANopen"))
             {
-                ICANopenConfiguration obj = newElem.LoadConfiguration() as ICANopenConfiguration;
-                if (!obj.IsValidEDS())
+                ICANopenConfiguration canOpenConfiguration = newElem.LoadConfiguration() as ICANopenConfiguration;
+                if (!canOpenConfiguration.IsValidEDS())
                 {
                     // An invalid description file removes the element AddNode registered, so the
                     // network is left as it was before.
@@ -1171,42 +1171,42 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                 {
                     // Name, Index, DataType, AccessRights, PDO
 
-                    DataPointElement newNode = new DataPointElement();
+                    DataPointElement dataPoint = new DataPointElement();
 
-                    newNode.SetAdress(oNetwVarList[i]);
-                    newNode.SetName(canOpenLoadedConfiguration.GetAttributeValue(oNetwVarList[i], "name"));
-                    newNode.SetLevel("2");
+                    dataPoint.SetAdress(oNetwVarList[i]);
+                    dataPoint.SetName(canOpenLoadedConfiguration.GetAttributeValue(oNetwVarList[i], "name"));
+                    dataPoint.SetLevel("2");
                     // Network variable IDs are the node's internal index followed by 100 plus the
                     // position, so node 3 gets "3100", "3101" and so on. Positions of 900 or more
                     // reach four digits.
-                    int newInternalID = 100 + i;
-                    newNode.SetInternalID(elem.GetInternalIndex() + "" + newInternalID);
+                    int idSuffix = 100 + i;
+                    dataPoint.SetInternalID(elem.GetInternalIndex() + "" + idSuffix);
 
                     string acType = canOpenLoadedConfiguration.GetAttributeValue( oNetwVarList[i], "AccessType");
                     // Read-only and "rwr" objects are data coming from the device, so they are
                     // marked as inputs; every other access type stays an output.
                     if ( (acType == "ro") || (acType == "rwr"))
-                        newNode.IsInput = true;
+                        dataPoint.IsInput = true;
 
-                    newNode.SetDatatype(canOpenLoadedConfiguration.GetAttributeValue( oNetwVarList[i], "dataType"));
-                    newNode.SetAccessType(canOpenLoadedConfiguration.GetAttributeValue( oNetwVarList[i], "AccessType"));
+                    dataPoint.SetDatatype(canOpenLoadedConfiguration.GetAttributeValue( oNetwVarList[i], "dataType"));
+                    dataPoint.SetAccessType(canOpenLoadedConfiguration.GetAttributeValue( oNetwVarList[i], "AccessType"));
 
                     // Split takes the characters 's', 'u' and 'b' each as a separator, not the
                     // word "sub"; element 0 is the text before the first of them, so "6000sub1"
                     // gives "6000".
-                    string[] mainIndex = newNode.GetAddress().Split("sub".ToCharArray());
-                    newNode.SetNWArrayStartIndex(
+                    string[] mainIndex = dataPoint.GetAddress().Split("sub".ToCharArray());
+                    dataPoint.SetNWArrayStartIndex(
                         canOpenLoadedConfiguration.GetDynChannelStartIndex(mainIndex[0]));
                     
-                    elem.RegisterDataPoint(newNode, initCall);
+                    elem.RegisterDataPoint(dataPoint, initCall);
 
-                    string[] values = new string[7] {   newNode.GetAddress(),
-                                                        newNode.GetName(),
-                                                        newNode.GetInternalID(),
-                                                        newNode.GetDataType(),
-                                                        newNode.IsInput.ToString(),
-                                                        newNode.GetAccessType(),
-                                                        newNode.GetNWArrayStartIndex()
+                    string[] values = new string[7] {   dataPoint.GetAddress(),
+                                                        dataPoint.GetName(),
+                                                        dataPoint.GetInternalID(),
+                                                        dataPoint.GetDataType(),
+                                                        dataPoint.IsInput.ToString(),
+                                                        dataPoint.GetAccessType(),
+                                                        dataPoint.GetNWArrayStartIndex()
                                                     };
 
                     this.pmcData.SetNetworkVar(elem.GetInternalIndex(), values);
@@ -1240,17 +1240,17 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                         // written for it.
                         if (devrefvalue != 0)
                         {
-                            string str = values[values.Length - 1];
+                            string mapEntryStr = values[values.Length - 1];
                             // The last "x"-separated part is read as four index digits then two
                             // subindex digits, so a value shorter than six characters throws here.
                             // For "0x60000108" this gives index "6000" and subindex "01", and the
                             // next step shortens "01" to "1".
-                            string localsubIndex = str.Substring(4, 2);
+                            string localsubIndex = mapEntryStr.Substring(4, 2);
                             if (localsubIndex.StartsWith("0"))
                             {
-                                localsubIndex = str.Substring(5, 1);
+                                localsubIndex = mapEntryStr.Substring(5, 1);
                             }
-                            string localIndex = str.Substring(0, 4);
+                            string localIndex = mapEntryStr.Substring(0, 4);
                             // A subindex of "0" maps the main index alone, so "2000" stays "2000"
                             // while subindex 1 gives "2000sub1", the same key form used for
                             // network variable addresses.
@@ -1364,12 +1364,12 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
             }
 
             // Objekte, die dieses Geraet uebernimmt
-            ArrayList txRxMapIndex = canOpenLoadedConfiguration.GetRxPDOMappingIndexList();
-            if (txRxMapIndex != null)
+            ArrayList rxMapIndex = canOpenLoadedConfiguration.GetRxPDOMappingIndexList();
+            if (rxMapIndex != null)
             {
-                for (int i = 0; i < txRxMapIndex.Count; i++)
+                for (int i = 0; i < rxMapIndex.Count; i++)
                 {
-                    string[] subIndizes = canOpenLoadedConfiguration.GetSubIndexList((string)txRxMapIndex[i]);
+                    string[] subIndizes = canOpenLoadedConfiguration.GetSubIndexList((string)rxMapIndex[i]);
                     foreach (string szSub in subIndizes)
                     {
                         string strValue = canOpenLoadedConfiguration.GetAttributeValue(szSub, "actualValue");
@@ -1383,13 +1383,13 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
 
                         if (devrefvalue != 0)
                         {
-                            string str = values[values.Length - 1];
-                            string localsubIndex = str.Substring(4, 2);
+                            string mapEntryStr = values[values.Length - 1];
+                            string localsubIndex = mapEntryStr.Substring(4, 2);
                             if (localsubIndex.StartsWith("0"))
                             {
-                                localsubIndex = str.Substring(5, 1);
+                                localsubIndex = mapEntryStr.Substring(5, 1);
                             }
-                            string localIndex = str.Substring(0, 4);
+                            string localIndex = mapEntryStr.Substring(0, 4);
                             if (!localsubIndex.Equals("0"))
                             {
                                 localIndex = localIndex + "sub" + localsubIndex;
@@ -1400,7 +1400,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor
                             string dataType = canOpenLoadedConfiguration.GetAttributeValue(localIndex, "dataType");
 
                             string[] refs = new string[4] { localIndex, dictName, accessType, dataType };
-                            this.SetPDOMapObject(elem.GetInternalIndex(), txRxMapIndex[i].ToString(), szSub, refs, true);
+                            this.SetPDOMapObject(elem.GetInternalIndex(), rxMapIndex[i].ToString(), szSub, refs, true);
                         }
                     }
                 }

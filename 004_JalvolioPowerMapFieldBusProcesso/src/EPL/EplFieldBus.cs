@@ -77,35 +77,35 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
                 network.RemoveAllNetworkVariables(elem.GetInternalIndex());
 
                 int nvCount = eplConfig.GetNetworkVarCount();
-                ArrayList arL = eplConfig.GetNetworkVars();
+                ArrayList networkVars = eplConfig.GetNetworkVars();
 
                 for (int n = 0; n < nvCount; n++)
                 {
                     DataPointElement dataPoint = new DataPointElement();
 
-                    dataPoint.SetAdress((string)arL[n]);
-                    dataPoint.SetName(eplConfig.GetAttributeValue((string)arL[n], "name"));
+                    dataPoint.SetAdress((string)networkVars[n]);
+                    dataPoint.SetName(eplConfig.GetAttributeValue((string)networkVars[n], "name"));
                     dataPoint.SetLevel("2");
 
                     // Internal ids get an offset of 100 plus the position, so element 7 with n = 5
                     // gives "7" + "105" = "7105".
-                    int n_i = 100 + n;
-                    dataPoint.SetInternalID(elem.GetInternalIndex().ToString() + n_i.ToString());
-                    String accessType = eplConfig.GetAttributeValue((string)arL[n], "AccessType");
+                    int idSuffix = 100 + n;
+                    dataPoint.SetInternalID(elem.GetInternalIndex().ToString() + idSuffix.ToString());
+                    String accessType = eplConfig.GetAttributeValue((string)networkVars[n], "AccessType");
                     // Both read-only and "rwr" access count as inputs; every other access type
                     // leaves IsInput false.
                     if (accessType == "ro" || accessType == "rwr")
                         dataPoint.IsInput = true;
-                    dataPoint.SetDatatype(eplConfig.GetAttributeValue((string)arL[n], "dataType"));
-                    dataPoint.SetAccessType(eplConfig.GetAttributeValue((string)arL[n], "AccessType"));
+                    dataPoint.SetDatatype(eplConfig.GetAttributeValue((string)networkVars[n], "dataType"));
+                    dataPoint.SetAccessType(eplConfig.GetAttributeValue((string)networkVars[n], "AccessType"));
 
                     string[] adress = dataPoint.GetAddress().Split("sub".ToCharArray());
                     elem.RegisterDataPoint(dataPoint, initCall);
 
                     // The order of these seven fields is what SetNetworkVar receives: address,
                     // name, id, data type, input flag, access type, array start index.
-                    string[] temp = new string[7] { dataPoint.GetAddress(), dataPoint.GetName(), dataPoint.GetInternalID(), dataPoint.GetDataType(), dataPoint.IsInput.ToString(), dataPoint.GetAccessType(), dataPoint.GetNWArrayStartIndex() };
-                    network.PMCDatabase.SetNetworkVar(elem.GetInternalIndex(), temp);
+                    string[] values = new string[7] { dataPoint.GetAddress(), dataPoint.GetName(), dataPoint.GetInternalID(), dataPoint.GetDataType(), dataPoint.IsInput.ToString(), dataPoint.GetAccessType(), dataPoint.GetNWArrayStartIndex() };
+                    network.PMCDatabase.SetNetworkVar(elem.GetInternalIndex(), values);
                 }
             }
 
@@ -220,11 +220,11 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.EPL
 					parameter[0] = eplConfig.GetAttributeValue(mainIndex + "1", "actualValue");
 					if(parameter[0].Equals(""))
 						parameter[0] = eplConfig.GetAttributeValue(mainIndex + "1", "DefaultValue");
-					String param = eplConfig.GetAttributeValue((string)commObjectIndices[c], "ParameterName");
+					String parameterName = eplConfig.GetAttributeValue((string)commObjectIndices[c], "ParameterName");
 
 					// The COB id is also passed to the device element, which feeds CobIdList
 					// written to the database afterwards.
-					currentDataInfoElement.ChangePDOcobID(parameter[0],mainIndex + "1", param);
+					currentDataInfoElement.ChangePDOcobID(parameter[0],mainIndex + "1", parameterName);
 					
 					//transmissiontype	
 					parameter[1] = eplConfig.GetAttributeValue(mainIndex + "2", "actualValue");
