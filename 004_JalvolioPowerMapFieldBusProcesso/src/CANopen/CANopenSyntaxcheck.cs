@@ -171,17 +171,17 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
          }
          private void CheckTxPDOCobIds(IFieldBusDataInfo data)
          {
-             ICANopenConfiguration cOBconf = (ICANopenConfiguration)data.LoadConfiguration();
-             string[] strPDOCommIndexList = cOBconf.GetTxPDOComIndexList();
+             ICANopenConfiguration deviceConf = (ICANopenConfiguration)data.LoadConfiguration();
+             string[] strPDOCommIndexList = deviceConf.GetTxPDOComIndexList();
              string sConfName = data.GetConfigurationName();
              foreach(string sCommIndex in strPDOCommIndexList)
              {
-                 string pdoCobID = cOBconf.GetAttributeValue(sCommIndex + "sub1", "actualValue");
+                 string pdoCobID = deviceConf.GetAttributeValue(sCommIndex + "sub1", "actualValue");
                  // An empty actual value means the value was never configured, so the default from
                  // the device description is used instead.
                  if (pdoCobID.Equals(""))
                  {
-                     pdoCobID = cOBconf.GetAttributeValue(sCommIndex + "sub1", "DefaultValue");
+                     pdoCobID = deviceConf.GetAttributeValue(sCommIndex + "sub1", "DefaultValue");
                  }
                  // Range checks apply only to active PDOs. A disabled PDO is checked instead for
                  // mapped objects it can never send.
@@ -192,22 +192,22 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                  }
                  else
                  {
-                     InactivePDOwithMappedObjects(sCommIndex, sConfName, pdoCobID, cOBconf);
+                     InactivePDOwithMappedObjects(sCommIndex, sConfName, pdoCobID, deviceConf);
                  }
              }
          }
          private void CheckRxPDO(IFieldBusDataInfo rPDOdata)
          {
-             ICANopenConfiguration cOB = (ICANopenConfiguration)rPDOdata.LoadConfiguration();
+             ICANopenConfiguration rPDOconf = (ICANopenConfiguration)rPDOdata.LoadConfiguration();
              string strErr;
              string sObjName = rPDOdata.GetConfigurationName();
-             ArrayList rxPDOCommList = cOB.GetRxPDOComIndexList();
+             ArrayList rxPDOCommList = rPDOconf.GetRxPDOComIndexList();
              foreach (string index in rxPDOCommList)
              {
-                 string rxPDOCobID = cOB.GetAttributeValue(index + "sub1", "actualValue");
+                 string rxPDOCobID = rPDOconf.GetAttributeValue(index + "sub1", "actualValue");
                  if (rxPDOCobID.Equals(""))
                  {
-                     rxPDOCobID = cOB.GetAttributeValue(index + "sub1", "DefaultValue");
+                     rxPDOCobID = rPDOconf.GetAttributeValue(index + "sub1", "DefaultValue");
                  }
                  if (IsCOBIdActive(rxPDOCobID))
                  {
@@ -266,7 +266,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                  }
                  else
                  {
-                     InactivePDOwithMappedObjects(index, sObjName, rxPDOCobID, cOB);
+                     InactivePDOwithMappedObjects(index, sObjName, rxPDOCobID, rPDOconf);
                  }
              }
          }
@@ -342,9 +342,9 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                  }
                  // Only the text after the last 'x' is used. For example, "0x60410010" becomes
                  // "60410010", and a value without a prefix is used whole.
-                 string[] s_strings = objectVal.Split('x');
-                 long value_ = Defines.ConvertToDecimal(s_strings[s_strings.Length -1]);
-                 if(0 != value_)
+                 string[] mapEntryParts = objectVal.Split('x');
+                 long mapEntry = Defines.ConvertToDecimal(mapEntryParts[mapEntryParts.Length -1]);
+                 if(0 != mapEntry)
                  {
                      string sErr = string.Format(stringTable.GetString("WAR_INACTIVE_PDO_WITH_OBJECTS")
                          , deviceName, sCobId, pdoIndex);
@@ -358,12 +358,12 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
          }
          private bool ValidateRxPDOMapping(string rPDOindex, string rxPDOcobID, IFieldBusDataInfo rPDOdata, IFieldBusDataInfo tPDOdata)
          {
-             string sRefSubIndex = "";
+             string sRefCommIndex = "";
              string sErr;
-                 string sRefSubIndex2 = "";
+                 string sRefSubIndex = "";
                  string objName = rPDOdata.GetConfigurationName();
                  string rpdoMapIndex = Defines.CalculateMappIndexFromCommIndex(rPDOindex);
-                 ICANopenConfiguration cOB = (ICANopenConfiguration)rPDOdata.LoadConfiguration();
+                 ICANopenConfiguration rPDOconf = (ICANopenConfiguration)rPDOdata.LoadConfiguration();
                  ICANopenConfiguration tPDOconf = (ICANopenConfiguration)tPDOdata.LoadConfiguration();
                  // The sub-index stays empty when no entry of the transmitting node carries this
                  // COB-ID.
@@ -371,7 +371,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                  {
                      if (cobidInfo.CobID.Equals(rxPDOcobID))
                      {
-                         Defines.GetSubIndexFromODIndex(cobidInfo.Index, ref sRefSubIndex, ref sRefSubIndex2);
+                         Defines.GetSubIndexFromODIndex(cobidInfo.Index, ref sRefCommIndex, ref sRefSubIndex);
                          break;
                      }
                  }
@@ -380,8 +380,8 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                  try
                  {
                      #region Validate the maximum mapped Objects.
-                     string sMapPDOrefCommunicationIndex = Defines.CalculateMappIndexFromCommIndex(sRefSubIndex);
-                     string sMaxRxPDOmapObjects = cOB.GetAttributeValue(rpdoMapIndex, "subNumber");
+                     string sMapPDOrefCommunicationIndex = Defines.CalculateMappIndexFromCommIndex(sRefCommIndex);
+                     string sMaxRxPDOmapObjects = rPDOconf.GetAttributeValue(rpdoMapIndex, "subNumber");
                      long maxRxPDOmapObj = Defines.ConvertToDecimal(sMaxRxPDOmapObjects);
                      string sMaxTxPDOmapobj = tPDOconf.GetAttributeValue(sMapPDOrefCommunicationIndex, "subNumber");
                      long maxTxPDOmapobj = Defines.ConvertToDecimal(sMaxTxPDOmapobj);
@@ -390,11 +390,11 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                      // position i.
                      if (maxRxPDOmapObj == maxTxPDOmapobj)
                      {
-                         string[] subList = cOB.GetSubIndexList(rpdoMapIndex);
+                         string[] subList = rPDOconf.GetSubIndexList(rpdoMapIndex);
                          string[] ref_subList = tPDOconf.GetSubIndexList(sMapPDOrefCommunicationIndex);
                          for (int i = 0; i < subList.Length; i++)
                          {
-                             int rpdoObjectsLength = GetObjectsBitLengthFromMappedObject(subList[i], cOB);
+                             int rpdoObjectsLength = GetObjectsBitLengthFromMappedObject(subList[i], rPDOconf);
                              // The entry at position i of the transmit mapping must have the same
                              // bit length as entry i of the receive mapping. The first mismatch
                              // stops the check.
@@ -411,7 +411,7 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                      else
                      {
                          sErr = string.Format(stringTable.GetString("ERR_INVALID_RPDO_MAPPING"), objName, rPDOindex
-                             , sRefSubIndex);
+                             , sRefCommIndex);
                          network.GetErrorMessageList().AddErrorMessage(sErr);
                          return false;
                      }
@@ -435,12 +435,12 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
              // A mapping entry is a 32-bit value with the layout index (4 digits), sub-index (2
              // digits) and bit length (2 digits). For example, "0x60410010" has index 6041,
              // sub-index 00 and length "10".
-             string[] s_strings = mappedObject.Split('x');
-             long value_ = Defines.ConvertToDecimal(s_strings[s_strings.Length -1]);
+             string[] mapEntryParts = mappedObject.Split('x');
+             long mapEntry = Defines.ConvertToDecimal(mapEntryParts[mapEntryParts.Length -1]);
              // A zero entry means nothing is mapped, so it counts as length 0.
-             if (0 != value_)
+             if (0 != mapEntry)
              {
-                 string hexValue = s_strings[s_strings.Length -1];
+                 string hexValue = mapEntryParts[mapEntryParts.Length -1];
                  string subIndex = hexValue.Substring(4, 2);
                  if (subIndex.StartsWith("0"))
                  {
