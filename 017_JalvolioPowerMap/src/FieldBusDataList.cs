@@ -87,12 +87,12 @@ namespace Jalvolio.PowerMap
 			
 			for ( int i = 0; i < InnerList.Count; i++)
 			{
-				FieldBusProcessor.IFieldBus temp = (FieldBusProcessor.IFieldBus)InnerList[i];
+				FieldBusProcessor.IFieldBus fieldBus = (FieldBusProcessor.IFieldBus)InnerList[i];
 				// Exact, case-sensitive ordinal-culture comparison via CompareTo; a null network
 				// name on any entry throws before later entries are checked.
-				if (temp.GetNetworkName().CompareTo(Name) == 0)
+				if (fieldBus.GetNetworkName().CompareTo(Name) == 0)
 				{
-					return temp;
+					return fieldBus;
 				}
 			}
 			
@@ -109,10 +109,10 @@ namespace Jalvolio.PowerMap
 		{
 			for ( int i = 0; i < InnerList.Count; i++) 
 			{
-				FieldBusProcessor.IFieldBus temp = (FieldBusProcessor.IFieldBus)InnerList[i];
-				if (temp.GetNetworkID() == networkID) 
+				FieldBusProcessor.IFieldBus fieldBus = (FieldBusProcessor.IFieldBus)InnerList[i];
+				if (fieldBus.GetNetworkID() == networkID) 
 				{
-					return temp;
+					return fieldBus;
 				}
 			}
 			return null;

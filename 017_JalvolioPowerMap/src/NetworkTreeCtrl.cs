@@ -2491,8 +2491,8 @@ namespace Jalvolio.PowerMap
 			{
 				// The sixth- and fifth-last characters hold the two digits. The catch leaves
 				// counter at -1 for names that are too short or have no digits there.
-				string temp = file.Name[file.Name.Length-6] + "" + file.Name[file.Name.Length-5];
-				counter = Convert.ToInt32(temp);
+				string suffixDigits = file.Name[file.Name.Length-6] + "" + file.Name[file.Name.Length-5];
+				counter = Convert.ToInt32(suffixDigits);
 			}
 			catch{}
 
@@ -2508,7 +2508,7 @@ namespace Jalvolio.PowerMap
 				newFilename = file.FullName;
 			}
 
-			string temp_counter;
+			string next_counter_string;
 			string counter_string;
 			if (counter == -1)
 			{
@@ -2533,15 +2533,15 @@ namespace Jalvolio.PowerMap
 				counter++;
 				if (counter < 10)
 				{
-					temp_counter = "0" + counter;
+					next_counter_string = "0" + counter;
 				}
 				else
 				{
-					temp_counter = "" + counter;
+					next_counter_string = "" + counter;
 				}
 
-				newFilename = newFilename.Replace("_"+counter_string, "_"+temp_counter);
-				counter_string = temp_counter;
+				newFilename = newFilename.Replace("_"+counter_string, "_"+next_counter_string);
+				counter_string = next_counter_string;
 			}
 
 			return newFilename;
