@@ -481,16 +481,14 @@ namespace Jalvolio.PowerMap.Device
         /// </summary>
         private void WriteSection(string section)
         {
-            string strSection = "["+section+"]";
-            m_BufferStream.WriteLine(strSection);
+            m_BufferStream.WriteLine("["+section+"]");
         }
 
         private void WriteIniValue(string key, string sValue)
         {
             if (key !=null && sValue!=null)
             {
-                string strValue = key+"="+sValue;
-                m_BufferStream.WriteLine(strValue);
+                m_BufferStream.WriteLine(key+"="+sValue);
             }
         }
 
