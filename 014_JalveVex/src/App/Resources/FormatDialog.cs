@@ -681,18 +681,18 @@ namespace App.Resources
 		{
 			if(negativeList.Items.Count==0)
 			{
-				for(int индекс=0;индекс<5;индекс++)
+				for(int index=0;index<5;index++)
 				{
 					negativeList.Items.Add("");
 				}
 			}
-			string стр=this.BuildNumberFormat();
-			for(int индекс=0;индекс<5;индекс++)
+			string numberFormat=this.BuildNumberFormat();
+			for(int index=0;index<5;index++)
 			{
 				// Each row previews the negative sample under the base format plus one negative
 				// section from GetNegativePart, so row order must match its index cases.
-				string s=стр+this.GetNegativePart(стр,индекс);
-				negativeList.Items[индекс]=negativeNumber.ToString(s);
+				string s=numberFormat+this.GetNegativePart(numberFormat,index);
+				negativeList.Items[index]=negativeNumber.ToString(s);
 			}
 		}
 
@@ -728,16 +728,16 @@ namespace App.Resources
 			{
 				decimals='.'+new string('0',(int)decimalsUpDown.Value);
 			}
-			string стр=string.Empty;
+			string digits=string.Empty;
 			if(groupingCheckBox.Checked)
 			{
-				стр=StringTable.Ί();
+				digits=StringTable.Ί();
 			}
 			else
 			{
-				стр=StringTable.Ό();
+				digits=StringTable.Ό();
 			}
-			string f=стр+decimals;
+			string f=digits+decimals;
 			// The currency symbol text is placed after or before the digits; for Number it is
 			// empty, so order does not matter.
 			if(symbolAfterCheckBox.Checked)
@@ -821,12 +821,12 @@ namespace App.Resources
 			{
 				return;
 			}
-			string ключ = dateList.Items[dateList.SelectedIndex] as string;
+			string displayName = dateList.Items[dateList.SelectedIndex] as string;
 			// Date entries are searched before time entries, so a display name present in both
 			// resolves to the date format.
 			foreach(string[] s in dateFormats)
 			{
-				if(s[0]==ключ)
+				if(s[0]==displayName)
 				{
 					Format=s[1];
 					return;
@@ -834,7 +834,7 @@ namespace App.Resources
 			}
 			foreach(string[] s in timeFormats)
 			{
-				if(s[0]==ключ)
+				if(s[0]==displayName)
 				{
 					Format=s[1];
 					return;

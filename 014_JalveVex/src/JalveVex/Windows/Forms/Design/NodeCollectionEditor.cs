@@ -77,20 +77,20 @@ namespace JalveVex.Windows.Forms.Design
 		{
 			if(constItems==null)
 			{
-				Assembly ассемблер = GetNodeAssembly();
-				if(ассемблер!=null)
+				Assembly assembly = GetNodeAssembly();
+				if(assembly!=null)
 				{
 					ArrayList list = new ArrayList();
-					foreach(Type тп in ассемблер.GetTypes())
+					foreach(Type type in assembly.GetTypes())
 					{
 						// Only public, concrete NodeBase subclasses marked DesignTimeVisible(true)
 						// are offered; types without the attribute are excluded.
-						if(тп.IsPublic && !тп.IsAbstract && тп.IsSubclassOf(typeof(NodeBase)))
+						if(type.IsPublic && !type.IsAbstract && type.IsSubclassOf(typeof(NodeBase)))
 						{
-							DesignTimeVisibleAttribute[] атрибуты = (DesignTimeVisibleAttribute[])тп.GetCustomAttributes(typeof(DesignTimeVisibleAttribute),false);
-							if(атрибуты!=null && атрибуты.Length>0 && атрибуты[0].Visible)
+							DesignTimeVisibleAttribute[] attributes = (DesignTimeVisibleAttribute[])type.GetCustomAttributes(typeof(DesignTimeVisibleAttribute),false);
+							if(attributes!=null && attributes.Length>0 && attributes[0].Visible)
 							{
-								list.Add(тп);
+								list.Add(type);
 							}
 						}
 					}
