@@ -272,9 +272,9 @@ namespace JalveVex.Windows.Forms
 					if( descs.Length == 1 )
 					{
 						MessageBox.Show( N.FlyGridDesigner.OneNestedProperty );
-						PropertyDescriptorCollection foo = list.GetItemProperties( new PropertyDescriptor[] { descs[0] } );
-						MessageBox.Show( N.FlyGridDesigner.Properties + foo.Count );
-						this.FillColumns( foo, nested_columns, createNestedColumn, list );
+						PropertyDescriptorCollection nested_props = list.GetItemProperties( new PropertyDescriptor[] { descs[0] } );
+						MessageBox.Show( N.FlyGridDesigner.Properties + nested_props.Count );
+						this.FillColumns( nested_props, nested_columns, createNestedColumn, list );
 						cols.NestedDataMember = descs[0].Name;
 						MessageBox.Show( N.FlyGridDesigner.CreateEnd );
 					}

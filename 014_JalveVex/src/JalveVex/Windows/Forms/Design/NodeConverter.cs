@@ -28,14 +28,14 @@ namespace JalveVex.Windows.Forms.Design
 			/// </summary>
 			public void AppendArguments(Type[] types, object[] objects)
 			{
-				Type[] tmp = new Type[ArgTypes.Length + types.Length];
-				Array.Copy(ArgTypes, tmp, ArgTypes.Length);
-				Array.Copy(types, 0, tmp, ArgTypes.Length, types.Length);
-				ArgTypes = tmp;
-				object[] tmp0 = new object[Args.Length + objects.Length];
-				Array.Copy(Args, tmp0, Args.Length);
-				Array.Copy(objects, 0, tmp0, Args.Length, objects.Length);
-				Args = tmp0;
+				Type[] newArgTypes = new Type[ArgTypes.Length + types.Length];
+				Array.Copy(ArgTypes, newArgTypes, ArgTypes.Length);
+				Array.Copy(types, 0, newArgTypes, ArgTypes.Length, types.Length);
+				ArgTypes = newArgTypes;
+				object[] newArgs = new object[Args.Length + objects.Length];
+				Array.Copy(Args, newArgs, Args.Length);
+				Array.Copy(objects, 0, newArgs, Args.Length, objects.Length);
+				Args = newArgs;
 			}
 			public ConstructorSpec(Type type, Type[] argTypes, object[] args)
 			{
@@ -67,19 +67,19 @@ namespace JalveVex.Windows.Forms.Design
 		internal virtual ConstructorSpec CreateConstructorSpec(Node node, Type type, Type[] types, object[] values)
 		{
 			object[] vals = null;
-			Type[] types0 = null;
+			Type[] argTypes = null;
 			if (node.HasChildren)
 			{
 				Node[] chld = new Node[node.Items.Count];
 				node.Items.CopyTo(chld,0);
 				if (node.State == NodeState.Unspecified)
 				{
-					types0 = new Type[2]{typeof(object),typeof(Node[])};
+					argTypes = new Type[2]{typeof(object),typeof(Node[])};
 					vals = new object[2]{node.Value,chld};
 				}
 				else
 				{
-					types0 = new Type[3]{typeof(object), typeof(Node[]),typeof(NodeState)};
+					argTypes = new Type[3]{typeof(object), typeof(Node[]),typeof(NodeState)};
 					vals = new object[3] {node.Value, chld, node.State};
 				}
 			}
@@ -87,16 +87,16 @@ namespace JalveVex.Windows.Forms.Design
 			{
 				if (node.State == NodeState.Unspecified)
 				{
-					types0 = new Type[1]{typeof(object)};
+					argTypes = new Type[1]{typeof(object)};
 					vals = new object[1]{node.Value};
 				}
 				else
 				{
-					types0 = new Type[2]{typeof(object), typeof(NodeState)};
+					argTypes = new Type[2]{typeof(object), typeof(NodeState)};
 					vals = new object[2] {node.Value, node.State};
 				}
 			}
-			ConstructorSpec p = new ConstructorSpec(type, types0, vals);
+			ConstructorSpec p = new ConstructorSpec(type, argTypes, vals);
 			// Extras are appended only when both arrays are non-empty. Null and empty are treated
 			// alike, which leaves the base argument list.
 			if (types!=null && types.Length>0 && values!=null && values.Length>0)
@@ -122,8 +122,8 @@ namespace JalveVex.Windows.Forms.Design
 			// constructor call.
 			if (destinationType == typeof(InstanceDescriptor) && value is Node)
 			{
-				Node don = value as Node;
-				ConstructorSpec paramsInfo = CreateConstructorSpec(don, typeof(Node), null, null);
+				Node node = value as Node;
+				ConstructorSpec paramsInfo = CreateConstructorSpec(node, typeof(Node), null, null);
 				MemberInfo ctor = paramsInfo.GetConstructor();
 				if (ctor != null)
 				{
