@@ -460,8 +460,7 @@ namespace AxSDK_AXLib
             {
                 throw new AxHost.InvalidActiveXStateException("FindNext", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.FindNext(findWhat, bMatchCase, bMatchWholeWord, bSearchDown);
-            return flag;
+            return this.ocx.FindNext(findWhat, bMatchCase, bMatchWholeWord, bSearchDown);
         }
 
         /// <summary>
@@ -474,8 +473,7 @@ namespace AxSDK_AXLib
             {
                 throw new AxHost.InvalidActiveXStateException("OpenFile", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.OpenFile(file_path, password);
-            return flag;
+            return this.ocx.OpenFile(file_path, password);
         }
 
         /// <summary>
@@ -488,8 +486,7 @@ namespace AxSDK_AXLib
             {
                 throw new AxHost.InvalidActiveXStateException("OpenStream", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.OpenStream(stream, password);
-            return flag;
+            return this.ocx.OpenStream(stream, password);
         }
 
         /// <summary>
@@ -511,8 +508,7 @@ namespace AxSDK_AXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetPrintnum", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short num = this.ocx.GetPrintnum();
-            return num;
+            return this.ocx.GetPrintnum();
         }
 
         /// <summary>
