@@ -764,8 +764,7 @@ namespace App.Resources
 		private void ApplyNumberFormat()
 		{
 			string s=this.BuildNumberFormat();
-			string us=this.GetNegativePart(s,negativeList.SelectedIndex);
-			Format=s+us;
+			Format=s+this.GetNegativePart(s,negativeList.SelectedIndex);
 		}
 
 		private void OnNumberOptionChanged(object sender,EventArgs e)
