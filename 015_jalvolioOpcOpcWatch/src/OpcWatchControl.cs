@@ -434,8 +434,7 @@ namespace jalvolio.Opc.OpcWatch
 		{
 			Point p		= Cursor.Position;
 			p			= this.listView.PointToClient(p);
-			ListViewItem item = listView.GetItemAt(p.X, p.Y);
-			return item;
+			return listView.GetItemAt(p.X, p.Y);
 		}
 		#endregion
 	}
