@@ -17,7 +17,7 @@ namespace jalvolio.Opc.OpcWatch
 		/// <summary>
 		/// Null means no cached notification, so the indexer reads the variable directly.
 		/// </summary>
-		private string					value_;
+		private string					cachedValue;
 		private string					quality;
 		private string					timeStamp;
 		private string					datatype;
@@ -38,7 +38,7 @@ namespace jalvolio.Opc.OpcWatch
 			this.tag		= this.ExtractTag(variable.Id);
 			// A fresh variable shows no cached value, quality or time until the first
 			// notification.
-			this.value_		= null;
+			this.cachedValue		= null;
 			this.quality	= String.Empty;
 			this.timeStamp	= String.Empty;
 		}
@@ -62,7 +62,7 @@ namespace jalvolio.Opc.OpcWatch
 
 				else if (column.Equals(m_StringTable.GetString("TXT_VALUE")))
 				{
-					if (this.value_ == null)
+					if (this.cachedValue == null)
 					{
 						try
 						{
@@ -75,7 +75,7 @@ namespace jalvolio.Opc.OpcWatch
 						}
 					}	
 					else
-						return this.value_;
+						return this.cachedValue;
 				}
 				else if (column.Equals(m_StringTable.GetString("TXT_DATATYPE")))
 					return this.datatype;
@@ -136,7 +136,7 @@ namespace jalvolio.Opc.OpcWatch
 		
 		internal void Update(DataChangedEventArgs e)
 		{
-			this.value_		= e.NewValue.ToString();
+			this.cachedValue		= e.NewValue.ToString();
 			this.quality	= e.Quality.ToString();
 			// Adds milliseconds after the long time. For example, 14:03:07 and 250 ms give
 			// "14:03:07.250".
@@ -146,7 +146,7 @@ namespace jalvolio.Opc.OpcWatch
 
 		internal void Invalidate()
 		{
-			this.value_		= null;
+			this.cachedValue		= null;
 			this.quality	= String.Empty;
 			this.timeStamp	= String.Empty;
 		}

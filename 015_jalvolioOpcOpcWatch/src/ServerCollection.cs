@@ -20,11 +20,11 @@ namespace jalvolio.Opc.OpcWatch
 		  return servers.Values.GetEnumerator();
 		}
 
-		internal void Add(string url, OpcServerWrapper value_)
+		internal void Add(string url, OpcServerWrapper server)
 		{
 		  // Throws ArgumentException if the URL is already present, so callers check ContainsKey
 		  // first.
-		  servers.Add(url, value_);
+		  servers.Add(url, server);
 		}
 
 		internal void Remove(string url)
