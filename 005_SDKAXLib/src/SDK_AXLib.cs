@@ -500,7 +500,7 @@ namespace SDK_AXLib {
 			
             m_ConnectionPointContainer.FindConnectionPoint(
                 ref m_iidEventsGuid, out a_CP);
-            m_ConnectionPoint = (IConnectionPoint)a_CP;
+            m_ConnectionPoint = a_CP;
             // The list is created only after the lookup returns, so a failed lookup leaves the
             // provider as it was.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
