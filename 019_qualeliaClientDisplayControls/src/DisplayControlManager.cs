@@ -226,23 +226,23 @@ namespace qualelia.Client.DisplayControls
 			verb = new DesignerVerb(Resources.Controls_External, new EventHandler(OnShowExternal), new CommandID(new Guid(1, 2, 3, 4, 5, 6, 7, 8, 9, 0, 1), 31001));
 			menuService.AddVerb(verb);
 
-			Dictionary<int, string> veeebs = new Dictionary<int, string>();
-			veeebs.Add(StandardCommands.BringToFront.ID, Resources.Designer_BringToFront);
-			veeebs.Add(StandardCommands.SendToBack.ID, Resources.Designer_SendToBack);
-			veeebs.Add(StandardCommands.SelectAll.ID, Resources.Designer_SelectAll);
-			veeebs.Add(StandardCommands.Delete.ID, Resources.Designer_Delete);
+			Dictionary<int, string> verbs = new Dictionary<int, string>();
+			verbs.Add(StandardCommands.BringToFront.ID, Resources.Designer_BringToFront);
+			verbs.Add(StandardCommands.SendToBack.ID, Resources.Designer_SendToBack);
+			verbs.Add(StandardCommands.SelectAll.ID, Resources.Designer_SelectAll);
+			verbs.Add(StandardCommands.Delete.ID, Resources.Designer_Delete);
 
 			// The loop advances the last GUID byte from 2 up for each verb, keeping them distinct
 			// from the 31000 and 31001 verbs above. The standard command ID the verb should run is
 			// kept in its "Guid" property.
 			byte i = 2;
 			Guid id;
-			foreach (int key in veeebs.Keys)
+			foreach (int key in verbs.Keys)
 			{
 				id = new Guid(1, 2, 3, 4, 5, 6, 7, 8, 9, 0, i);
 				// Every verb is registered with BringToFront's command ID. The action that runs
 				// comes from the "Guid" property that OnDesignerAction reads.
-				verb = new DesignerVerb(veeebs[key], new EventHandler(OnDesignerAction), new CommandID(id, StandardCommands.BringToFront.ID));
+				verb = new DesignerVerb(verbs[key], new EventHandler(OnDesignerAction), new CommandID(id, StandardCommands.BringToFront.ID));
 				verb.Properties.Add("Guid", key);
 				menuService.AddVerb(verb);
 				i++;

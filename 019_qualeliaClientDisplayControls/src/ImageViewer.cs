@@ -50,11 +50,11 @@ namespace qualelia.Client.DisplayControls
         /// </summary>
         private long GetFileValue(string filename)
         {
-            Match mach = regularExpression.Match(Path.GetFileName(filename));
-            if (!mach.Success)
+            Match match = regularExpression.Match(Path.GetFileName(filename));
+            if (!match.Success)
                 return long.MaxValue;
 
-            return long.Parse(mach.Groups["value"].Value, CultureInfo.CurrentUICulture);
+            return long.Parse(match.Groups["value"].Value, CultureInfo.CurrentUICulture);
         }
 
         /// <summary>

@@ -85,16 +85,16 @@ namespace qualelia.Client.DisplayControls
                         // is built again with the decoded style.
                         if (iFontParams != 0)
                         {
-                            FontStyle fsyle = FontStyle.Regular;
+                            FontStyle fontStyle = FontStyle.Regular;
                             if ((iFontParams & 1) == 1)
-                                fsyle |= FontStyle.Bold;
+                                fontStyle |= FontStyle.Bold;
                             if ((iFontParams & 2) == 2)
-                                fsyle |= FontStyle.Italic;
+                                fontStyle |= FontStyle.Italic;
                             if ((iFontParams & 4) == 4)
-                                fsyle |= FontStyle.Strikeout;
+                                fontStyle |= FontStyle.Strikeout;
                             if ((iFontParams & 8) == 8)
-                                fsyle |= FontStyle.Underline;
-                            digitFont = new Font(strings[0], size, fsyle);
+                                fontStyle |= FontStyle.Underline;
+                            digitFont = new Font(strings[0], size, fontStyle);
                         }
                     }
                 }
