@@ -416,7 +416,7 @@ namespace qualelia.Client.DisplayControls
             uint[] idxs = GetValidChannelIndexes();
             for (int i = 0; i < idxs.Length; i++)
             {
-                float old = GetValue(timeRef, idxs[i]);
+                float currentValue = GetValue(timeRef, idxs[i]);
                 
                 // only change colors if necessary
                 if (Configuration != null && Channels[idxs[i]].FillElement != null && Channels[idxs[i]].FillField != null && Channels[idxs[i]].FillField is PropertyInfo)
@@ -429,9 +429,9 @@ namespace qualelia.Client.DisplayControls
 
                         System.Drawing.Color c;
                         // calculate
-                        if (old <= GetWarningLevel(idxs[i]) || float.IsNaN(old))
+                        if (currentValue <= GetWarningLevel(idxs[i]) || float.IsNaN(currentValue))
                             c = Configuration.NormalColor;
-                        else if (old <= GetDangerLevel(idxs[i]))
+                        else if (currentValue <= GetDangerLevel(idxs[i]))
                             c = Configuration.WarningColor;
                         else
                             c = Configuration.DangerColor;
@@ -451,9 +451,9 @@ namespace qualelia.Client.DisplayControls
                     {
                         System.Drawing.Color c;
                         // calculate
-                        if (old <= GetWarningLevel(idxs[i]) || float.IsNaN(old))
+                        if (currentValue <= GetWarningLevel(idxs[i]) || float.IsNaN(currentValue))
                             c = Configuration.NormalColor;
-                        else if (old <= GetDangerLevel(idxs[i]))
+                        else if (currentValue <= GetDangerLevel(idxs[i]))
                             c = Configuration.WarningColor;
                         else
                             c = Configuration.DangerColor;

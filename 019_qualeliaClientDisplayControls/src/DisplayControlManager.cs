@@ -1198,7 +1198,7 @@ namespace qualelia.Client.DisplayControls
 
 		private static void LoadControlFromXml(XmlTextReader xmlIn, ref BaseControl bctrl)
 		{
-			int dummyHeight;
+			int savedHeight;
 
 			// current outer xml element available?
 			string strType = xmlIn.GetAttribute("Type");
@@ -1361,7 +1361,7 @@ namespace qualelia.Client.DisplayControls
 								// and written back afterwards. The saved configuration could
 								// otherwise change the control's height, and only the Size element
 								// decides it.
-								dummyHeight = bctrl != null ? bctrl.Height : 0;
+								savedHeight = bctrl != null ? bctrl.Height : 0;
 								if (bctrl != null)
 									serializer = new XmlSerializer(bctrl.Configuration.GetType());
 								xmlIn.ReadStartElement();
@@ -1371,7 +1371,7 @@ namespace qualelia.Client.DisplayControls
 									xmlIn.ReadInnerXml();
 								xmlIn.ReadEndElement();
 								if (bctrl != null)
-									bctrl.Height = dummyHeight;  // restore height - don't take from configuration
+									bctrl.Height = savedHeight;  // restore height - don't take from configuration
 								break;
 
 						} // switch
@@ -1404,20 +1404,20 @@ namespace qualelia.Client.DisplayControls
 			// load this data
 			else
 			{
-				int _dummy = 0;
+				int coordinate = 0;
 				string _newTbLoc = xmlIn.GetAttribute("ToolboxLocation_X");
 				if (_newTbLoc != null)
 				{
 					// Toolbox coordinates that cannot be parsed keep their previous value. The
 					// default of -1 means "never placed".
-					if (int.TryParse(_newTbLoc, out _dummy) == true)
-						tboxLocation.X = _dummy;
+					if (int.TryParse(_newTbLoc, out coordinate) == true)
+						tboxLocation.X = coordinate;
 				}
 				_newTbLoc = xmlIn.GetAttribute("ToolboxLocation_Y");
 				if (_newTbLoc != null)
 				{
-					if (int.TryParse(_newTbLoc, out _dummy) == true)
-						tboxLocation.Y = _dummy;
+					if (int.TryParse(_newTbLoc, out coordinate) == true)
+						tboxLocation.Y = coordinate;
 				}
 				if (this.tbox != null)
 					this.tbox.Location = this.tboxLocation;

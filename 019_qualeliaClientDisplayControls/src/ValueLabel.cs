@@ -73,8 +73,8 @@ namespace qualelia.Client.DisplayControls
                     {
                         // Static text is only written here when no value channel exists; a bound
                         // label keeps its value.
-                        bool isAnaOrMath = (this.GetValueChannel(1) == null);
-                        if (isAnaOrMath)
+                        bool noValueChannel = (this.GetValueChannel(1) == null);
+                        if (noValueChannel)
                             lbl.Text = customConfig.StaticText;
 
                         this.staticText = customConfig.StaticText;
