@@ -268,16 +268,16 @@ namespace qualelia.Client.DisplayControls
         /// <param name="e">An <see cref="T:System.EventArgs"/> that contains the event data.</param>
         protected override void OnSizeChanged(EventArgs e)
         {
-            int ch = 0;
+            int reservedHeight = 0;
             if (legend.Visible)
-                ch += legend.Height;
+                reservedHeight += legend.Height;
             if (statistics.Visible)
-                ch += statistics.Height;
+                reservedHeight += statistics.Height;
 
             // The height reserves the legend and statistics heights on top of the minimum height;
             // a fixed height is forced to exactly that sum. Example: MinHeight 100 with a 71-pixel
             // legend and a 78-pixel statistics panel gives 249.
-            Height = FixedHeight ? MinHeight + ch : Math.Max(Height, MinHeight + ch);
+            Height = FixedHeight ? MinHeight + reservedHeight : Math.Max(Height, MinHeight + reservedHeight);
             Width = FixedWidth ? MinWidth : Math.Max(Width, MinWidth);
 
             base.OnSizeChanged(e);

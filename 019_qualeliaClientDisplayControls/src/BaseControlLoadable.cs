@@ -144,13 +144,13 @@ namespace qualelia.Client.DisplayControls
                 }
 
                 // we now have a chart... cool, but we also need attached data and limits, and in other values, in future
-                string s;
-                s = GetFieldObjectPath(0, "FixedWidth");
-                string s2 = GetFieldObjectPath(0, "FixedHeight");
+                string fixedWidthText;
+                fixedWidthText = GetFieldObjectPath(0, "FixedWidth");
+                string fixedHeightText = GetFieldObjectPath(0, "FixedHeight");
                 // Only the exact text "1" turns a fixed dimension on. Anything else leaves the
                 // base-class default.
-                if (s == "1") FixedWidth = true;
-                if (s2 == "1") FixedHeight = true;
+                if (fixedWidthText == "1") FixedWidth = true;
+                if (fixedHeightText == "1") FixedHeight = true;
 
                 string minw = GetFieldObjectPath(0, "MinWidth");
                 string minh = GetFieldObjectPath(0, "MinHeight");
@@ -189,9 +189,9 @@ namespace qualelia.Client.DisplayControls
                     cd.ValueIndex = GetFieldObjectPathIndex(nr, "ValueField");
                     
                     string sValueCount = GetFieldObjectPath(nr, "ValueCount");
-                    uint itmpa;
-                    if (uint.TryParse(sValueCount, out itmpa))
-                        cd.ValueCount = itmpa;
+                    uint valueCount;
+                    if (uint.TryParse(sValueCount, out valueCount))
+                        cd.ValueCount = valueCount;
 
                     // A channel is registered only when its value maps to a chart element and a
                     // real property. All the other fields are still read, but channels that fail
@@ -266,16 +266,16 @@ namespace qualelia.Client.DisplayControls
 
         protected override bool IsFieldObjectPathIsIndexed(uint chanNo, string field)
         {
-            string s;
+            string elementName;
             // Parameters are grouped by element name: "Channel_n" for n from 1 to 16, or "Control"
             // for 0. The first parameter whose name matches is used.
             if (chanNo > 0)
-                s = "Channel_" + chanNo.ToString(CultureInfo.CurrentUICulture);
+                elementName = "Channel_" + chanNo.ToString(CultureInfo.CurrentUICulture);
             else
-                s = "Control";
+                elementName = "Control";
             for (int i = 0; chartViewer.Chart != null && i < chartViewer.Chart.Parameters.Count; i++)
             {
-                if (chartViewer.Chart.Parameters[i].ElementName == s && chartViewer.Chart.Parameters[i].Name == field)
+                if (chartViewer.Chart.Parameters[i].ElementName == elementName && chartViewer.Chart.Parameters[i].Name == field)
                 {
                     // This counts as indexed only if the path has a '.', a '[' and a ']' and the
                     // bracket text parses to zero or more.
@@ -303,14 +303,14 @@ namespace qualelia.Client.DisplayControls
 
         protected override int GetFieldObjectPathIndex(uint chanNo, string field)
         {
-            string s;
+            string elementName;
             if (chanNo > 0)
-                s = "Channel_" + chanNo.ToString(CultureInfo.CurrentUICulture);
+                elementName = "Channel_" + chanNo.ToString(CultureInfo.CurrentUICulture);
             else
-                s = "Control";
+                elementName = "Control";
             for (int i = 0; chartViewer.Chart != null && i < chartViewer.Chart.Parameters.Count; i++)
             {
-                if (chartViewer.Chart.Parameters[i].ElementName == s && chartViewer.Chart.Parameters[i].Name == field)
+                if (chartViewer.Chart.Parameters[i].ElementName == elementName && chartViewer.Chart.Parameters[i].Name == field)
                 {
                     if (chartViewer.Chart.Parameters[i].PropertyName.Contains(".") && chartViewer.Chart.Parameters[i].PropertyName.Contains("[") && chartViewer.Chart.Parameters[i].PropertyName.Contains("]"))
                     {
@@ -337,14 +337,14 @@ namespace qualelia.Client.DisplayControls
 
         protected override string GetFieldObjectPath(uint chanNo, string field)
         {
-            string s;
+            string elementName;
             if (chanNo > 0)
-                s = "Channel_" + chanNo.ToString(CultureInfo.CurrentUICulture);
+                elementName = "Channel_" + chanNo.ToString(CultureInfo.CurrentUICulture);
             else
-                s = "Control";
+                elementName = "Control";
             for (int i = 0; chartViewer.Chart != null && i < chartViewer.Chart.Parameters.Count; i++)
             {
-                if (chartViewer.Chart.Parameters[i].ElementName == s && chartViewer.Chart.Parameters[i].Name == field)
+                if (chartViewer.Chart.Parameters[i].ElementName == elementName && chartViewer.Chart.Parameters[i].Name == field)
                 {
                     // Any "[n]" suffix is cut off, so "Gauge1.Value[2]" gives "Gauge1.Value";
                     // GetFieldObjectPathIndex reads the index separately. A match with no '['
