@@ -867,7 +867,7 @@ namespace qualelia.Client.DisplayControls
                     // the warning level is 70% of the current maximum. Example: a maximum of 200
                     // gives 140.
                     if (channels[channelNo].AutoScale && channels[channelNo].FixedDanger == channels[channelNo].FixedWarning)
-                        return (float)GetMaximum(channelNo) * 0.7f;
+                        return GetMaximum(channelNo) * 0.7f;
                     else
                         return channels[channelNo].FixedWarning;
                 }
@@ -909,7 +909,7 @@ namespace qualelia.Client.DisplayControls
                     // the danger level is 90% of the current maximum. Example: a maximum of 200
                     // gives 180.
                     if (channels[channelNo].AutoScale && channels[channelNo].FixedDanger == channels[channelNo].FixedWarning)
-                        return (float)GetMaximum(channelNo) * 0.9f;
+                        return GetMaximum(channelNo) * 0.9f;
                     else
                         return channels[channelNo].FixedDanger;
                 }

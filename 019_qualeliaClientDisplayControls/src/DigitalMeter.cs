@@ -74,7 +74,7 @@ namespace qualelia.Client.DisplayControls
                 digitalLED.BackColor = Configuration.BackgroundColor;
 
                 // Cast the Preferences object.
-                PreferencesDisplayControlDigitalMeter pref = (PreferencesDisplayControlDigitalMeter)(object)Configuration;
+                PreferencesDisplayControlDigitalMeter pref = (PreferencesDisplayControlDigitalMeter)Configuration;
 
                 if (pref != null && digitalLED != null)
                 {

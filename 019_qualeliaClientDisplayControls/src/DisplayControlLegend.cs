@@ -62,7 +62,7 @@ namespace qualelia.Client.DisplayControls
             string valueString = "?";
             if (ctrl != null && ctrl.Configuration != null)
             {
-                uint chIndex = (uint)ctrl.Configuration.ChannelIndexLegend;
+                uint chIndex = ctrl.Configuration.ChannelIndexLegend;
                 switch (sig)
                 {
                     case "Value":

@@ -64,7 +64,7 @@ namespace qualelia.Client.DisplayControls
 
                 // The size and mask are written with the current UI culture, and the setter
                 // parses them with the same culture.
-                return (string)digitFont.FontFamily.Name + "\t" + ((float)digitFont.SizeInPoints).ToString(CultureInfo.CurrentUICulture) + "\t" + ((int)iFontParams).ToString(CultureInfo.CurrentUICulture);
+                return digitFont.FontFamily.Name + "\t" + digitFont.SizeInPoints.ToString(CultureInfo.CurrentUICulture) + "\t" + iFontParams.ToString(CultureInfo.CurrentUICulture);
             }
             set
             {
