@@ -1419,8 +1419,7 @@ namespace qualelia.Client.DisplayControls
 
         public PropertyDescriptorCollection GetProperties()
         {
-            PropertyDescriptorCollection pdCollection = TypeDescriptor.GetProperties(typeof(IDisplayControl));
-            return pdCollection;
+            return TypeDescriptor.GetProperties(typeof(IDisplayControl));
         }
 
         public object GetPropertyOwner(PropertyDescriptor pd)

@@ -1660,8 +1660,7 @@ namespace qualelia.Client.DisplayControls
 		{
 			get
 			{
-				Point ap=base.AutoScrollPosition;
-				return ap;
+				return base.AutoScrollPosition;
 			}
 			set
 			{

@@ -510,8 +510,7 @@ namespace qualelia.Client.DisplayControls
         /// </summary>
         public virtual PreferencesDisplayControl Clone()
 		{
-            PreferencesDisplayControl obj = CloneHelper.Clone(this) as PreferencesDisplayControl;
-			return obj;
+            return CloneHelper.Clone(this) as PreferencesDisplayControl;
 		}
 
         [Browsable(false)]
