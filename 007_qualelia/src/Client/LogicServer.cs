@@ -462,7 +462,7 @@ namespace qualelia.Client
 									offset *= (Int64)clockreso;
 								if (tsHigh > 0 && tsHigh < tsLow)
 									tsHigh = tsLow;
-								tempbuffer1 = reader.ReadBytes((int)(nrBytes - 4));
+								tempbuffer1 = reader.ReadBytes(nrBytes - 4);
 								tempbuffer4 = null;
 								// Type numbers match GetDataTypeNoFromString. Each case checks
 								// that the value width matches the type; on a mismatch it logs and
@@ -476,12 +476,12 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.BoolDataTimed value = new qualelia.Client.Data.BoolDataTimed((tempbuffer1[0] > 0), (Int64)(offset));
+											libData.BoolDataTimed value = new qualelia.Client.Data.BoolDataTimed((tempbuffer1[0] > 0), offset);
 											tempbuffer4 = value.GetBytes();
 											tempbuffer3 = (byte[])tempbuffer2.Clone();
-											tempbuffer2 = new byte[((tempbuffer3.LongLength / 10) + ((long)tempbuffer4.LongLength / 10)) * 10];
+											tempbuffer2 = new byte[((tempbuffer3.LongLength / 10) + (tempbuffer4.LongLength / 10)) * 10];
 											tempbuffer3.CopyTo(tempbuffer2, 0);
-											tempbuffer4.CopyTo(tempbuffer2, (long)tempbuffer3.LongLength);
+											tempbuffer4.CopyTo(tempbuffer2, tempbuffer3.LongLength);
 											idx += tempbuffer4.Length / 10;
 											tempbuffer4 = null;
 										}
@@ -494,7 +494,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(reqData.GetChannelType(i) == 8 ? (int)(sbyte)tempbuffer1[0] : tempbuffer1[0]), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(reqData.GetChannelType(i) == 8 ? (int)(sbyte)tempbuffer1[0] : tempbuffer1[0]), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -505,7 +505,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -516,7 +516,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -527,7 +527,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(BitConverter.ToSingle(tempbuffer1, 0), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(BitConverter.ToSingle(tempbuffer1, 0), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -538,7 +538,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToDouble(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToDouble(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -549,7 +549,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(((ushort)tempbuffer1[0])), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(((ushort)tempbuffer1[0])), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -560,7 +560,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -571,7 +571,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -582,7 +582,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt16(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt16(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -593,7 +593,7 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt32(tempbuffer1, 0)), (Int64)(offset));
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt32(tempbuffer1, 0)), offset);
 											tempbuffer4 = value.GetBytes();
 										}
 										break;
@@ -603,9 +603,9 @@ namespace qualelia.Client
 								if (tempbuffer4 != null)
 								{
 									tempbuffer3 = (byte[])tempbuffer2.Clone();
-									tempbuffer2 = new byte[((tempbuffer3.LongLength / 13) + ((long)tempbuffer4.LongLength / 13)) * 13];
+									tempbuffer2 = new byte[((tempbuffer3.LongLength / 13) + (tempbuffer4.LongLength / 13)) * 13];
 									tempbuffer3.CopyTo(tempbuffer2, 0);
-									tempbuffer4.CopyTo(tempbuffer2, (long)tempbuffer3.LongLength);
+									tempbuffer4.CopyTo(tempbuffer2, tempbuffer3.LongLength);
 									idx += tempbuffer4.Length / 13;
 								}
 							}

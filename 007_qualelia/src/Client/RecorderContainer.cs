@@ -153,11 +153,11 @@ namespace qualelia.Client
                     return null;
                 // If the active leaf has no tab control yet, a default view is added so a view can
                 // be returned.
-                TabControl tc = (tabbedGroups1.ActiveLeaf as TabGroupLeaf).GroupControl as TabControl;
+                TabControl tc = tabbedGroups1.ActiveLeaf.GroupControl as TabControl;
                 if (tc == null)
                 {
                     AddDefaultView();
-                    tc = (tabbedGroups1.ActiveLeaf as TabGroupLeaf).GroupControl as TabControl;
+                    tc = tabbedGroups1.ActiveLeaf.GroupControl as TabControl;
                 }
                 if (tc.SelectedTab != null)
                 {
@@ -572,7 +572,7 @@ namespace qualelia.Client
         {
             if (tabbedGroups1.ActiveLeaf == null)
                 return;
-            TabControl tc = (tabbedGroups1.ActiveLeaf as TabGroupLeaf).GroupControl as TabControl;
+            TabControl tc = tabbedGroups1.ActiveLeaf.GroupControl as TabControl;
 
             TabPage tabPage = tc.SelectedTab;
 
@@ -702,7 +702,7 @@ namespace qualelia.Client
                         }
                         else
                         {
-                            TimeSpan span = (TimeSpan)(time - this.refTime);
+                            TimeSpan span = time - this.refTime;
                             // If the delayed clock ran more than a second ahead of refTime, the
                             // display jumps to the available time and resets every view's
                             // countdown instead of stepping smoothly.

@@ -168,7 +168,7 @@ namespace qualelia.Utility
 	        int index = SendMessageInt(txt.Handle, EM_CHARFROMPOS, 0, lParam);
             int line = (index & 0x0000FFFF) >> 16;
 
-            int charInLine = (Int32)(index & 0x0000FFFF);
+            int charInLine = index & 0x0000FFFF;
 
             int start = SendMessageInt(txt.Handle, EM_LINEINDEX, line, 0);
 

@@ -654,7 +654,7 @@ namespace qualelia.Client.Data
         {
             get
             {
-                return (int)(data & 0x3FFF); // bits 0..13
+                return data & 0x3FFF; // bits 0..13
             }
             set
             {
