@@ -357,7 +357,7 @@ namespace qualelia.Client
 		public void ConvertProcessData(int transactionID)
 		{
 			ulong clockreso = 10;
-			byte[] tempbuffer1, tempbuffer2, tempbuffer3, tempbuffer4;
+			byte[] valueBytes, channelRecords, previousRecords, sampleRecord;
 			byte[] data = new byte[0];
 			ushort nrSamps = 0, nrBytes = 0;
 			int i = 0, nd = 0;
@@ -412,7 +412,7 @@ namespace qualelia.Client
 
 				while (i < reqData.Count)
 				{
-					tempbuffer2 = new byte[0];
+					channelRecords = new byte[0];
 					nrBytes = (ushort)0;
 					nrSamps = (ushort)0;
 					// Invalid channels consume no bytes from the packet. They still get an empty
@@ -443,12 +443,12 @@ namespace qualelia.Client
 								tsHigh = tsLow;
 							else if (tsHigh == 0)
 								tsHigh = tsLow;
-							tempbuffer2 = new byte[0];
+							channelRecords = new byte[0];
 							int idx = 0;
 							for (nd = 0; nd < (int)nrSamps; nd++)
 							{
 								if (nd == 0)
-									tempbuffer2 = new byte[0];
+									channelRecords = new byte[0];
 								Int64 offset = reader.ReadUInt32();
 								// Offsets add up in raw units. For a base of 1000 with offsets 3
 								// and 4, tsLow goes to 1003 and then 1007. The offset passed on
@@ -462,8 +462,8 @@ namespace qualelia.Client
 									offset *= (Int64)clockreso;
 								if (tsHigh > 0 && tsHigh < tsLow)
 									tsHigh = tsLow;
-								tempbuffer1 = reader.ReadBytes(nrBytes - 4);
-								tempbuffer4 = null;
+								valueBytes = reader.ReadBytes(nrBytes - 4);
+								sampleRecord = null;
 								// Type numbers match GetDataTypeNoFromString. Each case checks
 								// that the value width matches the type; on a mismatch it logs and
 								// produces no sample.
@@ -476,14 +476,14 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.BoolDataTimed value = new qualelia.Client.Data.BoolDataTimed((tempbuffer1[0] > 0), offset);
-											tempbuffer4 = value.GetBytes();
-											tempbuffer3 = (byte[])tempbuffer2.Clone();
-											tempbuffer2 = new byte[((tempbuffer3.LongLength / 10) + (tempbuffer4.LongLength / 10)) * 10];
-											tempbuffer3.CopyTo(tempbuffer2, 0);
-											tempbuffer4.CopyTo(tempbuffer2, tempbuffer3.LongLength);
-											idx += tempbuffer4.Length / 10;
-											tempbuffer4 = null;
+											libData.BoolDataTimed value = new qualelia.Client.Data.BoolDataTimed((valueBytes[0] > 0), offset);
+											sampleRecord = value.GetBytes();
+											previousRecords = (byte[])channelRecords.Clone();
+											channelRecords = new byte[((previousRecords.LongLength / 10) + (sampleRecord.LongLength / 10)) * 10];
+											previousRecords.CopyTo(channelRecords, 0);
+											sampleRecord.CopyTo(channelRecords, previousRecords.LongLength);
+											idx += sampleRecord.Length / 10;
+											sampleRecord = null;
 										}
 										break;
 									case 2:
@@ -494,8 +494,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(reqData.GetChannelType(i) == 8 ? (int)(sbyte)tempbuffer1[0] : tempbuffer1[0]), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(reqData.GetChannelType(i) == 8 ? (int)(sbyte)valueBytes[0] : valueBytes[0]), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 3:
@@ -505,8 +505,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 4:
@@ -516,8 +516,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 11:
@@ -527,8 +527,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(BitConverter.ToSingle(tempbuffer1, 0), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(BitConverter.ToSingle(valueBytes, 0), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 19:
@@ -538,8 +538,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToDouble(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToDouble(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 5:
@@ -549,8 +549,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(((ushort)tempbuffer1[0])), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(((ushort)valueBytes[0])), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 6:
@@ -560,8 +560,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt16(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 7:
@@ -571,8 +571,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToUInt32(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 9:
@@ -582,8 +582,8 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt16(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt16(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 									case 10:
@@ -593,25 +593,25 @@ namespace qualelia.Client
 										}
 										else
 										{
-											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt32(tempbuffer1, 0)), offset);
-											tempbuffer4 = value.GetBytes();
+											libData.RealDataTimed value = new qualelia.Client.Data.RealDataTimed(Convert.ToSingle(BitConverter.ToInt32(valueBytes, 0)), offset);
+											sampleRecord = value.GetBytes();
 										}
 										break;
 								}
 								// The sample is appended by copying into a buffer that grows by
 								// whole 13-byte records. Two samples give 26 bytes.
-								if (tempbuffer4 != null)
+								if (sampleRecord != null)
 								{
-									tempbuffer3 = (byte[])tempbuffer2.Clone();
-									tempbuffer2 = new byte[((tempbuffer3.LongLength / 13) + (tempbuffer4.LongLength / 13)) * 13];
-									tempbuffer3.CopyTo(tempbuffer2, 0);
-									tempbuffer4.CopyTo(tempbuffer2, tempbuffer3.LongLength);
-									idx += tempbuffer4.Length / 13;
+									previousRecords = (byte[])channelRecords.Clone();
+									channelRecords = new byte[((previousRecords.LongLength / 13) + (sampleRecord.LongLength / 13)) * 13];
+									previousRecords.CopyTo(channelRecords, 0);
+									sampleRecord.CopyTo(channelRecords, previousRecords.LongLength);
+									idx += sampleRecord.Length / 13;
 								}
 							}
 						}
 					}
-					ioData.data[i] = (Array)tempbuffer2.Clone();
+					ioData.data[i] = (Array)channelRecords.Clone();
 					i++;
 				}
 				// Times are shifted by serverDiff and then scaled by clockreso. With serverDiff 0,
