@@ -131,11 +131,11 @@ namespace qualelia.Client.View
 				//create node from id
 				if (!string.IsNullOrEmpty(value))
 				{
-                    bool dummy;
+                    bool ok;
                     // The out flag reports whether the string parsed. A null or empty value, or
                     // one that matches no node, leaves node null, which clears the selection.
-                    SignalId signalId = SignalId.Parse(value, out dummy);
-                    if (dummy)
+                    SignalId signalId = SignalId.Parse(value, out ok);
+                    if (ok)
                     {
                         node = signalTree.GetSignalNode(signalId);
                     }
@@ -246,9 +246,9 @@ namespace qualelia.Client.View
 
                 foreach (string channel in channels)
                 {
-                    bool dummy;
-                    SignalId signalId = SignalId.Parse(channel, out dummy);
-                    if (dummy)
+                    bool ok;
+                    SignalId signalId = SignalId.Parse(channel, out ok);
+                    if (ok)
                     {
                         Crownwood.DotNetMagic.Controls.Node node = signalTree.GetSignalNode(signalId);
                         if (node != null)
