@@ -546,16 +546,16 @@ namespace qualelia.Client
         /// <returns>signal or null</returns>
         internal qualelia.IoConfiguration.CSignal GetCSignalFromId(string id)
         {
-            bool isDigital = false;
-            // Parses as digital first and falls back to analog, so isDigital tells whether the
+            bool parsed = false;
+            // Parses as digital first and falls back to analog, so parsed tells whether the
             // signal was found under either form.
-            SignalId sig = SignalId.Parse(id, out isDigital, true);
-            if (!isDigital)
-                sig = SignalId.Parse(id, out isDigital, false);
+            SignalId sig = SignalId.Parse(id, out parsed, true);
+            if (!parsed)
+                sig = SignalId.Parse(id, out parsed, false);
 
-            // Despite its name, isDigital is true here for both digital and analog ids the parser
+            // parsed is true here for both digital and analog ids the parser
             // accepts; anything else gives null.
-            if (isDigital)
+            if (parsed)
             {
                 if (fileReader != null)
                 {
