@@ -20,22 +20,22 @@ namespace qualelia.Utility
             // exponent form.
             if (absVal < 0.0001 && absVal >= 1e-35 || absVal >= 100000f)
             {
-                string val2 = val.ToString("e5");
-                int idx = val2.IndexOf("e");
-                int idx2 = idx;
-                if (idx2 >= 0)
+                string formatted = val.ToString("e5");
+                int idx = formatted.IndexOf("e");
+                int mantissaEnd = idx;
+                if (mantissaEnd >= 0)
                 {
-                    while (idx2 > 0 && val2[idx2 - 1] == '0') idx2--;
+                    while (mantissaEnd > 0 && formatted[mantissaEnd - 1] == '0') mantissaEnd--;
                     // Trailing zeros and a bare separator are cut before the exponent:
                     // 1.50000e+005 becomes 1.5e+005.
-                    if (idx2 > 0 && val2[idx2 - 1] == ni.NumberDecimalSeparator[0])
-                        idx2--;
-                    if (idx2 > 0)
-                        val2 = val2.Substring(0, idx2) + val2.Substring(idx, val2.Length - idx);
+                    if (mantissaEnd > 0 && formatted[mantissaEnd - 1] == ni.NumberDecimalSeparator[0])
+                        mantissaEnd--;
+                    if (mantissaEnd > 0)
+                        formatted = formatted.Substring(0, mantissaEnd) + formatted.Substring(idx, formatted.Length - idx);
                     else
-                        val2 = val2.Substring(idx, val2.Length - idx);
+                        formatted = formatted.Substring(idx, formatted.Length - idx);
                 }
-                return val2;
+                return formatted;
 
             }
             else
@@ -43,12 +43,12 @@ namespace qualelia.Utility
                 // Keeps about nine significant digits: 123.4 has Log10 2, giving 6 decimals.
                 int nrDigits = absVal < 1f ? 8: Math.Max(0, 8 - (int)Math.Log10(absVal));
                 string s = val.ToString("f" + nrDigits.ToString());
-                int val2 = s.Length;
-                while (val2 > 0 && s[val2 - 1] == '0') val2--;
-                if (val2 > 0 && s[val2 - 1] == ni.NumberDecimalSeparator[0])
-                    val2--;
-                if (val2 > 0)
-                    s = s.Substring(0, val2);
+                int end = s.Length;
+                while (end > 0 && s[end - 1] == '0') end--;
+                if (end > 0 && s[end - 1] == ni.NumberDecimalSeparator[0])
+                    end--;
+                if (end > 0)
+                    s = s.Substring(0, end);
                 return s;
             }
         }
