@@ -1008,7 +1008,7 @@ namespace qualelia.Client
 		{
             qualelia.IoConfiguration.CIoConfig ioConfig = new qualelia.IoConfiguration.CIoConfig(new qualelia.IoConfiguration.CModule[] { }, new qualelia.IoConfiguration.CGroup[] { }, null);
 			List<string> Alldata = new List<string>();
-			Hashtable Tmount = new Hashtable();
+			Hashtable moduleNames = new Hashtable();
 			List<qualelia.IoConfiguration.CSignal> DigSignlist = new List<qualelia.IoConfiguration.CSignal>();
 			List<qualelia.IoConfiguration.CSignal> AnaSignlist = new List<qualelia.IoConfiguration.CSignal>();
 			List<qualelia.IoConfiguration.CGroup> Grouplist = new List<qualelia.IoConfiguration.CGroup>();
@@ -1046,14 +1046,14 @@ namespace qualelia.Client
 
 							// Modules are keyed by program number. The first path seen for a
 							// number names the module.
-							if (!Tmount.ContainsKey(item.wPgmNr.ToString()))
+							if (!moduleNames.ContainsKey(item.wPgmNr.ToString()))
 							{
-								Tmount.Add(item.wPgmNr.ToString(), moduleName);
+								moduleNames.Add(item.wPgmNr.ToString(), moduleName);
 							}
 							Alldata.Add(dataType + "#" + item.bstrInstancePath);
 						}
 					}
-					if (Tmount.Count > 0)
+					if (moduleNames.Count > 0)
 					{
 						if (AnaSignlist.Count > 0)
 						{
@@ -1065,26 +1065,26 @@ namespace qualelia.Client
 						}
 						
 
-						foreach (string item in Tmount.Keys)
+						foreach (string item in moduleNames.Keys)
 						{
-							List<qualelia.IoConfiguration.CSignal> Tdi = new List<qualelia.IoConfiguration.CSignal>();
-							List<qualelia.IoConfiguration.CSignal> Tai = new List<qualelia.IoConfiguration.CSignal>();
-							foreach (qualelia.IoConfiguration.CSignal item1 in DigSignlist)
+							List<qualelia.IoConfiguration.CSignal> moduleDigitalSignals = new List<qualelia.IoConfiguration.CSignal>();
+							List<qualelia.IoConfiguration.CSignal> moduleAnalogSignals = new List<qualelia.IoConfiguration.CSignal>();
+							foreach (qualelia.IoConfiguration.CSignal signal in DigSignlist)
 							{
-								if (item1.Comment2 == item)
+								if (signal.Comment2 == item)
 								{
-									Tdi.Add(item1);
+									moduleDigitalSignals.Add(signal);
 								}
 							}
-							foreach (qualelia.IoConfiguration.CSignal item1 in AnaSignlist)
+							foreach (qualelia.IoConfiguration.CSignal signal in AnaSignlist)
 							{
-								if (item1.Comment2 == item)
+								if (signal.Comment2 == item)
 								{
-									Tai.Add(item1);
+									moduleAnalogSignals.Add(signal);
 								}
 							}
 							//get module name from hastable
-							MountList.Add(new qualelia.IoConfiguration.CModule((string)(Tmount[item]), int.Parse(item), 4, 0, Tai.ToArray(), Tdi.ToArray()));
+							MountList.Add(new qualelia.IoConfiguration.CModule((string)(moduleNames[item]), int.Parse(item), 4, 0, moduleAnalogSignals.ToArray(), moduleDigitalSignals.ToArray()));
 						}
 						ioConfig = new qualelia.IoConfiguration.CIoConfig(MountList.ToArray(), Grouplist.ToArray(), null);
 					}
