@@ -35,8 +35,7 @@ namespace qualelia.Client
                 return null;
 
             // Logic signals are dragged by SignalName, all other signals by their id string.
-            ChannelDragObject channels = new ChannelDragObject(signals[0] is CSignalLogic ? ((CSignalLogic)signals[0]).SignalName : signals[0].Id.ToString());
-            return channels;
+            return new ChannelDragObject(signals[0] is CSignalLogic ? ((CSignalLogic)signals[0]).SignalName : signals[0].Id.ToString());
         }
 
         protected override void BeforeDrag()

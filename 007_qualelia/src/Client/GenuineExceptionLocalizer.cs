@@ -39,8 +39,7 @@ namespace qualelia.Client
 
         private ResourceManager CreateResourceManager()
         {
-            Assembly ass = Assembly.GetAssembly(typeof(GenuineExceptionLocalizer));
-            return new ResourceManager("qualelia.Client.GenuineExceptions", ass);
+            return new ResourceManager("qualelia.Client.GenuineExceptions", Assembly.GetAssembly(typeof(GenuineExceptionLocalizer)));
         }
 
         #endregion

@@ -314,8 +314,7 @@ namespace qualelia.Client.Data
         /// </summary>
         protected int FindIndexFromBegin(long timestamp, ref int cnt)
         {
-            int index = (OriginIndex + 1) % this.size;
-            int runner = index;
+            int runner = (OriginIndex + 1) % this.size;
             long endTime = timestamp - Origin;
 
             cnt = 1;
@@ -342,8 +341,7 @@ namespace qualelia.Client.Data
         /// </summary>
         protected int FindIndexFromEnd(long timestamp, ref int cnt)
         {
-            int index = LastTimeIndex;
-            int runner = index;
+            int runner = LastTimeIndex;
             long endTimeFromEnd = LastTime - timestamp;
 
             cnt = 1;

@@ -463,8 +463,7 @@ namespace qualelia.Client.Data
         }
         protected int FindIndexFromBegin(long timestamp, ref int cnt)
         {
-            int idx = OriginIndex;
-            int nIndex = idx;
+            int nIndex = OriginIndex;
             long time = timestamp - Origin;
             cnt = 1;
             while(time > 0)
@@ -486,8 +485,7 @@ namespace qualelia.Client.Data
 
         protected int FindIndexFromEnd(long timestamp, ref int cnt)
         {
-            int idx = LastTimeIndex;
-            int nIndex = idx;
+            int nIndex = LastTimeIndex;
             long time = LastTime - timestamp;
             cnt = 1;
             while (time > 0)

@@ -304,8 +304,7 @@ namespace qualelia.Client.View
             signalTree.AddSpecialNode(id, text, image);
 
             //generate channelid
-            SignalId signalId = new qualelia.SignalId (id);
-            return signalId.ToString();
+            return new qualelia.SignalId (id).ToString();
 		}
 
         public event ChannelNodeEventHandler DoubleClick
