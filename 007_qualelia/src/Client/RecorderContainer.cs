@@ -31,14 +31,14 @@ namespace qualelia.Client
         internal class ViewInstance
         {
             public IView View;
-            public int SubTakt;
+            public int TicksToUpdate;
             public ViewInstance(IView view)
             {
                 this.View = view;
-                this.SubTakt = 0;
+                this.TicksToUpdate = 0;
             }
         }
-        private List<int> viewSubTakts = new List<int>();
+        private List<int> viewTicksToUpdate = new List<int>();
         
         public RecorderContainer(Mainfrm frm)
         {
@@ -659,7 +659,7 @@ namespace qualelia.Client
                 if (vi.View.Realtime)
                     bRealtime = true;
                 else
-                    vi.SubTakt = 0;
+                    vi.TicksToUpdate = 0;
             }
             return bRealtime;
         }
@@ -714,12 +714,12 @@ namespace qualelia.Client
                                     foreach (ViewInstance vi in this.Views)
                                     {
                                         vi.View.AdvanceTime(this.refTime);
-                                        // SubTakt counts timer ticks until this view's next
+                                        // TicksToUpdate counts timer ticks until this view's next
                                         // AdvanceTime. Example: an UpdateTime of 500 ms with a 50
                                         // ms interval gives 10 ticks. Integer division means an
                                         // UpdateTime below the interval gives 0, so that view
                                         // advances on every tick.
-                                        vi.SubTakt = ((int)vi.View.UpdateTime.TotalMilliseconds) / this.refTimer.Interval;
+                                        vi.TicksToUpdate = ((int)vi.View.UpdateTime.TotalMilliseconds) / this.refTimer.Interval;
                                     }
                                 }
                             }
@@ -731,11 +731,11 @@ namespace qualelia.Client
                                 this.refTime = new DateTime(Math.Min(time.Ticks, availableTime.Ticks));
                                 foreach (ViewInstance vi in this.Views)
                                 {
-                                    vi.SubTakt--;
-                                    if (vi.SubTakt <= 0)
+                                    vi.TicksToUpdate--;
+                                    if (vi.TicksToUpdate <= 0)
                                     {
                                         vi.View.AdvanceTime(this.refTime);
-                                        vi.SubTakt = ((int)vi.View.UpdateTime.TotalMilliseconds) / this.refTimer.Interval;
+                                        vi.TicksToUpdate = ((int)vi.View.UpdateTime.TotalMilliseconds) / this.refTimer.Interval;
                                     }
                                 }
 
