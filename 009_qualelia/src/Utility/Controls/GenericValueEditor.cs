@@ -1,4 +1,4 @@
-// New shared control (issue 18): edits one value of any type through the type's own
+// New shared control: edits one value of any type through the type's own
 // UITypeEditor (for example the font dialog for Font) and shows it as text with an optional
 // preview. Used by the property tabs of the GraphMan and DisplayControls plugins.
 using System;
