@@ -525,7 +525,7 @@ namespace Interop.CXPROJDATALib
             Guid _uuid = new Guid(0xBFC21D70, 0x370B, 0x11D4, 0xB2, 0x3C, 0x00, 0x90, 0x27,
                                   0x5D, 0x4A, 0xE3);
             m_ConnectionPointContainer.FindConnectionPoint(ref _uuid, out _ConnectionPoint);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)_ConnectionPoint;
+            this.m_ConnectionPoint = _ConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         // Constructor
@@ -610,7 +610,7 @@ namespace Interop.CXPROJDATALib
             Guid _uuid = new Guid(0x775DB085, 0x0486, 0x11D4, 0xB2, 0x0E, 0x00, 0x90, 0x27,
                                   0x5D, 0x4A, 0xE3);
             m_ConnectionPointContainer.FindConnectionPoint(ref _uuid, out _ConnectionPoint);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)_ConnectionPoint;
+            this.m_ConnectionPoint = _ConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         // Constructor
@@ -745,7 +745,7 @@ namespace Interop.CXPROJDATALib
             Guid _uuid = new Guid(0xD03FD231, 0x2507, 0x11D4, 0xB2, 0x27, 0x00, 0x90, 0x27,
                                   0x5D, 0x4A, 0xE3);
             m_ConnectionPointContainer.FindConnectionPoint(ref _uuid, out _ConnectionPoint);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)_ConnectionPoint;
+            this.m_ConnectionPoint = _ConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         // Constructor
