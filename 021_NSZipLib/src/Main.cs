@@ -98,8 +98,7 @@ namespace NSZipLib
     // until the box is shown.
     private static void ShowError(string sMsg, string sTitle)
     {
-      MessageBoxButton oButton = MessageBoxButton.OK;
-      MessageBox.Show(sMsg, sTitle, oButton, MessageBoxImage.Error);
+      MessageBox.Show(sMsg, sTitle, MessageBoxButton.OK, MessageBoxImage.Error);
     }
 
     public int DecompressFile(string subPath, string prjVarFileName, string zipExt, string password)
