@@ -140,9 +140,9 @@ namespace qualelia.qualeliaLogic.IEC
 
             // Everything up to the last '#' is dropped, so the literal may carry a type prefix or
             // none at all.
-            int _pos_T = sVal.LastIndexOf(IecKeyword.NumericSign);
-            if (_pos_T != -1)
-                sVal = sVal.Substring(_pos_T + 1);
+            int iHashTagPos = sVal.LastIndexOf(IecKeyword.NumericSign);
+            if (iHashTagPos != -1)
+                sVal = sVal.Substring(iHashTagPos + 1);
             // After lowercasing, the millisecond separator becomes "z" so that it does not clash
             // with the single-character minute and second separators when searched with IndexOf.
             sVal = sVal.Replace(IecKeyword.Underscore, null).ToLower().Replace(IecKeyword.SepMs, sSepMs);
