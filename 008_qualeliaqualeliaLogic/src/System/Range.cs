@@ -176,9 +176,9 @@ namespace System
             // Keeps Begin <= End after every constructor call and setter.
             if (this.iBegin > this.iEnd)
             {
-                int iGrmpTmp = this.iBegin;
+                int iTmp = this.iBegin;
                 this.iBegin = this.iEnd;
-                this.iEnd = iGrmpTmp;
+                this.iEnd = iTmp;
             }
         }
 
