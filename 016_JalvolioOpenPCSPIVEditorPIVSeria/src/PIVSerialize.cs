@@ -256,8 +256,7 @@ namespace Jalvolio.OpenPCS.PIVEditor.PIVSerializing
 			{
 				XmlNodeList results = pivXmlDoc.SelectNodes(strXPath, nsManager);
 				XmlNode result = results[nToolVar_io];
-				string getstring = result.Attributes[XML_NEWTOOLS_DISPLAY].Value;
-				return getstring;
+				return result.Attributes[XML_NEWTOOLS_DISPLAY].Value;
 			}
 			catch
 			{
@@ -373,8 +372,7 @@ namespace Jalvolio.OpenPCS.PIVEditor.PIVSerializing
 					if( varName.ToUpper() == szName_i.ToUpper() )
 					{
 						// The address is the OPC_Name of the bus node that holds the NewTool.
-						string strConnAdress = result.ParentNode.Attributes[XML_VARIABLE_NAME].Value;
-						return strConnAdress;
+						return result.ParentNode.Attributes[XML_VARIABLE_NAME].Value;
 					}
 				}
 			}
@@ -393,8 +391,7 @@ namespace Jalvolio.OpenPCS.PIVEditor.PIVSerializing
 			{
 				string strXPath =  "//piv:" +XML_WHOLE_INFO;
 				XmlNode node = pivXmlDoc.SelectSingleNode(strXPath, nsManager);
-				string dllname =node.Attributes[XML_PARS_DLL].Value;
-				return dllname;
+				return node.Attributes[XML_PARS_DLL].Value;
 			}
 			catch{}
 			return "";
@@ -525,8 +522,7 @@ namespace Jalvolio.OpenPCS.PIVEditor.PIVSerializing
 			{
 				string strXPath =  "//piv:" +SUPPORTED_BUS_TYPE;
 				XmlNode result = pivXmlDoc.SelectSingleNode(strXPath, nsManager);
-				string busTypes = result.ChildNodes[countNumber].Attributes[XML_TOOL_NAME].Value;
-				return busTypes;
+				return result.ChildNodes[countNumber].Attributes[XML_TOOL_NAME].Value;
 			}
 			catch
 			{
@@ -699,8 +695,7 @@ namespace Jalvolio.OpenPCS.PIVEditor.PIVSerializing
 		public string GetErrorMessage(int nMessageCount)
 		{
 			// No range check: an index outside 0..count-1 throws.
-			string message = (string)errorMessageList[nMessageCount] + "\n";
-			return message;
+			return (string)errorMessageList[nMessageCount] + "\n";
 		}
 		
 		public void AddVariable(string sCurLine, string sID)
