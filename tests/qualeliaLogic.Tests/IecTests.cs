@@ -134,8 +134,8 @@ public class IecTests
         copy.GetVariables(IecDeclarationType.VAR_INPUT).Add(new IecEdgeTypeVar());
         copy.GetVariables(IecDeclarationType.VAR_OUTPUT).Add(new IecEdgeTypeVar());
 
-        Assert.Equal(1, prg.GetVariables(IecDeclarationType.VAR_INPUT).Count);
-        Assert.Equal(0, prg.GetVariables(IecDeclarationType.VAR_OUTPUT).Count);
+        Assert.Single(prg.GetVariables(IecDeclarationType.VAR_INPUT));
+        Assert.Empty(prg.GetVariables(IecDeclarationType.VAR_OUTPUT));
         Assert.Equal(2, copy.GetVariables(IecDeclarationType.VAR_INPUT).Count);
     }
 }
