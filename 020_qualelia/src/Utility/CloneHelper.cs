@@ -18,7 +18,7 @@ namespace qualelia.Utility
             stm.Seek(0, SeekOrigin.Begin);
             // The stream is rewound so the copy is read back from the start, which yields a deep
             // copy.
-            return (object)bf.Deserialize(stm);
+            return bf.Deserialize(stm);
         }
     }
 }

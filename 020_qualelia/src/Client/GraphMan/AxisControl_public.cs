@@ -478,7 +478,7 @@ namespace qualelia.Client.GraphMan
 
 			// perform the string alignment
 			StringFormat format = new StringFormat();
-			format.Alignment = (StringAlignment)(bAlignLeftOrTop?StringAlignment.Near:StringAlignment.Far);
+			format.Alignment = (bAlignLeftOrTop?StringAlignment.Near:StringAlignment.Far);
 			format.LineAlignment = StringAlignment.Center;
 			
 

@@ -434,7 +434,7 @@ namespace qualelia.Client.GraphMan
                             //try to associate it with an existing rectangle
                             for (int j = 0; j < scrollRects.Count; j++)
                             {
-                                RECT existingRect = (RECT)scrollRects[j];
+                                RECT existingRect = scrollRects[j];
                                 // Merging uses the bounding box, so a merged rectangle may cover a
                                 // little area that was not exposed; that only costs a little extra
                                 // painting.
@@ -465,7 +465,7 @@ namespace qualelia.Client.GraphMan
                             //try to associate it with an existing rectangle
                             for (int j = 0; j < scrollRects.Count; j++)
                             {
-                                RECT existingRect = (RECT)scrollRects[j];
+                                RECT existingRect = scrollRects[j];
                                 if (Math.Abs(newRect.Top - existingRect.Bottom) < VER_TOLERANCE)
                                 {
                                     existingRect.Left = Math.Min(existingRect.Left, newRect.Left);
@@ -493,7 +493,7 @@ namespace qualelia.Client.GraphMan
                 case LayoutType.RightToLeft:
                     for (int i = 0; i < scrollRects.Count; i++)
                     {
-                        RECT p = (RECT)scrollRects[i];
+                        RECT p = scrollRects[i];
                         p.Left -= InvalidPixels;
                         scrollRects[i] = p;
                     }
@@ -501,7 +501,7 @@ namespace qualelia.Client.GraphMan
                 case LayoutType.LeftToRight:
                     for (int i = 0; i < scrollRects.Count; i++)
                     {
-                        RECT p = (RECT)scrollRects[i];
+                        RECT p = scrollRects[i];
                         p.Right += InvalidPixels;
                         scrollRects[i] = p;
                     }
@@ -509,7 +509,7 @@ namespace qualelia.Client.GraphMan
                 case LayoutType.TopToBottom:
                     for (int i = 0; i < scrollRects.Count; i++)
                     {
-                        RECT p = (RECT)scrollRects[i];
+                        RECT p = scrollRects[i];
                         p.Bottom += InvalidPixels;
                         scrollRects[i] = p;
                     }
@@ -517,7 +517,7 @@ namespace qualelia.Client.GraphMan
                 case LayoutType.BottomToTop:
                     for (int i = 0; i < scrollRects.Count; i++)
                     {
-                        RECT p = (RECT)scrollRects[i];
+                        RECT p = scrollRects[i];
                         p.Top -= InvalidPixels;
                         scrollRects[i] = p;
                     }
@@ -540,10 +540,10 @@ namespace qualelia.Client.GraphMan
 
             for (int i = 0; i < scrollRects.Count; i++)
             {
-                minL = Math.Min(minL, ((RECT)scrollRects[i]).Left);
-                minT = Math.Min(minT, ((RECT)scrollRects[i]).Top);
-                maxR = Math.Max(maxR, ((RECT)scrollRects[i]).Right);
-                maxB = Math.Max(maxB, ((RECT)scrollRects[i]).Bottom);
+                minL = Math.Min(minL, scrollRects[i].Left);
+                minT = Math.Min(minT, scrollRects[i].Top);
+                maxR = Math.Max(maxR, scrollRects[i].Right);
+                maxB = Math.Max(maxB, scrollRects[i].Bottom);
             }
             Rectangle r = rectBars;
             if (r.Width > 0)

@@ -75,7 +75,7 @@ namespace qualelia.Client.GraphMan
             groupBox3.Controls.Add(edFontLegend);
 
             //add the images to the orientation combobox
-            Bitmap bmp = (Bitmap)Properties.Resources.SmallToolbar;
+            Bitmap bmp = Properties.Resources.SmallToolbar;
             // AddStrip cuts the bitmap into images of the list's image width. The orientation
             // items use images 0 to 3.
             imageList1.Images.AddStrip(bmp);

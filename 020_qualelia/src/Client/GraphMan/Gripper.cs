@@ -161,7 +161,7 @@ namespace qualelia.Client.GraphMan
                 // The 5-pixel threshold stops a simple click from starting a drag.
                 if (diffX > 5 || diffY > 5)
                 {
-                    Interfaces.IBaseManager manager = graph.manager as Interfaces.IBaseManager;
+                    Interfaces.IBaseManager manager = graph.manager;
                     manager.OnBeginDrag();
                     graph.ShowFrame = true;
                     GraphManDragObject data = new GraphManDragObject(graph);

@@ -172,7 +172,7 @@ namespace qualelia.Client.GraphMan
 				// Steps under 1 ms truncate Inc to 0. The else branch then works in microseconds:
 				// 0.05 ms becomes inc 50 and an increment of 500 ticks.
 				int Inc= (int)tInc; 
-				if( (int) Inc >= 1)
+				if( Inc >= 1)
 				{
 					start= new DateTime(start.Ticks + ( (date.Millisecond/Inc) * Inc * TimeSpan.TicksPerMillisecond) );
 					
@@ -199,7 +199,7 @@ namespace qualelia.Client.GraphMan
 
 				// set tick position to rounded starting values
 				start = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, (date.Second/Inc) * Inc);
-				increment= TimeSpan.FromSeconds( (int) Inc );
+				increment= TimeSpan.FromSeconds( Inc );
 			}
 			else
 			{
@@ -214,7 +214,7 @@ namespace qualelia.Client.GraphMan
 
 				// set tick positions to rounded values
 				start = new DateTime(date.Year, date.Month, date.Day, date.Hour, (date.Minute/Inc) * Inc, 0);
-				increment= TimeSpan.FromMinutes( (int) Inc);
+				increment= TimeSpan.FromMinutes( Inc);
 			}
 
 			// Share of the span per step, for example 1 s of 10 s gives 0.1.

@@ -130,9 +130,9 @@ namespace qualelia.Client.GraphMan
                     foreach (string k in db.Keys)
                         ret.Add("Reset_" + k, db[k]);
                 }
-                ret.Add("ResetTime", (int)resetTime);
-                ret.Add("DelayTime", (int)delayTime);
-                ret.Add("DelayN", (int)delayN);
+                ret.Add("ResetTime", resetTime);
+                ret.Add("DelayTime", delayTime);
+                ret.Add("DelayN", delayN);
                 return ret;
             }
             set
