@@ -204,18 +204,18 @@ namespace qualelia.Client.GraphMan
             spTimerInterval.Value = (int)config.UpdateTime.TotalMilliseconds;
 
             // controleer of alle kleuren dezelfde zijn
-            Boolean bKleurenGelijk = true;
+            Boolean bColorsEqual = true;
             // A blend with one colour, or with all colours equal, counts as a single colour.
             // Colors must hold at least one entry, because Colors[0] is read below.
             for (int i = 1; i < config.BackColor.Colors.Length; i++)
             {
                 if (config.BackColor.Colors[i - 1] != config.BackColor.Colors[i])
                 {
-                    bKleurenGelijk = false;
+                    bColorsEqual = false;
                     break;
                 }
             }
-            if (bKleurenGelijk)
+            if (bColorsEqual)
             { // gebruik enkelvoudige kleur
                 // Both branches fill both editors, so switching the radio button later still shows
                 // the stored values.

@@ -72,9 +72,9 @@ namespace qualelia.Client.GraphMan
                 rbDynAutoIncrOnly.Checked = yAxis.ScaleMode == ScaleModeEnum.DynamicAutoIncrOnly;
                 // X holds the minimum and Y the maximum. Both are shown and parsed back in the
                 // current culture.
-                ScaleDouble zme = (ScaleDouble)yAxis.ManualScale;
-                tbMin.Text = zme.X.ToString();
-                tbMax.Text = zme.Y.ToString();
+                ScaleDouble manualScale = (ScaleDouble)yAxis.ManualScale;
+                tbMin.Text = manualScale.X.ToString();
+                tbMax.Text = manualScale.Y.ToString();
                 rbManualscale.Visible = true;
                 tbMin.Visible = true;
                 tbMax.Visible = true;
