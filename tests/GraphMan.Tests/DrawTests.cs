@@ -166,7 +166,7 @@ namespace GraphMan.Tests
                 x.ZoomIn(0.2, 0.5);
                 x.SetTimeRange(TimeSpan.FromSeconds(42));
                 Assert.Equal(0, x.ZoomLevel);
-                Assert.Equal(TimeSpan.FromSeconds(42), ((ScaleTime)x.Unzoomed).SpanSoll);
+                Assert.Equal(TimeSpan.FromSeconds(42), ((ScaleTime)x.Unzoomed).RequestedSpan);
                 Close(view);
             }
         }

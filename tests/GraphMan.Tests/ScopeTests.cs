@@ -146,9 +146,9 @@ namespace GraphMan.Tests
                 x.Zoomed = scale;
                 Assert.Equal(0, x.Range.End);
                 // What the tool bar's X/2 button does.
-                TimeSpan span = ((ScaleTime)x.Unzoomed).SpanSoll;
+                TimeSpan span = ((ScaleTime)x.Unzoomed).RequestedSpan;
                 x.SetTimeRange(new TimeSpan(span.Ticks / 2));
-                Assert.Equal(span.Ticks / 2, ((ScaleTime)x.Unzoomed).SpanSoll.Ticks);
+                Assert.Equal(span.Ticks / 2, ((ScaleTime)x.Unzoomed).RequestedSpan.Ticks);
                 scope.Dispose();
             }
         }

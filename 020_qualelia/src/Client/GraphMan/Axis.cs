@@ -598,9 +598,9 @@ namespace qualelia.Client.GraphMan
 		public void SetTimeRange(TimeSpan newRange)
 		{
 			ScaleTime z = (ScaleTime)scaleStack[0];
-			if (z.SpanSoll != newRange)
+			if (z.RequestedSpan != newRange)
 			{
-				z.SpanSoll = newRange;
+				z.RequestedSpan = newRange;
 
 				// Changing the span discards every zoom level above the base.
 				scaleStack.RemoveRange(1, scaleStack.Count - 1);
@@ -609,9 +609,9 @@ namespace qualelia.Client.GraphMan
 					// For a scope, the window is centred on the last start position. The advance
 					// is skipped when centring would go before DateTime.MinValue, which would make
 					// the DateTime constructor throw.
-					long startTime = ((ScopeManager)manager).lastStartPos - z.SpanSoll.Ticks / 2;
+					long startTime = ((ScopeManager)manager).lastStartPos - z.RequestedSpan.Ticks / 2;
 					if (startTime >= DateTime.MinValue.Ticks)
-						AdvanceTime(new DateTime(((ScopeManager)manager).lastStartPos - z.SpanSoll.Ticks / 2));
+						AdvanceTime(new DateTime(((ScopeManager)manager).lastStartPos - z.RequestedSpan.Ticks / 2));
 					((IView)manager).DoLayout();
 				}
 				Graphics g = ((Control)manager).CreateGraphics();
@@ -626,7 +626,7 @@ namespace qualelia.Client.GraphMan
 			ScaleTime z2 = axis.Zoomed as ScaleTime;
 			if (z2 == null)
 				return false;
-			return z.SpanSoll == z2.SpanSoll;
+			return z.RequestedSpan == z2.RequestedSpan;
 		}
 
 		#region scrolling mode
@@ -663,12 +663,12 @@ namespace qualelia.Client.GraphMan
 		public FixedTimeAxis(IBaseManager manager, ScaleTime scale, bool adjustScale) : base(manager, scale)
 		{
 			// The cursor starts at the original reference. With adjustScale, the window is shifted
-			// so it begins at that reference and extends SpanSoll forward.
+			// so it begins at that reference and extends RequestedSpan forward.
 			cursorPos = scale.Reference.Ticks;
 			if (adjustScale)
 			{
 				scaleStack.Clear();
-				scale.SetReference(scale.Reference + scale.SpanSoll);
+				scale.SetReference(scale.Reference + scale.RequestedSpan);
 				scaleStack.Add(scale);
 			}
 		}
@@ -697,7 +697,7 @@ namespace qualelia.Client.GraphMan
 			if (forceReset || newTick > YTicks || newTick < XTicks)
 			{
 				ScaleTime z = (ScaleTime)ZoomedScale;
-				z.SetReference(timeRef + z.SpanSoll);
+				z.SetReference(timeRef + z.RequestedSpan);
 				if (layout != null)
 				{
 					Graphics g = ((Control)manager).CreateGraphics();

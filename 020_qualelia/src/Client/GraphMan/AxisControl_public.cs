@@ -48,7 +48,7 @@ namespace qualelia.Client.GraphMan
 		/// <summary>
 		/// The length of the x-axis is the scope window
 		/// </summary>
-		public override TimeSpan SpanSoll
+		public override TimeSpan RequestedSpan
 		{
 			get{return spanSoll;}
 			set
@@ -110,12 +110,12 @@ namespace qualelia.Client.GraphMan
 			pixelPerDiv = pixelRange/2/5;
 			string format = "mm:ss";
 
-			if(this.SpanSoll < TimeSpan.FromSeconds(24))
+			if(this.RequestedSpan < TimeSpan.FromSeconds(24))
 			{
 				// Milliseconds per division, which is one tenth of the span. Example: a 2 s span
 				// gives 200 ms per division and the "mm:ss.ff" format. Spans of 24 s or more keep
 				// whole seconds.
-				int time = (int) ((this.SpanSoll.TotalMilliseconds/2)/5);
+				int time = (int) ((this.RequestedSpan.TotalMilliseconds/2)/5);
 				if(time <= 1)
 					format = "mm:ss.ffffff";
 				else if(time <= 5)

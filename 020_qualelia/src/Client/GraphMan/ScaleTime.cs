@@ -40,7 +40,7 @@ namespace qualelia.Client.GraphMan
 		}
 
 		public DateTime Reference   { get { return reference;   } }
-		public virtual TimeSpan     SpanSoll    { get { return spanSoll;    }
+		public virtual TimeSpan     RequestedSpan    { get { return spanSoll;    }
                                                   set { spanSoll=spanIst= value; } }      
 		public override double X    { get { return XTicks/10; } }
 		public override double Y    { get { return YTicks/10; } }       

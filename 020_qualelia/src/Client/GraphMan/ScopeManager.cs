@@ -1042,7 +1042,7 @@ namespace qualelia.Client.GraphMan
 		{
 			if ((graphs.Count > 0)&&(((GraphScope)graphs[0]).xAxis != null))
 			{
-                TimeSpan zoomDivTime = ((ScaleTime)((FixedTimeAxisScope)((GraphScope)graphs[0]).xAxis).Unzoomed).SpanSoll;     
+                TimeSpan zoomDivTime = ((ScaleTime)((FixedTimeAxisScope)((GraphScope)graphs[0]).xAxis).Unzoomed).RequestedSpan;     
 
                 // Doubles the unzoomed time span. A zero span is left unchanged because doubling
                 // zero does nothing.
@@ -1050,7 +1050,7 @@ namespace qualelia.Client.GraphMan
                 {
                     FixedTimeAxisScope axis = ((GraphScope)graphs[0]).xAxis as FixedTimeAxisScope;
                     ScaleTime scale = axis.Unzoomed as ScaleTime;
-                    axis.SetTimeRange(new TimeSpan(scale.SpanSoll.Ticks * 2));
+                    axis.SetTimeRange(new TimeSpan(scale.RequestedSpan.Ticks * 2));
                 }
 			}
 		}
@@ -1059,14 +1059,14 @@ namespace qualelia.Client.GraphMan
 		{
 			if ((graphs.Count > 0)&&(((GraphScope)graphs[0]).xAxis != null))
 			{
-                TimeSpan zoomDivTime = ((ScaleTime)((FixedTimeAxisScope)((GraphScope)graphs[0]).xAxis).Unzoomed).SpanSoll;
+                TimeSpan zoomDivTime = ((ScaleTime)((FixedTimeAxisScope)((GraphScope)graphs[0]).xAxis).Unzoomed).RequestedSpan;
 
                 // Halves the span only while it is over 1 ms.
                 if (zoomDivTime.TotalMilliseconds > 1)
                 {
                     FixedTimeAxisScope axis = ((GraphScope)graphs[0]).xAxis as FixedTimeAxisScope;
                     ScaleTime scale = axis.Unzoomed as ScaleTime;
-                    axis.SetTimeRange(new TimeSpan(scale.SpanSoll.Ticks / 2));
+                    axis.SetTimeRange(new TimeSpan(scale.RequestedSpan.Ticks / 2));
                 }
             }
 		}
@@ -1104,7 +1104,7 @@ namespace qualelia.Client.GraphMan
             if ((graphs.Count > 0) && (((GraphScope)graphs[0]).xAxis != null))
             {
                 // The X scale dialog is shown only for spans over 1 ms.
-                if (((ScaleTime)((FixedTimeAxisScope)((GraphScope)graphs[0]).xAxis).Unzoomed).SpanSoll.TotalMilliseconds > 1)
+                if (((ScaleTime)((FixedTimeAxisScope)((GraphScope)graphs[0]).xAxis).Unzoomed).RequestedSpan.TotalMilliseconds > 1)
                 {
                     AxisTrackbar form = new AxisTrackbar(this, ((GraphScope)graphs[0]).xAxis, this);
                     form.Left = PointToScreen(this.Location).X;

@@ -143,7 +143,7 @@ namespace qualelia.Client.GraphMan
                 xAxis = datasource as TimeAxis;
                 // The span comes from the unzoomed scale, so a current zoom is not shown in the
                 // box.
-                tbTimeRange.Text = ((ScaleTime)xAxis.Unzoomed).SpanSoll.TotalSeconds.ToString("G3");
+                tbTimeRange.Text = ((ScaleTime)xAxis.Unzoomed).RequestedSpan.TotalSeconds.ToString("G3");
                 ckFixed.Checked = xAxis is FixedTimeAxis;
                 if (datasource is FixedTimeAxisScope) ckFixed.Visible = false;
             }
