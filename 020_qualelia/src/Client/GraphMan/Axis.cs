@@ -591,8 +591,7 @@ namespace qualelia.Client.GraphMan
 
 		public override object Clone()
 		{
-			TimeAxis axis = new TimeAxis(manager, Zoomed as ScaleTime);
-			return axis;
+			return new TimeAxis(manager, Zoomed as ScaleTime);
 		}
 
 		public void SetTimeRange(TimeSpan newRange)
@@ -729,8 +728,7 @@ namespace qualelia.Client.GraphMan
 
 		public override object Clone()
 		{
-			FixedTimeAxis axis = new FixedTimeAxis(manager, Zoomed as ScaleTime);
-			return axis;
+			return new FixedTimeAxis(manager, Zoomed as ScaleTime);
 		}
 	}
 }

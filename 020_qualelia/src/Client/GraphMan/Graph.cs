@@ -648,8 +648,7 @@ namespace qualelia.Client.GraphMan
         /// </summary>
         public Matrix GetTransformForYAxis(YAxis axis)
         {
-            Matrix m = axis.Transform * _transform;
-            return m;
+            return axis.Transform * _transform;
         }
 
         /// <summary>

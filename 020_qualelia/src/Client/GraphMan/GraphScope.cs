@@ -958,9 +958,7 @@ namespace qualelia.Client.GraphMan
         /// <returns>The transformation Matrix</returns>
         public Matrix GetTransformForYAxis(YAxis axis)
         {
-            Matrix trafo = axis.Transform * this._transform ;
-
-            return trafo; 
+            return axis.Transform * this._transform;
         }
 
         /// <summary>
