@@ -50,9 +50,9 @@ namespace GraphMan.Tests
         public void ClientLoadsPluginWithBothViewTypes()
         {
             string dir = Path.GetDirectoryName(new Uri(typeof(GraphManTests).Assembly.CodeBase).LocalPath);
-            while (!Directory.Exists(Path.Combine(dir, "007_qualelia")))
+            while (!Directory.Exists(Path.Combine(dir, "qualeliaClient")))
                 dir = Path.GetDirectoryName(dir);
-            string exe = Path.Combine(dir, "007_qualelia", "bin", "Debug", "qualeliaLab.exe");
+            string exe = Path.Combine(dir, "qualeliaClient", "bin", "Debug", "qualeliaLab.exe");
             Type manager = Assembly.LoadFrom(exe).GetType("qualelia.Client.View.ViewPluginManager", true);
             object instance = manager.GetProperty("Instance").GetValue(null, null);
             manager.GetMethod("LoadPlugins").Invoke(instance, null);

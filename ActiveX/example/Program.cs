@@ -20,7 +20,7 @@ namespace ActiveXExample
         {
             string exeDir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             clientDir = Path.GetFullPath(args.Length > 0 && !args[0].StartsWith("-") ? args[0]
-                : Path.Combine(exeDir, "../../../../007_qualelia/bin/Debug"));
+                : Path.Combine(exeDir, "../../../../qualeliaClient/bin/Debug"));
             AppDomain.CurrentDomain.AssemblyResolve += delegate(object sender, ResolveEventArgs e)
             {
                 string name = new AssemblyName(e.Name).Name;
