@@ -58,7 +58,7 @@ namespace GraphMan.Tests
             {
                 Graph graph = (Graph)view.graphs[0];
                 Control content = (Control)graph.content;
-                ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
+                ChannelRef channel = ((YAxis)graph.yAxises[0]).channelRefs[0];
                 Color color = view.Config.SignalColors[Math.Max(0, channel.ColorIndex)];
                 Bitmap bmp = new Bitmap(content.Width, content.Height);
                 content.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
@@ -93,7 +93,7 @@ namespace GraphMan.Tests
                 Graph graph = (Graph)view.graphs[0];
                 long t = graph.GetTimestampAt(marker.xPixel);
                 Assert.InRange(t, graph.xAxis.Range.Begin, graph.xAxis.Range.End);
-                ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
+                ChannelRef channel = ((YAxis)graph.yAxises[0]).channelRefs[0];
                 // The curve stays visible under the cursor beside its line.
                 Bitmap bmp = new Bitmap(marker.Width, marker.Height);
                 marker.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
@@ -130,7 +130,7 @@ namespace GraphMan.Tests
                 Assert.Equal(1, grid.Rows.Count);
                 grid.Rows[0].Cells[2].Value = 3;
                 tab.SaveDatasource(false);
-                ChannelRef channel = (ChannelRef)((YAxis)((Graph)view.graphs[0]).yAxises[0]).channelRefs[0];
+                ChannelRef channel = ((YAxis)((Graph)view.graphs[0]).yAxises[0]).channelRefs[0];
                 Assert.Equal(3, channel.PenWidth);
                 Close(view);
             }
@@ -226,7 +226,7 @@ namespace GraphMan.Tests
                 view.AddChannel("sine");
                 Assert.Equal(2, view.graphs.Count);
                 YAxis target = (YAxis)((Graph)view.graphs[0]).yAxises[0];
-                ChannelRef sine = (ChannelRef)((YAxis)((Graph)view.graphs[1]).yAxises[0]).channelRefs[0];
+                ChannelRef sine = ((YAxis)((Graph)view.graphs[1]).yAxises[0]).channelRefs[0];
                 sine.OnDrop(target, -1, System.Drawing.Point.Empty);
                 Assert.Same(target, sine.yAxis);
                 Assert.Equal(2, target.channelRefs.Count);

@@ -26,7 +26,7 @@ namespace GraphMan.Tests
             {
                 scope.AddChannel("edge");
                 GraphScope graph = (GraphScope)scope.graphs[0];
-                ChannelRef channel = (ChannelRef)((YAxis)graph.yAxises[0]).channelRefs[0];
+                ChannelRef channel = ((YAxis)graph.yAxises[0]).channelRefs[0];
                 TriggerFixed trigger = new TriggerFixed(graph, channel, 5, TriggerSlopeTypes.Rising, TriggerModes.Normal, 0);
                 long at;
                 Assert.True(trigger.FindX(edge - TimeSpan.FromSeconds(2).Ticks, host.Now, out at));
