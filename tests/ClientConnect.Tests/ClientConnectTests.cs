@@ -198,7 +198,7 @@ namespace ClientConnect.Tests
             Call(frm, "OnReconnectTimer", null, EventArgs.Empty);
             Assert.True(frm.Connected);
             Assert.True(Pump(() => SearchControl.Config != null, 5000));
-            IChannelInfo info = ((IDataProvider)frm.dataStore).AddReferences(new[] { "1:0" })[0];
+            IChannelInfo info = frm.dataStore.AddReferences(new[] { "1:0" })[0];
             Assert.True(Pump(() => !info.Data.AvailableTimeRange.IsEmpty, 5000));
         }
 
