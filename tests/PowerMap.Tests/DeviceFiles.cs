@@ -27,5 +27,13 @@ namespace PowerMap.Tests
 				"[2000]", "ParameterName=Digital inputs", "ObjectType=0x7", "DataType=0x0005", "AccessType=ro", "PDOMapping=1", "DefaultValue=0",
 				"" });
 		}
+
+		/// <summary>A minimal EPL device description (XDD) holding the given CANopenObject elements.</summary>
+		public static string Xdd(string objects, bool withDeviceFunction = false)
+		{
+			return "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody>" + (withDeviceFunction ? "<DeviceFunction/>" : "") +
+				"<ApplicationLayers><CANopenObjectList>" + objects +
+				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>";
+		}
 	}
 }

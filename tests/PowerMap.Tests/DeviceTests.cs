@@ -77,9 +77,7 @@ namespace PowerMap.Tests
 			Assert.Equal("rw", dev.GetAttributeValue("2000", "AccessType"));
 
 			string xdd = Path.Combine(dir, "epl.xdd");
-			File.WriteAllText(xdd, "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody><DeviceFunction/>" +
-				"<ApplicationLayers><CANopenObjectList><CANopenObject index=\"2000\" name=\"Outputs\" dataType=\"0x0005\" AccessType=\"rw\" LowLimit=\"0x1\" HighLimit=\"0x7F\"/>" +
-				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+			File.WriteAllText(xdd, Xdd("<CANopenObject index=\"2000\" name=\"Outputs\" dataType=\"0x0005\" AccessType=\"rw\" LowLimit=\"0x1\" HighLimit=\"0x7F\"/>", true));
 			EplDeviceData epl = new EplDeviceData();
 			epl.LoadConfiguration(xdd);
 			Assert.True(epl.SetDescription("2000", "", "name", "output byte"));
@@ -97,11 +95,9 @@ namespace PowerMap.Tests
 			Assert.False(dev.AppendCANopenSubObject(new[] { "3000", "1", "value", "0", "0x0005", "0x7", "rw", "0" }));
 
 			string xdd = Path.Combine(dir, "epl.xdd");
-			File.WriteAllText(xdd, "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody>" +
-				"<ApplicationLayers><CANopenObjectList>" +
+			File.WriteAllText(xdd, Xdd(
 				"<CANopenObject index=\"1A00\" name=\"TPDO mapping\"><CANopenSubObject subIndex=\"0\" name=\"entries\" actualValue=\"0x1\"/>" +
-				"<CANopenSubObject subIndex=\"1\" name=\"entry 1\" DefaultValue=\"0x0008000000002000\"/></CANopenObject>" +
-				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+				"<CANopenSubObject subIndex=\"1\" name=\"entry 1\" DefaultValue=\"0x0008000000002000\"/></CANopenObject>"));
 			EplDeviceData epl = new EplDeviceData();
 			epl.LoadConfiguration(xdd);
 			Assert.False(epl.AppendCANopenSubObject(new[] { "3000", "1", "value" }));
@@ -161,12 +157,10 @@ namespace PowerMap.Tests
 		public void EplDeviceIsReadEditedAndSaved()
 		{
 			string xdd = Path.Combine(dir, "epl.xdd");
-			File.WriteAllText(xdd, "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody>" +
-				"<ApplicationLayers><CANopenObjectList>" +
+			File.WriteAllText(xdd, Xdd(
 				"<CANopenObject index=\"1A00\" name=\"TPDO mapping\"><CANopenSubObject subIndex=\"0\" name=\"entries\" DefaultValue=\"1\"/>" +
 				"<CANopenSubObject subIndex=\"1\" name=\"entry 1\" DefaultValue=\"0x0008000000002000\"/></CANopenObject>" +
-				"<CANopenObject index=\"2000\" name=\"Outputs\" AccessType=\"rw\"/>" +
-				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+				"<CANopenObject index=\"2000\" name=\"Outputs\" AccessType=\"rw\"/>"));
 			EplDeviceData dev = new EplDeviceData();
 			dev.LoadConfiguration(xdd);
 			Assert.Equal(new object[] { "1A00" }, dev.GetTxPDOMappingObjectIndices().ToArray());

@@ -127,9 +127,7 @@ namespace PowerMap.Tests
 		[Fact]
 		public void EplEditStaysModifiedAfterAFailedEdit()
 		{
-			File.WriteAllText(dir + "epl.xdd", "<?xml version=\"1.0\"?><ISO15745ProfileContainer><ISO15745Profile><ProfileBody>" +
-				"<ApplicationLayers><CANopenObjectList><CANopenObject index=\"2000\" name=\"Outputs\" AccessType=\"rw\"/>" +
-				"</CANopenObjectList></ApplicationLayers></ProfileBody></ISO15745Profile></ISO15745ProfileContainer>");
+			File.WriteAllText(dir + "epl.xdd", DeviceFiles.Xdd("<CANopenObject index=\"2000\" name=\"Outputs\" AccessType=\"rw\"/>"));
 			Jalvolio.PowerMap.FieldBusProcessor.EPL.EplConfiguration epl = new Jalvolio.PowerMap.FieldBusProcessor.EPL.EplConfiguration();
 			epl.LoadConfiguration(dir + "epl.xdd");
 			epl.EditObject("2000", null, "Output byte", "0x1");
