@@ -233,6 +233,19 @@ namespace ClientConnect.Tests
         }
 
         [Fact]
+        public void ServerSelectionStaysOpenOnNonNumericPort()
+        {
+            ClientConfiguration config = new ClientConfiguration();
+            using (PDAServerSelectionForm dlg = new PDAServerSelectionForm(config, null))
+            {
+                Field<TextBox>(dlg, "tbPortNr").Text = "91x";
+                Call(dlg, "btApply_Click", dlg, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, dlg.DialogResult);
+            }
+            Assert.Equal(9170, config.serverInfos[0].PortNr);
+        }
+
+        [Fact]
         public void ServerOperationsPassThrough()
         {
             qualeliaServer s = Connect();

@@ -270,11 +270,17 @@ namespace qualelia.Client
 
 		private void btApply_Click(object sender, EventArgs e)
 		{
+			int portNr;
+			// A port box that holds no decimal integer keeps the dialog open on that box.
+			if (!int.TryParse(tbPortNr.Text, out portNr))
+			{
+				tbPortNr.Focus();
+				return;
+			}
 			Cursor = Cursors.WaitCursor;
-			// Requires serverInfos to hold at least one entry. int.Parse needs the port box to
-			// contain a decimal integer.
+			// Requires serverInfos to hold at least one entry.
 			clientConfig.serverInfos[0].Address = cbAddress.Text;
-			clientConfig.serverInfos[0].PortNr =int.Parse(tbPortNr.Text);
+			clientConfig.serverInfos[0].PortNr =portNr;
 			clientConfig.serverInfos[0].SrvType = typeof(qualeliaServer).ToString();
 			clientConfig.AutoReconnect = ckAutoConnect.Checked;
 			
