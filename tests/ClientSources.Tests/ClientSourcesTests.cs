@@ -190,6 +190,15 @@ namespace ClientSources.Tests
         }
 
         [Fact]
+        public void VariableReferencedAgainInOtherCaseKeepsDelivering()
+        {
+            AttachSession("Line1 1 REAL Main.Level");
+            IChannelInfo[] infos = ViewPluginManager.Instance.ViewHost.DataProvider.AddReferences(new[] { "REAL#Main.Level", "REAL#MAIN.LEVEL" });
+            Assert.False(infos[1].Valid);
+            Assert.True(PumpUntil(() => Values(infos[0]).Count > 0));
+        }
+
+        [Fact]
         public void LogicSearchResultIsDraggedByItsSignalName()
         {
             SignalTreeSearchControl tree = AttachSession("Line1 1 REAL Main.Level");

@@ -242,7 +242,7 @@ namespace qualelia.Client
 					break;
 				}
 			}
-			if (VarExists(varname))
+			if (!varFound && VarExists(varname))
 			{
 				requestData.variableData var = new requestData.variableData();
 				var.variablename = varname;
