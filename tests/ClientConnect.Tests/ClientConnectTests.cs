@@ -246,6 +246,26 @@ namespace ClientConnect.Tests
         }
 
         [Fact]
+        public void ServerSelectionSavesIntoAConfigurationWithoutServers()
+        {
+            string mru = Profiler.ReadProfileString("Client", "ServersMRUListPDA", "");
+            try
+            {
+                ClientConfiguration config = new ClientConfiguration { serverInfos = new ServerInfo[0] };
+                using (PDAServerSelectionForm dlg = new PDAServerSelectionForm(config, null))
+                {
+                    Call(dlg, "btApply_Click", dlg, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                }
+                Assert.Equal("localhost", config.serverInfos.Single().Address);
+            }
+            finally
+            {
+                Profiler.WriteProfileString("Client", "ServersMRUListPDA", mru);
+            }
+        }
+
+        [Fact]
         public void ServerOperationsPassThrough()
         {
             qualeliaServer s = Connect();

@@ -278,7 +278,9 @@ namespace qualelia.Client
 				return;
 			}
 			Cursor = Cursors.WaitCursor;
-			// Requires serverInfos to hold at least one entry.
+			// An empty server list first gets the one entry that the dialog edits.
+			if (clientConfig.serverInfos.Length == 0)
+				clientConfig.serverInfos = new ServerInfo[] { new ServerInfo() };
 			clientConfig.serverInfos[0].Address = cbAddress.Text;
 			clientConfig.serverInfos[0].PortNr =portNr;
 			clientConfig.serverInfos[0].SrvType = typeof(qualeliaServer).ToString();
