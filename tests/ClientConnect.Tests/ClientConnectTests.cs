@@ -55,6 +55,8 @@ namespace ClientConnect.Tests
             string exe = typeof(qualelia.PdaServer.PdaServer).Assembly.Location;
             server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " " + password) { UseShellExecute = false, RedirectStandardOutput = true });
             Assert.True(Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+            // The server answers discovery only once it reports listening, after its TCP channel.
+            while (!server.StandardOutput.ReadLine().Contains("Listening on")) { }
         }
 
         void StopServer()
