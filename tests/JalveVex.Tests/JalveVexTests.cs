@@ -138,6 +138,37 @@ namespace JalveVex.Tests
 		}
 
 		[Fact]
+		public void NodeEditorCancelKeepsDeletedNodes()
+		{
+			var nodes = new NodeCollection(null);
+			nodes.Add(new Node("a"));
+			nodes.Add(new Node("b", new[] { new Node("c") }));
+			WithDialogs(() => new NodeCollectionEditor().EditValue(null, null, nodes), f =>
+			{
+				if (f.GetType().Name != "NodeEditorForm") return false;
+				var rows = View(f.Controls.OfType<FlyGrid>().First());
+				rows.Items[0].Selected = true;                      // "a"
+				rows.Items[2].Selected = true;                      // "c"
+				f.Menu.MenuItems[2].PerformClick();                 // delete both
+				f.DialogResult = DialogResult.Cancel;
+				return true;
+			});
+			Assert.Equal(new object[] { "a", "b" }, nodes.Cast<Node>().Select(n => n.Value));
+			Assert.Equal("c", Assert.Single(nodes[1].Items.Cast<Node>()).Value);
+
+			WithDialogs(() => new NodeCollectionEditor().EditValue(null, null, nodes), f =>
+			{
+				if (f.GetType().Name != "NodeEditorForm") return false;
+				View(f.Controls.OfType<FlyGrid>().First()).Items[2].Selected = true;   // "c"
+				f.Menu.MenuItems[2].PerformClick();
+				f.DialogResult = DialogResult.OK;
+				return true;
+			});
+			Assert.Equal(2, nodes.Count);
+			Assert.Empty(nodes[1].Items);
+		}
+
+		[Fact]
 		public void FormatDialogReturnsThePickedFormat()
 		{
 			string number = null, date = null;

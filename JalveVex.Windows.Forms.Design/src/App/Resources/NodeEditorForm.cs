@@ -308,7 +308,7 @@ namespace App.Resources
 					// Assumes every row was made by clone or by the create handlers, so Value is
 					// always a Node.
 					Node tonode = node.Value as Node;
-					if (node.HasChildren)
+					if (node.HasChildren || tonode.HasChildren)
 					{
 						copyNodes(node.Items, tonode.Items);
 					}
@@ -516,8 +516,8 @@ namespace App.Resources
 		}
 
 		/// <summary>
-		/// Removes both the original node inside the wrapper and the wrapper row, so the two trees
-		/// stay in step.
+		/// Removes only the wrapper row; the original node leaves the caller's collection when OK
+		/// rebuilds it, so Cancel keeps it.
 		/// </summary>
 		private void OnDeleteNodes(object sender, EventArgs e)
 		{
@@ -527,16 +527,12 @@ namespace App.Resources
 				foreach(NodeBase item in ns)
 				{
 					Node node = (Node)item;
-					Node val = node.Value as Node;
-					val.Remove();
 					node.Remove();
 				}
 			}
 			else
 				if (gridNodes.Selected!=null)
 			{
-				Node val = gridNodes.Selected.Value as Node;
-				val.Remove();
 				gridNodes.Selected.Remove();
 			}
 		}
