@@ -169,6 +169,23 @@ namespace JalveVex.Tests
 		}
 
 		[Fact]
+		public void NodeEditorSelectsANodeWithAnEmptyCollection()
+		{
+			var nodes = new NodeCollection(null);
+			nodes.Add(new Node(new object[0]));
+			decimal count = 0;
+			WithDialogs(() => new NodeCollectionEditor().EditValue(null, null, nodes), f =>
+			{
+				if (f.GetType().Name != "NodeEditorForm") return false;
+				View(f.Controls.OfType<FlyGrid>().First()).Items[0].Selected = true;
+				count = f.Controls.OfType<NumericUpDown>().Single().Value;
+				f.DialogResult = DialogResult.Cancel;
+				return true;
+			});
+			Assert.Equal(1, count);
+		}
+
+		[Fact]
 		public void FormatDialogReturnsThePickedFormat()
 		{
 			string number = null, date = null;

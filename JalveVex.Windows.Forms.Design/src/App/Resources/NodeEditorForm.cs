@@ -387,9 +387,9 @@ namespace App.Resources
 					{
 						gridItem.Rows.Items.Add(new Node(obj));
 					}
-					// The spinner follows the element count until the user has set it.
+					// The spinner follows the element count, at least its minimum, until the user has set it.
 					if (!this.userChangedColCount)
-						numUpDown.Value = gridItem.Rows.Items.Count;
+						numUpDown.Value = Math.Max(gridItem.Rows.Items.Count, numUpDown.Minimum);
 				}
 				else
 					if (node.Value!=null)
