@@ -2724,10 +2724,6 @@ namespace Jalvolio.PowerMap
 
 		public override bool PreProcessMessage(ref System.Windows.Forms.Message msg)
 		{
-			if(msg.Msg==WM_KEYDOWN)
-			{	
-				System.Windows.Forms.MessageBox.Show("Key");
-			}
 			return base.PreProcessMessage (ref msg);
 		}
 		

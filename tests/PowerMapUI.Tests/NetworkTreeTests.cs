@@ -84,7 +84,7 @@ namespace PowerMapUI.Tests
 		/// <summary>
 		/// Answers the next modal window of type T, e.g. a message box or the add node dialog.
 		/// </summary>
-		static void Answer<T>(Func<Form, DialogResult> answer) where T : Form
+		static Timer Answer<T>(Func<Form, DialogResult> answer) where T : Form
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
@@ -101,6 +101,7 @@ namespace PowerMapUI.Tests
 				}
 			};
 			timer.Start();
+			return timer;
 		}
 
 		static TreeNode Device(NetworkTreeCtrl tree, string text)
@@ -166,6 +167,18 @@ namespace PowerMapUI.Tests
 			tree = Open(true, new NetworkEvent());
 			Assert.Equal(new[] { "ioB (6)", "ioC (7)" }, new[] { View(tree).Nodes[0].Nodes[0].Nodes[0].Text, View(tree).Nodes[0].Nodes[0].Nodes[1].Text });
 			Assert.Equal("ioC", tree.GetMasterDcfFileName("line"));
+		}
+
+		[Fact]
+		public void KeyDownShowsNoMessageBox()
+		{
+			NetworkTreeCtrl tree = Open(true, new NetworkEvent());
+			bool shown = false;
+			Timer answer = Answer<Form>(f => { shown = true; return DialogResult.OK; });
+			Message key = Message.Create(View(tree).Handle, 0x0100, (IntPtr)Keys.Down, IntPtr.Zero);
+			tree.PreProcessMessage(ref key);
+			answer.Stop();
+			Assert.False(shown);
 		}
 
 		[Fact]
