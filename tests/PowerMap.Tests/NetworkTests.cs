@@ -103,6 +103,17 @@ namespace PowerMap.Tests
 		}
 
 		[Fact]
+		public void SyntaxCheckReportsReservedCobIdOfDeviceOnce()
+		{
+			FieldBusNetwork net = NewNetwork();
+			int r = Add(net, "ioR", DeviceFiles.Eds("ioR", "5").Replace("$NODEID+0x200", "0x5F0"));
+			net.SetErrorMessageList(new ErrorMessageList());
+			new CANopenSyntaxcheck(net, r).CheckSyntax();
+			Assert.Equal(1, net.GetErrorMessageList().ErrorMessageCount);
+			Assert.Contains("Device ioR: COB-ID 0x5F0 of PDO 1400sub1 is out of range.", net.GetErrorMessageList().ToArray());
+		}
+
+		[Fact]
 		public void DevicesTakeNetworkSyncAndKeepTheirDcfRpdoMapping()
 		{
 			FieldBusNetwork net = NewNetwork();

@@ -141,6 +141,13 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                  {
                      //Check for equals ref.
                      string sCompobjName = cobid.DataInfoElement.GetConfigurationName();
+                     // A reserved COB-ID is reported once for each entry, as out of range.
+                     if (Defines.IsCOBIdReserved(cobid.CobID))
+                     {
+                         str_message = string.Format(stringTable.GetString("ERR_INVALID_COBID_RANGE"),
+                             sCompobjName, cobid.CobID, cobid.Index);
+                         network.GetErrorMessageList().AddErrorMessage(str_message);
+                     }
                      foreach(COBIdInformation comp_cobid in data.CobIdList)
                      {
                          // The inner loop stops when it reaches the entry itself, so each entry is
@@ -153,14 +160,6 @@ namespace Jalvolio.PowerMap.FieldBusProcessor.CANopen
                          if (comp_cobid.CobID.Equals(cobid.CobID))
                          {
                              cobid.DataInfoElement.GetConfigurationName();
-                             str_message = string.Format(stringTable.GetString("ERR_COBID_ALREADY_IN_DEVICE"),
-                                 sCompobjName, cobid.CobID, comp_cobid.Index);
-                             network.GetErrorMessageList().AddErrorMessage(str_message);
-                         }
-                         // The reserved check sits inside the inner loop, so it is reached only
-                         // for entries that have at least one earlier entry.
-                         if (Defines.IsCOBIdReserved(cobid.CobID))
-                         {
                              str_message = string.Format(stringTable.GetString("ERR_COBID_ALREADY_IN_DEVICE"),
                                  sCompobjName, cobid.CobID, comp_cobid.Index);
                              network.GetErrorMessageList().AddErrorMessage(str_message);
