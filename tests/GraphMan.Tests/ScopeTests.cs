@@ -133,6 +133,22 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void ScopeCapturesAfterItsTriggerAxisIsRemovedWithTheGraphKept()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                TriggerOnSine(scope);
+                GraphScope graph = (GraphScope)scope.graphs[0];
+                graph.RemoveYAxis((YAxis)graph.yAxises[0], true, false);
+                Assert.Null(scope.Trigger.Channel);
+                TriggerOnSine(scope);
+                Assert.StartsWith("5.00", Capture(scope));
+                scope.Dispose();
+            }
+        }
+
+        [Fact]
         public void ScopeTimeAxisDragsAndHalvesBeforeItsFirstCapture()
         {
             ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");

@@ -1066,7 +1066,7 @@ namespace qualelia.Client.GraphMan
         /// <summary>
         /// Real-time is suspended while the axis is removed. When the last axis goes and
         /// delOnZeroCount is true, the whole graph is removed. If the trigger channel belonged to
-        /// the removed axis, it moves to the first channel of the first remaining axis.
+        /// the removed axis, it moves to the first channel of the first remaining axis, or to none.
         /// </summary>
         public void RemoveYAxis(YAxis yAxis, bool bDisposeChannels, bool delOnZeroCount)
         {
@@ -1083,7 +1083,7 @@ namespace qualelia.Client.GraphMan
             else
             {
                 if (((ScopeManager)manager).Trigger.Channel.yAxis == yAxis)
-                    ((ScopeManager)manager).Trigger.Channel = ((YAxis)yAxises[0]).channelRefs[0];
+                    ((ScopeManager)manager).Trigger.Channel = yAxises.Count > 0 ? ((YAxis)yAxises[0]).channelRefs[0] : null;
             }
             ((ScopeManager)manager).ResumeRealTime();
         }
