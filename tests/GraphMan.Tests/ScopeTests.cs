@@ -149,6 +149,21 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void ScopeTicksWhileItsGraphHasNoAxis()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("sine");
+                GraphScope graph = (GraphScope)scope.graphs[0];
+                graph.RemoveYAxis((YAxis)graph.yAxises[0], true, false);
+                scope.AdvanceTime(new DateTime(GraphManTests.Host.Now));
+                Assert.Same(graph, scope.graphs[0]);
+                scope.Dispose();
+            }
+        }
+
+        [Fact]
         public void ScopeTimeAxisDragsAndHalvesBeforeItsFirstCapture()
         {
             ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");

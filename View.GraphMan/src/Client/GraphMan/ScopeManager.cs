@@ -1975,7 +1975,7 @@ namespace qualelia.Client.GraphMan
 				// While the channel's data does not yet reach the window end, the axis is
 				// re-anchored on the last capture each tick, so a captured waveform fills in as
 				// samples arrive.
-				if (lastStartPos - (sharedAxis.Range.End - sharedAxis.Range.Begin) / 2 >= DateTime.MinValue.Ticks
+				if (graph.yAxises.Count > 0 && lastStartPos - (sharedAxis.Range.End - sharedAxis.Range.Begin) / 2 >= DateTime.MinValue.Ticks
                     && (YAxis)graph.yAxises[0] != null && ((YAxis)graph.yAxises[0]).channelRefs != null
                     && ((YAxis)graph.yAxises[0]).channelRefs.Count > 0 && ((YAxis)graph.yAxises[0]).channelRefs[0].GetData() != null
                     && ((YAxis)graph.yAxises[0]).channelRefs[0].GetData().AvailableTimeRange.End < sharedAxis.Range.End)
