@@ -104,6 +104,27 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void TrendGraphSavesAnAxisThatStartsInManualMode()
+        {
+            GraphManager view = (GraphManager)Plugin.CreateView("TrendGraph");
+            ScaleModeEnum mode = Preferences.YAxis.ScaleMode;
+            using (Form form = Show(view))
+            try
+            {
+                Preferences.YAxis.ScaleMode = ScaleModeEnum.Manual;
+                view.AddChannel("sine");
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(Save(view));
+                Assert.NotNull(doc.SelectSingleNode("//ManualScale/Max"));
+            }
+            finally
+            {
+                Preferences.YAxis.ScaleMode = mode;
+                view.Dispose();
+            }
+        }
+
+        [Fact]
         public void AddedChannelTakesTheRecorderPenWidth()
         {
             GraphManager view = (GraphManager)Plugin.CreateView("TrendGraph");

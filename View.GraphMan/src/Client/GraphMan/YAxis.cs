@@ -560,7 +560,7 @@ namespace qualelia.Client.GraphMan
 			if(scaleMode == ScaleModeEnum.Manual)
 			{
 				// Pushes a copy, so later zooming does not alter the saved manual range.
-				scaleStack.Add(manualScale.Clone());
+				scaleStack.Add(ManualScale.Clone());
 				OnChange();
 			}
 		}
@@ -850,7 +850,7 @@ namespace qualelia.Client.GraphMan
 			if(!AutoScaled)
 			{ 
 				xmlOut.WriteStartElement("ManualScale");
-				manualScale.SaveToXml(xmlOut);
+				ManualScale.SaveToXml(xmlOut);
 				xmlOut.WriteEndElement();
 			}
 			else
