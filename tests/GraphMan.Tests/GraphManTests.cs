@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using qualelia.Client.GraphMan;
 using qualelia.Client.View;
+using qualelia.Utility.Matrix;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -190,6 +191,18 @@ namespace GraphMan.Tests
                 Preferences.SaveToRegistry();
                 prefs.Dispose();
             }
+        }
+
+        [Fact]
+        public void CholeskySolvesASymmetricPositiveDefiniteSystem()
+        {
+            // 4x + 2y = 2 and 2x + 3y = 1 give x = 0.5, y = 0.
+            Matrix a = new Matrix(2, 2), b = new Matrix(2, 1);
+            a[0, 0] = 4; a[0, 1] = 2; a[1, 0] = 2; a[1, 1] = 3;
+            b[0, 0] = 2; b[1, 0] = 1;
+            Matrix x = new CholeskyDecomposition(a).Solve(b);
+            Assert.Equal(0.5, x[0, 0], 9);
+            Assert.Equal(0, x[1, 0], 9);
         }
     }
 }

@@ -118,13 +118,13 @@ namespace qualelia.Utility.Matrix
 			// Solve L*Y = B;
 			for(int k=0; k < this.L.Rows; k++)
 			{
+				for(int j=0; j < columns; j++)
+					x[k, j] /= l[k][k];
 				for(int i = k+1; i < rows; i++)
 				{
 					for(int j=0; j< columns; j++)
 						x[i, j] -= x[k, j] * l[i][k];
 				}
-				for(int j=0; j < columns; j++)
-					x[k, j] /= l[k][k];
 			}
 			
 			// Solve L'*X = Y;
