@@ -184,6 +184,15 @@ namespace GraphMan.Tests
             }
         }
 
+        [Fact]
+        public void ScopeScaleZoomedToASubRangeStaysCentredOnZero()
+        {
+            ScaleDoubleScope scale = new ScaleDoubleScope(-10, 10);
+            scale.Zoom(0.25, 0.5);
+            Assert.Equal(-5, scale.X);
+            Assert.Equal(5, scale.Y);
+        }
+
         // Adds sine and triggers the scope on its rising edge through 5.
         static void TriggerOnSine(ScopeManager scope)
         {

@@ -178,9 +178,7 @@ namespace qualelia.Client.GraphMan
             double d0 = _X + (_Y - _X) * from;
             double d1 = _X + (_Y - _X) * to;
 
-            _X = d0;
-            _Y = d1;
-            ValidateXY();
+            SetXY(d0, d1);
 
             return this;
         }
