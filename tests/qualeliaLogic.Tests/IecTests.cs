@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using qualelia.qualeliaLogic.IEC;
 using qualelia.qualeliaLogic.IEC.Collections;
 using qualelia.qualeliaLogic.IEC.DataTypes;
@@ -79,6 +80,14 @@ public class IecTests
     {
         Exception ex = Assert.Throws<Exception>(() => Parse("TYPE\r\n" + sDecl + "\r\nEND_TYPE"));
         Assert.Equal("Incompatible default value", ex.Message);
+    }
+
+    [Fact]
+    public void ArrayDefaultEndingInEmptyRepeatsFillsThemWithNulls()
+    {
+        IecArrayType vec = (IecArrayType)Parse("TYPE\r\n  Vec : ARRAY [1..4] OF INT := [1, 3()];\r\nEND_TYPE")[0];
+        Assert.Equal("[1, 3()]", vec.Default);
+        Assert.Equal(new[] { "1", null, null, null }, new IecDataTypeParser().ParseArrayInitialization(vec.Default).Cast<string>());
     }
 
     [Fact]

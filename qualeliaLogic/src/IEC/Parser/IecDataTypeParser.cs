@@ -567,7 +567,7 @@ namespace qualelia.qualeliaLogic.IEC.Parser
 			for (int i = 0; i < match.Groups[sKeyArrayInitElems].Captures.Count; i++)
 			{
 				String					sArrayInitElem	= match.Groups[sKeyArrayInitElems].Captures[i].Value.Replace(" ", null);
-				String					sDefault		= match.Groups[sKeyDefaultValue].Captures[iValue].Value;
+				String					sDefault		= iValue < match.Groups[sKeyDefaultValue].Captures.Count ? match.Groups[sKeyDefaultValue].Captures[iValue].Value : null;
 
 				// A plain element matches its value capture after spaces are removed. It uses one
 				// value capture and no count capture, which keeps iValue and iCount in step with
