@@ -70,6 +70,14 @@ public class IecTests
         Assert.Equal("Error on end of data type declaration section: section refused", ex.Message);
     }
 
+    [Fact]
+    public void DeclarationOfNoKnownFormStillEndsSoLaterOnesAreCollected()
+    {
+        IecDataTypeCollection types = Parse("TYPE\r\n  Color : (Red, Green);\r\n  Shade : Color := Green;\r\n  Speed : INT;\r\nEND_TYPE");
+        Assert.Equal(2, types.Count);
+        Assert.Equal("Speed", types[1].Name);
+    }
+
     [Theory]
     [InlineData("Bad : INT (1..10) := 11;")]
     [InlineData("Bad : SINT := 200;")]
@@ -158,6 +166,6 @@ class Collector : IIecDataTypeContentHandler
     public bool StartDataTypeDeclSect() { return true; }
     public bool EndDataTypeDeclSect() { TypesAtSectionEnd = Types.Count; return Error == null; }
     public bool StartDataTypeDecl(string sName) { iDepth++; return true; }
-    public bool EndDataTypeDecl(IecDataType idt) { if (--iDepth == 0) Types.Add(idt); return true; }
+    public bool EndDataTypeDecl(IecDataType idt) { if (--iDepth == 0 && idt != null) Types.Add(idt); return true; }
     public string ErrorString { get { return Error; } }
 }

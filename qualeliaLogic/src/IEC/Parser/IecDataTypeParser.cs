@@ -170,12 +170,9 @@ namespace qualelia.qualeliaLogic.IEC.Parser
 
 			IecDataType			idtDataType		= ParseDataTypeSpecInit(match.Groups[sKeyDataTypeSpecInit].Value);
 
-			// This returns before EndDataTypeDecl, so the handler gets a Start with no matching
-			// End for this name.
-			if (idtDataType == null)
-				return null;
-
-			idtDataType.Name	= sName;
+			// A type of no known form still gets its End, with a null type, and null is returned.
+			if (idtDataType != null)
+				idtDataType.Name	= sName;
 
 			if(!idchContentHandler.EndDataTypeDecl(idtDataType))
 			{
@@ -189,7 +186,7 @@ namespace qualelia.qualeliaLogic.IEC.Parser
 			String			sText)
 		{
 			// The forms are tried in a fixed order and the first whole-text match wins. A text
-			// that fits none of them returns null, and then the caller skips EndDataTypeDecl.
+			// that fits none of them returns null, which the caller passes on to EndDataTypeDecl.
 			IecDataType			idt;
 			
 			idt = ParseSimpleTypeSpecInit(sText);
