@@ -673,12 +673,12 @@ namespace Jalvolio.OpenPCS.PIVEditor.PIVSerializing
 		
 		public void Save(string sFilename_i)
 		{
+			// The save runs before the duplicate check, so duplicates are reported but never
+			// stop writing the file; a failed write throws to the caller.
+			errorMessageList.Clear();
+			pivXmlDoc.Save(sFilename_i);
 			try
 			{
-				// The save runs before the duplicate check, so duplicates are reported but never
-				// stop writing the file.
-				errorMessageList.Clear();
-				pivXmlDoc.Save(sFilename_i);
 				AnalyseMultiDeclaredVar();
 			}
 			catch{}

@@ -42,6 +42,14 @@ namespace PIV.Tests
 		}
 
 		[Fact]
+		public void SaveToMissingFolderThrows()
+		{
+			IPIVSerialize piv = new PIVSerialize();
+			piv.LoadFile(file);
+			Assert.ThrowsAny<IOException>(() => piv.Save(Path.Combine(file + ".missing", "out.piv")));
+		}
+
+		[Fact]
 		public void AddVariableWithTooFewFieldsAddsNothing()
 		{
 			PIVSerialize piv = new PIVSerialize();
