@@ -193,7 +193,8 @@ namespace qualelia.Client.DisplayControls
 
         protected virtual void Dispose(bool disposing)
         {
-            GraphManViewPlugin.Host.DataProvider.RemoveReferences(new string[] { id });
+            if (channelInfo != null)
+                GraphManViewPlugin.Host.DataProvider.RemoveReferences(new string[] { id });
             channelInfo = null;
             if (disposing)
             {

@@ -258,5 +258,17 @@ namespace DisplayControls.Tests
             LabelView(host, true, out label).Dispose();
             Assert.Empty(host.References);
         }
+
+        [Fact]
+        public void ClosingTheViewKeepsOtherUsersOfItsChannels()
+        {
+            FakeHost host = new FakeHost();
+            ValueLabel label;
+            DisplayControlManager view = LabelView(host, false, out label);
+            ChannelRef other = new ChannelRef("[0:1]");
+            view.Dispose();
+            Assert.Equal(new[] { "[0:1]" }, host.References);
+            other.Dispose();
+        }
     }
 }
