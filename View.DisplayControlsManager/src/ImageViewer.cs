@@ -214,7 +214,12 @@ namespace qualelia.Client.DisplayControls
                                         // keeps the previous picture.
                                         long rounded = (long)Math.Round(value, 0, MidpointRounding.AwayFromZero);
                                         if (valueFiles.ContainsKey(rounded))
+                                        {
+                                            Image previous = pictureBox.Image;
                                             pictureBox.Image = new Bitmap(valueFiles[rounded]);
+                                            if (previous != null)
+                                                previous.Dispose();
+                                        }
                                     }
                                     else
                                     {
@@ -233,7 +238,10 @@ namespace qualelia.Client.DisplayControls
                                                 && value <= aCase || (PreferencesDisplayControlImageViewer.RangeMode)pdc.CasesValueMode == PreferencesDisplayControlImageViewer.RangeMode.Percent
                                                 && cases <= aCase)
                                             {
+                                                Image previous = pictureBox.Image;
                                                 pictureBox.Image = new Bitmap(valueCases[aCase]);
+                                                if (previous != null)
+                                                    previous.Dispose();
                                                 break;
                                             }
                                         }

@@ -149,6 +149,28 @@ namespace DisplayControls.Tests
         }
 
         [Fact]
+        public void ImageViewerDisposesThePictureItReplaces()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (Bitmap b = new Bitmap(2, 2))
+                b.Save(Path.Combine(dir, "2.png"), ImageFormat.Png);
+            new GraphManViewPlugin().SetHost(new FakeHost { Value = 2f });
+            ImageViewer viewer = new ImageViewer();
+            viewer.SetValueChannel(1, new ChannelRef("[0:0]"));
+            viewer.GetChannelData(1).AutoScale = false;
+            viewer.SetMaximum(1, 10);
+            ((PreferencesDisplayControlImageViewer)viewer.Configuration).Directory = dir;
+            viewer.ApplyConfig(viewer.Configuration);
+            viewer.AdvanceTime(new DateTime(99));
+            Image first = ((PictureBox)Field(viewer, "pictureBox")).Image;
+            viewer.AdvanceTime(new DateTime(99));
+            Assert.Throws<ArgumentException>(() => first.Width);
+            viewer.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void ReadoutWithoutDataKeepsItsLimitColour()
         {
             // value 10 with warning 50 and danger 80 is normal; then the channel has no data (NaN)
