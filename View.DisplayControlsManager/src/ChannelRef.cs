@@ -96,7 +96,16 @@ namespace qualelia.Client.DisplayControls
             }
             set
             {
-                id = value;
+                // A registered instance moves its provider reference to the new id.
+                if (channelInfo != null)
+                {
+                    GraphManViewPlugin.Host.DataProvider.RemoveReferences(new string[] { id });
+                    channelInfo = null;
+                    id = value;
+                    RegisterData();
+                }
+                else
+                    id = value;
             }
         }
 

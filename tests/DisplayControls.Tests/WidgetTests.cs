@@ -292,5 +292,16 @@ namespace DisplayControls.Tests
             Assert.Equal(new[] { "[0:1]" }, host.References);
             other.Dispose();
         }
+
+        [Fact]
+        public void ChannelGivesBackTheReferenceOfItsChangedId()
+        {
+            FakeHost host = new FakeHost();
+            new GraphManViewPlugin().SetHost(host);
+            ChannelRef channel = new ChannelRef("[0:1]");
+            channel.Id = "[0:2]";
+            channel.Dispose();
+            Assert.Empty(host.References);
+        }
     }
 }
