@@ -62,6 +62,12 @@ namespace qualelia.Client.DisplayControls
                     var channelDrag = (qualelia.Client.View.ChannelDragObject)dataObject.GetData(typeof(qualelia.Client.View.ChannelDragObject).ToString());
                     result = new GraphManDragObject(channelDrag);
                 }
+                else
+                {   // a TreeNodeData (e.g. analysis files): the host reads its channel id
+                    string s = GraphManViewPlugin.Host.GetChannelIdFromClipboard(dataObject);
+                    if (s != null && s.Length > 0)
+                        result = new GraphManDragObject(new ChannelRef(s));
+                }
             }
 
             return result;

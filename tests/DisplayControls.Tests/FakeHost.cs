@@ -16,7 +16,8 @@ namespace DisplayControls.Tests
         public float Value = float.NaN;
         public IDataProvider DataProvider { get { return this; } }
         public ImageList GetChannelImageList() { return new ImageList(); }
-        public string GetChannelIdFromClipboard(IDataObject dataObject) { return null; }
+        /// <summary>A tree node's drag data carries its channel id as text here.</summary>
+        public string GetChannelIdFromClipboard(IDataObject dataObject) { return dataObject.GetData(DataFormats.Text) as string; }
         public void Style(object control) { }
         public string HelpNamespace { get { return null; } }
 

@@ -91,6 +91,17 @@ namespace DisplayControls.Tests
         }
 
         [Fact]
+        public void SupportedTreeNodeDragYieldsItsChannel()
+        {
+            new GraphManViewPlugin().SetHost(new FakeHost());
+            DataObject data = new DataObject(DataFormats.Text, "[0:4]");
+            Assert.True(GraphManDragObject.IsDragObjectSupported(data));
+            GraphManDragObject drag = GraphManDragObject.ExtractDragObjectFromClipboard(data, false);
+            Assert.NotNull(drag);
+            Assert.Equal("[0:4]", ((ChannelRef)drag.DragObject).Id);
+        }
+
+        [Fact]
         public void RealtimeShowsTheNewestSample()
         {
             FakeHost host = new FakeHost();
