@@ -50,6 +50,19 @@ namespace DisplayControls.Tests
             return view;
         }
 
+        /// <summary>An image viewer on [0:0], scaled 0..10, showing the pictures of dir; the host gives value.</summary>
+        static ImageViewer DirectoryImageViewer(string dir, float value)
+        {
+            new GraphManViewPlugin().SetHost(new FakeHost { Value = value });
+            ImageViewer viewer = new ImageViewer();
+            viewer.SetValueChannel(1, new ChannelRef("[0:0]"));
+            viewer.GetChannelData(1).AutoScale = false;
+            viewer.SetMaximum(1, 10);
+            ((PreferencesDisplayControlImageViewer)viewer.Configuration).Directory = dir;
+            viewer.ApplyConfig(viewer.Configuration);
+            return viewer;
+        }
+
         static void Drop(Control target, Point at, object data, int keys)
         {
             at = target.PointToScreen(at);
@@ -143,14 +156,7 @@ namespace DisplayControls.Tests
             foreach (int n in new[] { 1, 3 })
                 using (Bitmap b = new Bitmap(n, n))
                     b.Save(Path.Combine(dir, n + ".png"), ImageFormat.Png);
-            FakeHost host = new FakeHost { Value = 3f };
-            new GraphManViewPlugin().SetHost(host);
-            ImageViewer viewer = new ImageViewer();
-            viewer.SetValueChannel(1, new ChannelRef("[0:0]"));
-            viewer.GetChannelData(1).AutoScale = false;
-            viewer.SetMaximum(1, 10);
-            ((PreferencesDisplayControlImageViewer)viewer.Configuration).Directory = dir;
-            viewer.ApplyConfig(viewer.Configuration);
+            ImageViewer viewer = DirectoryImageViewer(dir, 3f);
             // the time the view hands on: the newest sample's, End - Timebase
             viewer.AdvanceTime(new DateTime(99));
             Image shown = ((PictureBox)Field(viewer, "pictureBox")).Image;
@@ -166,13 +172,7 @@ namespace DisplayControls.Tests
             Directory.CreateDirectory(dir);
             using (Bitmap b = new Bitmap(2, 2))
                 b.Save(Path.Combine(dir, "2.png"), ImageFormat.Png);
-            new GraphManViewPlugin().SetHost(new FakeHost { Value = 2f });
-            ImageViewer viewer = new ImageViewer();
-            viewer.SetValueChannel(1, new ChannelRef("[0:0]"));
-            viewer.GetChannelData(1).AutoScale = false;
-            viewer.SetMaximum(1, 10);
-            ((PreferencesDisplayControlImageViewer)viewer.Configuration).Directory = dir;
-            viewer.ApplyConfig(viewer.Configuration);
+            ImageViewer viewer = DirectoryImageViewer(dir, 2f);
             viewer.AdvanceTime(new DateTime(99));
             Image first = ((PictureBox)Field(viewer, "pictureBox")).Image;
             viewer.AdvanceTime(new DateTime(99));
