@@ -41,12 +41,12 @@ namespace Jalvolio.PowerMap.Device
          sFileName = filename;
          try
          {	// HACK for publish ApPart file
-            // A file with the extra ".xdc" suffix takes precedence over the plain name, but
-            // sFileName keeps the plain name, so a later save writes to the plain file, not the
-            // one that was read.
+            // A file with the extra ".xdc" suffix takes precedence over the plain name, and a
+            // later save writes to the file that was read.
             if (File.Exists(filename + ".xdc"))
             {
-               deviceXmlDoc.Load(filename + ".xdc");
+               sFileName = filename + ".xdc";
+               deviceXmlDoc.Load(sFileName);
             }
             else
             {

@@ -174,6 +174,14 @@ namespace PowerMap.Tests
 			reloaded.LoadConfiguration(xdd);
 			Assert.Equal("first entry", reloaded.GetAttributeValue("1A00sub1", "name"));
 			Assert.Equal("0x0008000000002001", reloaded.GetAttributeValue("1A00sub1", "actualValue"));
+
+			// A published device keeps only its ".xdc" file, and the edit is saved there.
+			File.Move(xdd, xdd + ".xdc");
+			dev.LoadConfiguration(xdd);
+			Assert.True(dev.EditCANOpenObject("1A00", "1", "second entry", "0x0008000000002001"));
+			dev.SaveConfiguration();
+			reloaded.LoadConfiguration(xdd);
+			Assert.Equal("second entry", reloaded.GetAttributeValue("1A00sub1", "name"));
 		}
 	}
 }
