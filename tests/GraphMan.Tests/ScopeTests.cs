@@ -116,6 +116,19 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void ScopeLayoutWithoutVersionLoads()
+        {
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            ScopeManager copy = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            scope.Config.UpdateTime = TimeSpan.FromMilliseconds(200);
+            string xml = GraphManTests.Save(scope).Replace(" Version=\"4\"", "");
+            copy.LoadFromXml(new XmlTextReader(new StringReader(xml)));
+            Assert.Equal(200, copy.Config.UpdateTime.TotalMilliseconds);
+            scope.Dispose();
+            copy.Dispose();
+        }
+
+        [Fact]
         public void ScopeCapturesAfterItsOnlySignalIsRemoved()
         {
             ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");

@@ -2058,9 +2058,8 @@ namespace qualelia.Client.GraphMan
 
 			int version = 1;
 
-			// An absent Version attribute throws before the null check, because
-			// Attributes["Version"] returns null and .Value is read on it.
-			string ver = node.Attributes["Version"].Value;
+			XmlAttribute versionAttribute = node.Attributes["Version"];
+			string ver = (versionAttribute != null) ? versionAttribute.Value : null;
 			if (ver != null)
 				version = int.Parse(ver);
 
