@@ -129,6 +129,27 @@ namespace GraphMan.Tests
         }
 
         [Fact]
+        public void ScopeAutoScaleWidensWhenOnlyTheMaximumGrows()
+        {
+            FakeHost host = GraphManTests.Host;
+            long step = host.Now - TimeSpan.FromSeconds(1).Ticks, from = step - TimeSpan.FromSeconds(2).Ticks;
+            host.Signals["step"] = t => t < step ? -5.5f : 10;
+            ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");
+            using (Form form = GraphManTests.Show(scope))
+            {
+                scope.AddChannel("step");
+                YAxisScope axis = (YAxisScope)((GraphScope)scope.graphs[0]).yAxises[0];
+                // What the scope does after each capture while the axis scales itself.
+                axis.AutoScale(new qualelia.Client.Data.TimeRange(from, step));
+                Assert.Equal(5.5, axis.Zoomed.Y);
+                axis.AutoScale(new qualelia.Client.Data.TimeRange(from, host.Now));
+                // 10 is now on the axis, not clipped above it.
+                Assert.InRange(axis.Zoomed.Y, 10, 11);
+                scope.Dispose();
+            }
+        }
+
+        [Fact]
         public void ScopeCapturesAfterItsOnlySignalIsRemoved()
         {
             ScopeManager scope = (ScopeManager)GraphManTests.Plugin.CreateView("Oscilloscope");

@@ -137,9 +137,9 @@ namespace qualelia.Client.GraphMan
             if (minmax.X < float.MaxValue)
             {
                 ScaleDoubleScope scale = (ScaleDoubleScope)ZoomedScale;
-                // Rescales only when the integer part of the lower bound changes, and raises
+                // Rescales only when the integer part of a bound changes, and raises
                 // OnChange only when SetXY reports a change.
-                if (Math.Floor(scale.X) != Math.Floor(minmax.X))
+                if (Math.Floor(scale.X) != Math.Floor(minmax.X) || Math.Floor(scale.Y) != Math.Floor(minmax.Y))
                     if (scale.SetXY(minmax.X, minmax.Y)) OnChange();
             }
         }
